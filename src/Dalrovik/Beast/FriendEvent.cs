@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+
+namespace Dalrovik.Beast
+{
+    /// <summary>
+    /// Friend's social-feed event, compared by Id alone. GetHashCode is not overridden, so hashed
+    /// collections use the default hash, not Id.
+    /// </summary>
+    public class FriendEvent : IEvent, IFriendEvent, IEquatable<FriendEvent>
+    {
+        public FriendEvent () {}
+
+        public FriendEvent(Int64 id, SocialFeed.FriendEvent friendEvent, IGamePresence sender)
+        {
+            Id = id;
+            Type = friendEvent.Type;
+            // The sender's sequence number is kept apart from the local Id.
+            FriendSequenceId = friendEvent.SenderSequenceId;
+            Metadata = friendEvent.Metadata;
+            Sent = ThriftConversions.ConvertTimestamp(friendEvent.Sent);
+            Applauded = friendEvent.Applauded;
+            Friend = sender;
+        }
+
+        public Int64 Id
+        {
+            get;
+            set;
+        }
+
+        public Int64 FriendSequenceId
+        {
+            get;
+            set;
+        }
+
+        public string Type
+        {
+            get;
+            set;
+        }
+
+        public DateTime Sent
+        {
+            get;
+            set;
+        }
+
+        public Dictionary<string, string> Metadata
+        {
+            get;
+            set;
+        }
+
+        public bool Applauded
+        {
+            get;
+            set;
+        }
+
+        public IGamePresence Friend
+        {
+            get;
+            set;
+        }
+
+        public bool Equals(FriendEvent that) {
+            if (that == null)
+            {
+                return false;
+            }
+
+            return Id == that.Id;
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Dalrovik.Beast.Games;
+using Dalrovik.Platform.Coroutines;
+
+namespace Dalrovik.Beast
+{
+	public interface IConstructableGame
+	{
+		IRoutine ConstructNew(Beast beast, GameSetup setup);
+		IRoutine ConstructExisting(Beast beast, GameRef @ref, bool readOnly, GameSetup setup);
+	}
+}

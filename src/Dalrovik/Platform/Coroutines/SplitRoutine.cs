@@ -1,0 +1,39 @@
+using UnityEngine;
+using System;
+
+namespace Dalrovik.Platform.Coroutines
+{	
+	public class SplitRoutine : ListRoutine
+	{
+        public SplitRoutine() { }
+		public SplitRoutine(params object[] objects) : base(objects) { }
+
+		/// <summary>
+		/// Steps every child on each Step and completes only when all are done. An empty list
+		/// completes at once.
+		/// </summary>
+		public override void Step()
+		{
+			if (Done) return;
+			
+			int count = 0;
+			
+			for (int i = 0; i < routines.Count; ++i)
+			{
+				IRoutine routine = routines[i];
+				StepRoutine(routine);
+				if (Done) return;
+				
+				if (routine.Done)
+				{
+					++count;
+				}
+			}
+			
+			if (count == routines.Count)
+			{
+				state = RoutineState.Completed;
+			}
+		}
+	}
+}

@@ -1,0 +1,13 @@
+namespace Newtonsoft.Json.Converters
+{
+	public enum JsonDateTimeSerializationMode
+	{
+		/// <summary>
+		/// Local is 0, so default(JsonDateTimeSerializationMode) is Local, not RoundtripKind.
+		/// </summary>
+		Local,
+		Utc,
+		Unspecified,
+		RoundtripKind,
+	}
+}

@@ -1,0 +1,24 @@
+#pragma warning disable 1591
+
+
+#if !(DOTNET || PORTABLE40 || PORTABLE || MONOTOUCH)
+namespace Newtonsoft.Json.ObservableSupport
+{
+	/// <summary>
+	///	Notifies listeners of dynamic changes, such as when items get added and removed or the whole list is refreshed.
+	/// </summary>
+	public interface INotifyCollectionChanged
+	{
+		#region Events
+
+		/// <summary>
+		/// Occurs when an item is added, removed, changed, moved, or the entire list is refreshed.
+		/// </summary>
+		event NotifyCollectionChangedEventHandler CollectionChanged;
+
+		#endregion
+	}
+}
+#endif
+
+#pragma warning restore 1591
