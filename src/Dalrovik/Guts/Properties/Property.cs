@@ -4,11 +4,6 @@ using UnityEngine;
 
 namespace Dalrovik.Guts.Properties
 {
-    public interface IPropertyDataSourceDependent
-    {
-        void Invalidate( ICollection<DeferredCallback> callbackCache = null );
-    }
-
     /// <summary>
     /// Notification queued during invalidation; one entry per key, where a later callback replaces
     /// the earlier one.

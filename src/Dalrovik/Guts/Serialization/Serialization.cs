@@ -222,7 +222,7 @@ namespace Dalrovik.Guts.Serialization
                 {
                     // Takes the converter declared on the tagged type itself; the read below
                     // assumes one is declared.
-                    converter = JsonTypeReflector.GetJsonConverter(type, type);
+                    converter = serializer.ContractResolver.ResolveContract(type).Converter;
 
                     if (!reader.Read())
                     {

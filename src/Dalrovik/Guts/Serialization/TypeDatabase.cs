@@ -14,7 +14,7 @@ namespace Dalrovik.Guts.Serialization
             s_database.Add( "_gDT", typeof(GutsDateTime) );
             s_database.Add( "_gR2", typeof(Rect2) );
             s_database.Add( "_gR2i", typeof(Rect2i) );
-            s_database.Add( "_gRange", typeof(Range) );
+            s_database.Add( "_gRange", typeof(Dalrovik.Guts.Math.Range) );
             s_database.Add( "_gV2i", typeof(Vector2i) );
 		}
 

@@ -5,6 +5,15 @@ namespace Dalrovik.Platform.Coroutines
 {	
 	public class SplitRoutine : ListRoutine
 	{
+		/// <summary>
+		/// How many children of a SplitRecoverableRoutine must succeed for it to succeed.
+		/// </summary>
+		public enum MatchOccurrence
+		{
+			All,
+			Any
+		}
+
         public SplitRoutine() { }
 		public SplitRoutine(params object[] objects) : base(objects) { }
 
