@@ -1269,6 +1269,11 @@ namespace Dalrovik.Beast
         IRoutine Flush();
 
         /// <summary>
+        /// False once the worker has stopped or is stopping.
+        /// </summary>
+        bool AcceptingNewRequests { get; }
+
+        /// <summary>
         /// Peek the next request in flight managed by this worker that has the given service name and tag.
         /// Returns null if no such request is present.  Out wait will be set to a routine that, if waited on,
         /// will wait for the given request to complete.

@@ -5,17 +5,12 @@ using System.Reflection;
 using System.Threading;
 using System.Linq;
 using UnityEngine;
-using Ionic.Zlib;
 using Dalrovik.Beast.Core;
 using Dalrovik.Beast.Internal;
-using Dalrovik.Guts.Cryptography;
-using Dalrovik.Guts.Collections;
 using Dalrovik.Guts.Logging;
 using Dalrovik.Guts.PTree;
 using Dalrovik.Platform;
 using Dalrovik.Platform.Coroutines;
-using Dalrovik.Platform.Logging;
-using Dalrovik.Platform.Job;
 
 namespace Dalrovik.Beast
 {

@@ -82,7 +82,7 @@ namespace Dalrovik.Beast
             WeakReference _target;
             MethodInfo _method;
 
-            public ApplicationEventProxy(Action handler)
+            public ApplicationEventProxy(System.Action handler)
             {
                 _target = new WeakReference(handler.Target);
                 _method = handler.Method;

@@ -68,11 +68,6 @@ namespace Dalrovik.Beast
         }
 
         #region Internal AccountProvider Implementation
-        void IAccountProvider.set_Beast(Beast value)
-        {
-            this.Beast = value;
-        }
-
         public class DalrovikAccount : AccountImpl
         {
             private string dalrovikId;

@@ -39,12 +39,5 @@ namespace Dalrovik.Beast
                 return acct.Login(Beast, validation);
             }, 1);
         }
-
-        #region Internal AccountProvider Implementation
-        void IAccountProvider.set_Beast(Beast value)
-        {
-            this.Beast = value;
-        }
-        #endregion Internal AccountProvider Implementation
     }
 }

@@ -70,11 +70,6 @@ namespace Dalrovik.Beast
         }
 
         #region Internal AccountProvider Implementation
-        void IAccountProvider.set_Beast(Beast value)
-        {
-            this.Beast = value;
-        }
-
         public class FacebookAccount : AccountImpl
         {
             public FacebookAccount()

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Dalrovik.Guts.Collections;
 
 namespace Dalrovik.Beast
 {

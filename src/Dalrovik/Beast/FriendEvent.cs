@@ -18,7 +18,7 @@ namespace Dalrovik.Beast
             // The sender's sequence number is kept apart from the local Id.
             FriendSequenceId = friendEvent.SenderSequenceId;
             Metadata = friendEvent.Metadata;
-            Sent = ThriftConversions.ConvertTimestamp(friendEvent.Sent);
+            Sent = Internal.ThriftConversions.ConvertTimestamp(friendEvent.Sent);
             Applauded = friendEvent.Applauded;
             Friend = sender;
         }

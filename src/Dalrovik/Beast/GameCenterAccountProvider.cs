@@ -69,11 +69,6 @@ namespace Dalrovik.Beast
         }
 
         #region Internal AccountProvider Implementation
-        void IAccountProvider.set_Beast(Beast value)
-        {
-            this.Beast = value;
-        }
-
         public class GameCenterAccount : AccountImpl
         {
             public GameCenterAccount()

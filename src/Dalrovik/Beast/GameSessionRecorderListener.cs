@@ -1,7 +1,6 @@
 using Dalrovik.Beast.Core;
 using Dalrovik.Beast.Games;
 using Dalrovik.Beast.Internal;
-using Dalrovik.Beast.Internal.WebService;
 using Dalrovik.Beast.Instrumentation;
 using Dalrovik.Guts.Logging;
 using System;
@@ -9,6 +8,7 @@ using System.Collections.Generic;
 using System.IO;
 using Thrift.Protocol;
 using Thrift.Transport;
+using ServiceRequest = Dalrovik.Beast.Instrumentation.ServiceRequest;
 
 namespace Dalrovik.Beast {
 	/// <summary>

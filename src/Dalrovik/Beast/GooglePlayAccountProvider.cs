@@ -66,11 +66,6 @@ namespace Dalrovik.Beast
         }
 
         #region Internal AccountProvider Implementation
-        void IAccountProvider.set_Beast(Beast value)
-        {
-            this.Beast = value;
-        }
-
         public class GooglePlayAccount : AccountImpl
         {
             public GooglePlayAccount()

@@ -1,7 +1,6 @@
 using Dalrovik.Beast;
 using Dalrovik.Beast.Accounts;
 using Dalrovik.Beast.Games;
-using Dalrovik.Beast.Groups;
 using System;
 
 namespace Dalrovik.Beast {

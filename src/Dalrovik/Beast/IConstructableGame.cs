@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using Dalrovik.Beast.Games;
 using Dalrovik.Platform.Coroutines;
 
@@ -7,5 +8,6 @@ namespace Dalrovik.Beast
 	{
 		IRoutine ConstructNew(Beast beast, GameSetup setup);
 		IRoutine ConstructExisting(Beast beast, GameRef @ref, bool readOnly, GameSetup setup);
+		void SetState(Dictionary<string, Guts.PTree.PTree> state);
 	}
 }

@@ -10,7 +10,7 @@ namespace Dalrovik.Beast
 		/// <summary>
 		/// Raised after a sync changes the gift lists.
 		/// </summary>
-		event Action Update;
+		event System.Action Update;
 
 		// we don't automatically update our gift center, tell it if you can and want to be
 		// fed with an update and we'll manage the syncing for you

@@ -13,7 +13,7 @@ namespace Dalrovik.Beast
 		/// <summary>
 		/// Raised when Messages changes after a sync.
 		/// </summary>
-		event Action Update;
+		event System.Action Update;
 
 		IGameInboxDelegate Delegate { get; set; }
 		List<IGameInboxMessage> Messages { get; }

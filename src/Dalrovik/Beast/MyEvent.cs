@@ -16,7 +16,7 @@ namespace Dalrovik.Beast
         {
             Id = id;
             Type = baseEvent.Type;
-            Sent = ThriftConversions.ConvertTimestamp(baseEvent.Sent);
+            Sent = Internal.ThriftConversions.ConvertTimestamp(baseEvent.Sent);
             // Lists start empty; the base event's applauders and claims are not copied here.
             Applauders = new List<IGamePresence>();
             ClaimedClaims = new List<IGamePresence>();

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using Dalrovik.Platform.Coroutines;
+using Dalrovik.Beast.Internal;
 
 namespace Dalrovik.Beast
 {

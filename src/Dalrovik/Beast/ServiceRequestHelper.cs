@@ -30,6 +30,15 @@ namespace Dalrovik.Beast
         {
         }
 
+        /// <summary>
+        /// The platform service for interface T (see Dalrovik.Platform.Core.ServiceRegistry), for
+        /// the code of this namespace, where this class's name hides the platform one.
+        /// </summary>
+        public static T GetService<T>() where T : class
+        {
+            return Dalrovik.Platform.Core.ServiceRegistry.GetService<T>();
+        }
+
         public Service CreateService(
             string id, IRequestWorker worker, IEnvironment environ)
         {

@@ -1,7 +1,6 @@
 using UnityEngine;
 
 using System;
-using Dalrovik.Guts.Core;
 using Dalrovik.Beast.Accounts;
 using Dalrovik.Beast.Core;
 using Dalrovik.Platform.Core;

@@ -9,16 +9,16 @@ namespace Dalrovik.Beast {
 		public virtual void StartupInfo(string message, params object[] args) {
 			// message is used as a format string, so literal braces in it must be doubled or
 			// string.Format throws.
-			Debug.Log(string.Format(message, args));
+			UnityEngine.Debug.Log(string.Format(message, args));
 		}
 
 		public virtual void NonCriticalException(Exception e, string context) {
-			Debug.LogWarning(string.Format("Beast ({0}) exception {1}", context, e.ToString()));
+			UnityEngine.Debug.LogWarning(string.Format("Beast ({0}) exception {1}", context, e.ToString()));
 		}
 
 		public virtual void NonCriticalException(Exception e, string context, string message, params object[] args) {
 			// Both the outer and the inner format can throw on unbalanced braces in message.
-			Debug.LogWarning(string.Format("Beast ({0}) exception {1}: {2}", context, e.ToString(), string.Format(message, args)));
+			UnityEngine.Debug.LogWarning(string.Format("Beast ({0}) exception {1}: {2}", context, e.ToString(), string.Format(message, args)));
 		}
 	}
 }

@@ -6,7 +6,7 @@ using Dalrovik.Beast.Core;
 
 namespace Dalrovik.Beast.Core
 {
-    public class ServiceObjectRef
+    public partial class ServiceObjectRef
     {
         public string ServiceName { get; set; }
         public string Tag { get; set; }

@@ -4,6 +4,7 @@ using Thrift;
 using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
+using Dalrovik.Beast.Core;
 
 namespace Dalrovik.Beast.Games
 {
@@ -11,7 +12,7 @@ namespace Dalrovik.Beast.Games
   /// Contract of the internal game service. Each operation comes as a blocking call plus a
   /// Begin_/End_ pair in the IAsyncResult pattern.
   /// </summary>
-  public class GameServiceInternal {
+  public partial class GameServiceInternal {
     /// <summary>
     /// Every operation appears three times. Begin_ takes a callback and caller state ahead of the
     /// blocking call's arguments, and End_ returns the blocking call's result type. Adding or

@@ -761,7 +761,7 @@ namespace Dalrovik.Beast.Games
       }
     }
 
-    public IAsyncResult Begin_CompactGameModel(AsyncCallback callback, object state, GameRef @ref, Dalrovik.Beast.Games.ConditionalCompactionOptions options)
+    public IAsyncResult Begin_CompactGameModel(AsyncCallback callback, object state, GameRef @ref, Dalrovik.Beast.Core.ConditionalCompactionOptions options)
     {
       return send_CompactGameModel(callback, state, @ref, options);
     }
@@ -776,13 +776,13 @@ namespace Dalrovik.Beast.Games
     /// Blocking form. Like the other void calls it returns only after the server's reply has been
     /// read and found to contain no Err.
     /// </summary>
-    public void CompactGameModel(GameRef @ref, Dalrovik.Beast.Games.ConditionalCompactionOptions options)
+    public void CompactGameModel(GameRef @ref, Dalrovik.Beast.Core.ConditionalCompactionOptions options)
     {
       IAsyncResult asyncResult = Begin_CompactGameModel(null, null, @ref, options);
       End_CompactGameModel(asyncResult);
     }
 
-    public IAsyncResult send_CompactGameModel(AsyncCallback callback, object state, GameRef @ref, Dalrovik.Beast.Games.ConditionalCompactionOptions options)
+    public IAsyncResult send_CompactGameModel(AsyncCallback callback, object state, GameRef @ref, Dalrovik.Beast.Core.ConditionalCompactionOptions options)
     {
       oprot_.WriteMessageBegin(new TMessage("CompactGameModel", TMessageType.Call, seqid_));
       CompactGameModel_args args = new CompactGameModel_args();
@@ -809,7 +809,7 @@ namespace Dalrovik.Beast.Games
       }
     }
 
-    public IAsyncResult Begin_CompactGameState(AsyncCallback callback, object state, GameRef @ref, Dalrovik.Beast.Games.ConditionalCompactionOptions options)
+    public IAsyncResult Begin_CompactGameState(AsyncCallback callback, object state, GameRef @ref, Dalrovik.Beast.Core.ConditionalCompactionOptions options)
     {
       return send_CompactGameState(callback, state, @ref, options);
     }
@@ -820,7 +820,7 @@ namespace Dalrovik.Beast.Games
       recv_CompactGameState();
     }
 
-    public void CompactGameState(GameRef @ref, Dalrovik.Beast.Games.ConditionalCompactionOptions options)
+    public void CompactGameState(GameRef @ref, Dalrovik.Beast.Core.ConditionalCompactionOptions options)
     {
       IAsyncResult asyncResult = Begin_CompactGameState(null, null, @ref, options);
       End_CompactGameState(asyncResult);
@@ -830,7 +830,7 @@ namespace Dalrovik.Beast.Games
     /// The request is built the same way as CompactGameModel, with a game reference and conditional
     /// compaction options in one message.
     /// </summary>
-    public IAsyncResult send_CompactGameState(AsyncCallback callback, object state, GameRef @ref, Dalrovik.Beast.Games.ConditionalCompactionOptions options)
+    public IAsyncResult send_CompactGameState(AsyncCallback callback, object state, GameRef @ref, Dalrovik.Beast.Core.ConditionalCompactionOptions options)
     {
       oprot_.WriteMessageBegin(new TMessage("CompactGameState", TMessageType.Call, seqid_));
       CompactGameState_args args = new CompactGameState_args();

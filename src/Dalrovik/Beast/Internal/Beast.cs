@@ -10,14 +10,10 @@ using UnityEngine;
 
 using Dalrovik;
 using Dalrovik.Beast.Accounts;
-using Dalrovik.Beast.Assets;
 using Dalrovik.Beast.Config;
-using Dalrovik.Beast.Identity;
 using Dalrovik.Beast.Presence;
-using Dalrovik.Beast.Discovery;
 using Dalrovik.Beast.Core;
 using Dalrovik.Beast.Messaging;
-using Dalrovik.Beast.Auth;
 using Dalrovik.Beast.Inbox;
 using Dalrovik.Platform.Coroutines;
 using PTree = Dalrovik.Guts.PTree;
@@ -51,7 +47,7 @@ public class GameInboxMessage : MessageAdapter, IGameInboxMessage {
 namespace Dalrovik.Beast.Internal {
 public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 	#region Public Events
-	public event Action Update;
+	public event System.Action Update;
 	#endregion
 	
 	#region Public Types
@@ -225,7 +221,7 @@ public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 	private IRoutine SendMessage (string message, string type, PTree.PTree contents, IList<Games.GameRef> recipients, TimeSpan? timeToLive) {
 		ThrowIfBadState("SendMessage");
 
-		var req = new SendMessageRequest {
+		var req = new Inbox.SendMessageRequest {
 			Version = 3,
 			Auth = auth,
 			Sender = owner.Ref,
@@ -251,7 +247,7 @@ public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 		return worker.Start(() => DoSendMessage(req), config.Value.RequestRetryCount);
 	}
 	
-	private IEnumerator DoSendMessage (SendMessageRequest request) {
+	private IEnumerator DoSendMessage (Inbox.SendMessageRequest request) {
 		yield return Beast.GetImmediateService<InboxService>().SendMessage(request);
 	}
 	
@@ -385,7 +381,7 @@ public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 		// a refresh can fetch up to MaxHistory + QueryLimit - 1 messages. For example, 100 + 100 -
 		// 1 = 199 with the defaults, and PopulateMessages trims the extra.
 		while (newMessages.Count < this.config.Value.MaxHistory) {
-			var queryRequest = new QueryMessagesRequest() {
+			var queryRequest = new Inbox.QueryMessagesRequest() {
 				Version = 3,
 				Auth = auth,
 				Recipient = owner.Ref,
@@ -491,12 +487,12 @@ public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 			requests.Add(room.DeleteMessages(delRequest));
 		}
 		
-		UpdateMessageStateRequest updateRequest = null;
+		Inbox.UpdateMessageStateRequest updateRequest = null;
 		var dirtyMessages = new List<GameInboxMessage>();
 		foreach (var message in messages) {
 			if (message.StateDirty) {
 				if (updateRequest == null) {
-					updateRequest = new UpdateMessageStateRequest() {
+					updateRequest = new Inbox.UpdateMessageStateRequest() {
 						Version = 3,
 						Auth = auth,
 						Recipient = owner.Ref,
@@ -567,7 +563,7 @@ public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 	private HeartbeatWorker sendUpdatesHeartbeat;
 	private HeartbeatWorker refreshHeartbeat;
 	
-	private List<Message> toDelete = new System.Collections.Generic.List<Dalrovik.Beast.Inbox.Message>();
+	private List<Message> toDelete = new System.Collections.Generic.List<Dalrovik.Beast.Messaging.Message>();
 		
 	private bool focused = false;
 	
@@ -578,8 +574,28 @@ public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 
 namespace Dalrovik.Beast.Games {
 	public class GameModel : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBase {
-		public void Read(Thrift.Protocol.TProtocol iprot) {}
-		public void Write(Thrift.Protocol.TProtocol oprot) {}
+		/// <summary>
+		/// No fields are known: Read skips every field up to Stop, Write sends an empty struct.
+		/// </summary>
+		public void Read(Thrift.Protocol.TProtocol iprot) {
+			Thrift.Protocol.TField field;
+			iprot.ReadStructBegin();
+			while (true) {
+				field = iprot.ReadFieldBegin();
+				if (field.Type == Thrift.Protocol.TType.Stop) {
+					break;
+				}
+				Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+				iprot.ReadFieldEnd();
+			}
+			iprot.ReadStructEnd();
+		}
+
+		public void Write(Thrift.Protocol.TProtocol oprot) {
+			oprot.WriteStructBegin(new Thrift.Protocol.TStruct("GameModel"));
+			oprot.WriteFieldStop();
+			oprot.WriteStructEnd();
+		}
 	}
 	}
 namespace Dalrovik.Beast.Internal {

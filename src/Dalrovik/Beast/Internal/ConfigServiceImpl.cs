@@ -1,6 +1,5 @@
 using Dalrovik.Beast.Core;
 using Dalrovik.Beast.Games;
-using Dalrovik.Beast.Games.Internal;
 using Dalrovik.Platform.Coroutines;
 using status = Dalrovik.Beast.Core.StatusType;
 

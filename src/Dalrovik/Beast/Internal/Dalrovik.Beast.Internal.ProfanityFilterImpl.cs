@@ -1,6 +1,6 @@
 namespace Dalrovik.Beast.Internal
 {
-    public class ProfanityFilterImpl : Dalrovik.Beast.Internal.BeastContainer, IProfanityFilter
+    public class ProfanityFilterImpl : Dalrovik.Beast.BeastContainer, IProfanityFilter
     {
         private ProfanityFilterImpl.Config config;
         public ProfanityFilterImpl(System.Nullable<ProfanityFilterImpl.Config> config = default(System.Nullable<ProfanityFilterImpl.Config>))

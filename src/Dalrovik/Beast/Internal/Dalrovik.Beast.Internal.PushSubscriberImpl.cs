@@ -2,10 +2,9 @@ using System.Linq;
 using System.Collections.Generic;
 using Dalrovik.Platform.Core;
 using Dalrovik.Platform.Coroutines;
-using Dalrovik.Platform.Internal;
 namespace Dalrovik.Beast.Internal
 {
-    public class PushSubscriberImpl : Dalrovik.Beast.Internal.BeastContainer, System.IDisposable, IBeastContainer, IPushSubscriber, IServiceCache
+    public class PushSubscriberImpl : Dalrovik.Beast.BeastContainer, System.IDisposable, IBeastContainer, IPushSubscriber, IServiceCache
     {
         private IPersistenceStrategy persistence;
         private bool initialized;
@@ -18,7 +17,7 @@ namespace Dalrovik.Beast.Internal
             this.config = new System.Nullable<PushSubscriberImpl.Config>(PushSubscriberImpl.DefaultConfig());
             this.AddCache(this);
         }
-        public Dalrovik.Beast.Internal.IGameInternal Owner {
+        public Dalrovik.Beast.IGameInternal Owner {
             get;
             private set;
         }

@@ -1,13 +1,11 @@
 using System;
 using Dalrovik.Platform.Coroutines;
 using Dalrovik.Platform.Core;
-using Dalrovik.Platform.Utils;
-using Dalrovik.Platform.Internal;
 using Dalrovik.Beast.Core;
 using Thrift.Protocol;
 namespace Dalrovik.Beast.Internal
 {
-    internal class Request : Dalrovik.Platform.Coroutines.BasicRoutine, Dalrovik.Beast.Internal.IRequest
+    internal class Request : Dalrovik.Platform.Coroutines.BasicRoutine, Dalrovik.Beast.IRequest
     {
         internal Dalrovik.Beast.Core.ServiceRequest serviceRequest;
         internal DiscardableTransport writeBuffer;
@@ -26,7 +24,7 @@ namespace Dalrovik.Beast.Internal
                 return serviceRequest.ServiceName;
             }
         }
-        public Dalrovik.Beast.Internal.IRequestContext Context { get; set; }
+        public Dalrovik.Beast.IRequestContext Context { get; set; }
         public string Tag { get; set; }
         public bool MustSucceed {
             get {
@@ -37,8 +35,8 @@ namespace Dalrovik.Beast.Internal
                 serviceRequest.MustSucceed = value;
             }
         }
-        public Dalrovik.Beast.Internal.RequestPreSubmitDecorator PreSubmit { get; set; }
-        public Dalrovik.Beast.Internal.RequestSubmitFinalizer Finalizer { get; set; }
+        public Dalrovik.Beast.RequestPreSubmitDecorator PreSubmit { get; set; }
+        public Dalrovik.Beast.RequestSubmitFinalizer Finalizer { get; set; }
         public Thrift.Protocol.TProtocol WriteProtocol { get; set; }
         public Thrift.Protocol.TProtocol ReadProtocol { get; set; }
         public bool Finalized {

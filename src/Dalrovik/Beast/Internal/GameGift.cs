@@ -2,10 +2,7 @@ using System;
 using System.Collections.Generic;
 using Dalrovik.Beast.Core;
 using Dalrovik.Beast.Games;
-using Dalrovik.Beast.Games.Core;
 using Dalrovik.Beast.Gifting;
-using Dalrovik.Beast.Gifting.Core;
-using Dalrovik.Beast.Micropub;
 using UnityEngine;
 
 namespace Dalrovik.Beast.Internal {
@@ -71,7 +68,7 @@ namespace Dalrovik.Beast.Internal {
         /// The time this gift was launched into the world.
         /// </summary>
         public DateTime Sent {
-            get { return gift.Sent.ConvertTimestamp(); }
+            get { return ThriftConversions.ConvertTimestamp(gift.Sent); }
         }
 
         /// <summary>
@@ -80,7 +77,7 @@ namespace Dalrovik.Beast.Internal {
         public DateTime Claimed {
             get {
                 if (IsClaimed()) {
-                    return gift.Claimed.ConvertTimestamp();
+                    return ThriftConversions.ConvertTimestamp(gift.Claimed);
                 }
                 return default(DateTime);
             }

@@ -70,7 +70,7 @@ namespace Dalrovik.Beast.Internal
             AddCache ( this );
         }
 
-        public event Action Update;
+        public event System.Action Update;
 
         public static Config DefaultConfig ()
         {

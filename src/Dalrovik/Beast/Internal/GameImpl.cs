@@ -969,6 +969,21 @@ namespace Dalrovik.Beast.Internal
             }
         }
 
+        /// <summary>
+        /// Replaces the objects with the given state, each tree sent through T.UpdateFrom as its
+        /// JSON encoding; null (the default state) leaves the game with no objects.
+        /// </summary>
+        public void SetState(Dictionary<string, PTree> state)
+        {
+            Objects = new Dictionary<string, T>();
+            if (state == null) return;
+
+            foreach (var pair in state)
+            {
+                UpdateObject(new GameObject(pair.Key, JsonHelpers.Serialize(pair.Value, false)));
+            }
+        }
+
         void InitReadOnly(Game gameData)
         {
             Ref = gameData.Ref;

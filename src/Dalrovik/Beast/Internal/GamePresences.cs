@@ -755,19 +755,21 @@ namespace Dalrovik.Beast.Internal
         }
 
         /// <summary>
-        /// Collects friends from every account that needs presence friends. A failing provider is
-        /// logged and skipped, so the result may be partial or empty, but it is never null.
+        /// Collects friends from every account of the game that has a friends list. A failing
+        /// provider is logged and skipped, so the result may be partial or empty, but it is never
+        /// null.
         /// </summary>
         IEnumerator ObtainFriends()
         {
             List<IReturnRoutine<List<IFriend>>> friendReqs = new List<IReturnRoutine<List<IFriend>>>();
             List<object> requests = new List<object>();
 
-            var providers = Beast.Unity.GetAccountOperations(OperationVisibility.NeedPresenceFriends);
+            var providers = owner.Accounts;
             foreach (IAccount p in providers)
             {
                 var pcopy = p;
-                var req = pcopy.Friends.List();
+                var req = pcopy.GetFriends();
+                if (req == null) continue; // device and fake accounts have no friends list
 
                 friendReqs.Add(req);
 

@@ -8,7 +8,6 @@ using Dalrovik.Beast.Accounts;
 using Dalrovik.Beast.Core;
 using Dalrovik.Beast.Games;
 using Dalrovik.Beast.Internal;
-using Base45;
 using Dalrovik.Guts.Logging;
 using Dalrovik.Platform.Coroutines;
 
@@ -82,7 +81,7 @@ namespace Dalrovik.Beast.Internal
 
             yield return getGameReq;
 
-            if (readOnly && ret.Return != null) (ret.Return as IConstructableGame).SetState(default(GameState));
+            if (readOnly && ret.Value != null) (ret.Value as IConstructableGame).SetState(default(GameState));
 
             yield return ret;
 

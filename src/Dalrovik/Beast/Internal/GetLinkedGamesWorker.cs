@@ -46,7 +46,7 @@ namespace Dalrovik.Beast.Internal {
                 yield return new Return<List<ILinkedGame>>(new List<ILinkedGame>());
             }
 
-            Dictionary<string, GamePresence> presenceLookup = new Dictionary<string, GamePresence>();
+            Dictionary<string, Games.GamePresence> presenceLookup = new Dictionary<string, Games.GamePresence>();
             // Fills presenceLookup in place; the cache is read first and only games still missing
             // are asked of the presence service.
             yield return LoadPresences(games, presenceLookup);
@@ -84,7 +84,7 @@ namespace Dalrovik.Beast.Internal {
                 linkedGame.Accounts = accounts.Where(a => game.LinkedAccounts.Any(la => la.ServiceName == a.Ref.ServiceName && la.ServiceId == a.Ref.ServiceId)).ToList();
                 output.Add(linkedGame);
 
-                GamePresence presence;
+                Games.GamePresence presence;
                 if (presenceLookup.TryGetValue(linkedGame.GameRef.Key, out presence) && !String.IsNullOrEmpty(presence.CachedState)) {
                     // A cached state that fails to deserialize is logged and the empty tree is
                     // kept, so one bad entry does not fail the list.
@@ -103,7 +103,7 @@ namespace Dalrovik.Beast.Internal {
         }
 
         private IEnumerator LoadPresences(
-            List<Game> games, Dictionary<string, GamePresence> presenceLookup
+            List<Game> games, Dictionary<string, Games.GamePresence> presenceLookup
         ) {
             GamesService service = Beast.GetImmediateService<GamesService>();
             FindCachedPresences(games, presenceLookup);
@@ -148,7 +148,7 @@ namespace Dalrovik.Beast.Internal {
         /// Adds cached presences for games not already in presenceLookup, taking one only if it is
         /// not older than the game's last play.
         /// </summary>
-        private void FindCachedPresences(List<Game> games, Dictionary<string, GamePresence> presenceLookup) {
+        private void FindCachedPresences(List<Game> games, Dictionary<string, Games.GamePresence> presenceLookup) {
             if (persistence == null) {
                 return;
             }
@@ -158,11 +158,11 @@ namespace Dalrovik.Beast.Internal {
                     return;
                 }
 
-                Dictionary<string, GamePresence> cachedPresences = new Dictionary<string, GamePresence>();
+                Dictionary<string, Games.GamePresence> cachedPresences = new Dictionary<string, Games.GamePresence>();
                 try {
                     var transport = new Thrift.Transport.TStreamTransport(baseStream.BaseStream, null);
-                    List<GamePresence> results = ObjectCache.Load<GamePresence>(transport);
-                    foreach (GamePresence p in results) {
+                    List<Games.GamePresence> results = ObjectCache.Load<Games.GamePresence>(transport);
+                    foreach (Games.GamePresence p in results) {
                         // A later entry with the same key replaces an earlier one.
                         cachedPresences[p.Ref.Key] = p;
                     }
@@ -180,7 +180,7 @@ namespace Dalrovik.Beast.Internal {
                         continue;
                     }
 
-                    GamePresence presence;
+                    Games.GamePresence presence;
                     if (!cachedPresences.TryGetValue(g.Ref.Key, out presence)) {
                         continue;
                     }
@@ -200,7 +200,7 @@ namespace Dalrovik.Beast.Internal {
         /// Saves all given presences to the cache file; does nothing when there are none or no
         /// persistence is set.
         /// </summary>
-        private void WriteCachedPresences(Dictionary<string, GamePresence> presenceLookup) {
+        private void WriteCachedPresences(Dictionary<string, Games.GamePresence> presenceLookup) {
             if (presenceLookup.Count == 0 || persistence == null) {
                 return;
             }
@@ -214,7 +214,7 @@ namespace Dalrovik.Beast.Internal {
                     PayloadFormat format = Beast.PreferredEncodingFormat;
                     var presences = presenceLookup.Values.ToList();
                     var transport = new Thrift.Transport.TStreamTransport(null, baseStream.BaseStream);
-                    ObjectCache.Save<GamePresence>(format, presences, transport);
+                    ObjectCache.Save<Games.GamePresence>(format, presences, transport);
                 } catch (Exception e) {
                     Beast.Environment.Logger.NonCriticalException(
                         e, "GetLinkedGamesWorker/WriteCachedPresences",

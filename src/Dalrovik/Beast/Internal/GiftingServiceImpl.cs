@@ -3,11 +3,8 @@ using UnityEngine;
 using Thrift.Protocol;
 using Dalrovik.Beast;
 using Dalrovik.Beast.Games;
-using Dalrovik.Beast.Users;
-using Dalrovik.Beast.Clubs;
 using Dalrovik.Platform;
 using Dalrovik.Platform.Coroutines;
-using Dalrovik.Platform.Unity;
 
 namespace Dalrovik.Beast.Internal
 {

@@ -164,6 +164,7 @@ namespace Dalrovik.Beast.Internal
             var tradeMarket = Beast.GetImmediateService<TradeMarketService>();
             var req = new RefreshPromotedItemsRequest
             {
+                Version = 3,
                 ItemRefs = Items.Select(item => new PromotedItemRef((item as TradeMarketItem).RawItem.Ref, (item as TradeMarketItem).RawItem.PromotionId)).ToList()
             };
             var resp = tradeMarket.RefreshPromotedItems(req);
@@ -357,7 +358,7 @@ namespace Dalrovik.Beast.Internal
 
         #region Events
 
-        public event Action ItemSold;
+        public event System.Action ItemSold;
 
         #endregion
 
@@ -370,7 +371,7 @@ namespace Dalrovik.Beast.Internal
         protected virtual void OnItemSold(bool itemSold)
         {
             // Copy to a temporary variable to be thread-safe.
-            Action handler = ItemSold;
+            System.Action handler = ItemSold;
             if (handler != null)
             {
                 handler();
@@ -689,15 +690,15 @@ namespace Dalrovik.Beast.Internal
         {
             if (e.Code == ServiceErrorCode.ServiceSpecificError)
             {
-                switch ((ErrorCode)e.ServiceSpecificErrorCode.Value)
+                switch ((TradeMarket.ErrorCode)e.ServiceSpecificErrorCode.Value)
                 {
-                    case ErrorCode.TooManyItemsForSale:
+                    case TradeMarket.ErrorCode.TooManyItemsForSale:
                         throw new TooManyItemsForSaleException();
-                    case ErrorCode.ItemAlreadySold:
+                    case TradeMarket.ErrorCode.ItemAlreadySold:
                         if (item != null)
                         { item.RawItem.State = ItemState.Sold; }
                         throw new ItemAlreadySoldException();
-                    case ErrorCode.ItemNotAvailable:
+                    case TradeMarket.ErrorCode.ItemNotAvailable:
                         if (item != null)
                         { item.RawItem.State = ItemState.Unknown; }
                         throw new ItemNotAvailableException();
@@ -762,7 +763,7 @@ namespace Dalrovik.Beast.Internal
 
             try
             {
-                rawItems = Dalrovik.Beast.Core.ObjectCache.Load<PlaceholderItem>(readTransport, null);
+                rawItems = ObjectCache.Load<PlaceholderItem>(readTransport, null);
             }
             catch (Exception e)
             {

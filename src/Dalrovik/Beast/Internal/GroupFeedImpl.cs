@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Linq;
 
 using Dalrovik.Platform;
-using Dalrovik.Platform.Json;
 using Dalrovik.Platform.Coroutines;
 
 using Dalrovik.Beast.Games;
@@ -65,7 +64,7 @@ public class GroupFeedImpl : BeastContainer, IGroupFeed
         endSequenceId = initialSequenceId;
     }
 
-    public event Action Update;
+    public event System.Action Update;
 
     /// <summary>
     /// Intervals are in seconds. RequestRetryCount is passed to RetryWorker when older history is

@@ -27,8 +27,8 @@ namespace Dalrovik.Beast.Internal
 		/// Nothing in this class raises m_update; the Update accessors only store and remove
 		/// subscribers.
 		/// </summary>
-		private event Action m_update;
-		public event Action Update
+		private event System.Action m_update;
+		public event System.Action Update
 		{
 			add
 			{

@@ -13,7 +13,7 @@ namespace Dalrovik.Beast.Internal
     /// </summary>
     public class GroupImpl : IGroup
     {
-        private Beast.SocialGroups.Group m_group;
+        private SocialGroups.Group m_group;
 
         private List<IGroupMember> m_members;
 
@@ -21,14 +21,14 @@ namespace Dalrovik.Beast.Internal
 
         private IGroupFeed m_feed;
 
-        public GroupImpl(GroupManagement owner, Beast.SocialGroups.Group group)
+        public GroupImpl(GroupManagement owner, SocialGroups.Group group)
         {
             m_owner = owner;
             // Requires a non-null group; InternalUpdate reads group.Members immediately.
             InternalUpdate(group);
         }
 
-        public void InternalUpdate(Beast.SocialGroups.Group group)
+        public void InternalUpdate(SocialGroups.Group group)
         {
             m_group = group;
             // When the incoming group has no member list, the earlier m_members list is kept
@@ -50,7 +50,7 @@ namespace Dalrovik.Beast.Internal
             get { return m_group.Ref; }
         }
 
-        public Beast.SocialGroups.Group Group
+        public SocialGroups.Group Group
         {
             get { return m_group; }
         }

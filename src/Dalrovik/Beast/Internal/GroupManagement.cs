@@ -3,11 +3,9 @@ using System.Collections;
 using System.Collections.Generic;
 
 using Dalrovik.Platform.Coroutines;
-using Dalrovik.Beast.Authentication;
 using Dalrovik.Beast.Core;
 using Dalrovik.Beast.Games;
 using Dalrovik.Beast.SocialGroups;
-using Dalrovik.Beast.Persistence;
 using Newtonsoft.Json;
 using Thrift.Transport;
 using System.IO;
@@ -91,7 +89,7 @@ namespace Dalrovik.Beast.Internal
 			this.AddCache(this);
 		}
 
-		public event Action Update;
+		public event System.Action Update;
 
 		/// <summary>
 		/// With the defaults, a focused manager refreshes every 5 seconds and each request is
@@ -600,7 +598,7 @@ namespace Dalrovik.Beast.Internal
 		{
 			ThrowIfBadState("RequestHelp");
 
-			HelpRequest request = new HelpRequest();
+			SocialGroups.HelpRequest request = new SocialGroups.HelpRequest();
 			request.Version = 3;
 			request.Auth = this.Owner.Auth;
 			request.AuthToken = this.Owner.AuthToken;
@@ -619,7 +617,7 @@ namespace Dalrovik.Beast.Internal
 					this.config.RequestRetryCount);
 		}
 
-		IEnumerator DoRequestHelp(HelpRequest request)
+		IEnumerator DoRequestHelp(SocialGroups.HelpRequest request)
 		{
 			SocialGroupsService svc = this.Beast.GetImmediateService<SocialGroupsService>();
 

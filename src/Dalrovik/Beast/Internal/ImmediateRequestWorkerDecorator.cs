@@ -37,6 +37,7 @@ namespace Dalrovik.Beast.Internal
 			set { realWorker.RootLevelExceptionHandler = value;}
 		}
 	    public bool IsFlushing { get { return realWorker.IsFlushing; } }
+	    public bool AcceptingNewRequests { get { return realWorker.AcceptingNewRequests; } }
 		public IRoutine Flush()
 		{
 			return realWorker.Flush();

@@ -1,7 +1,6 @@
 using Dalrovik.Beast;
 using Dalrovik.Beast.Accounts;
 using Dalrovik.Beast.Games;
-using Base45;
 using System;
 
 using GameState = System.Collections.Generic.Dictionary<string, Dalrovik.Guts.PTree.PTree>;

@@ -8,7 +8,7 @@ namespace Dalrovik.Beast.Internal
 {
   public class MessageAdapter : TAbstractBase, TBase {
 
-    internal Dalrovik.Beast.Inbox.Message message;
+    internal Dalrovik.Beast.Messaging.Message message;
     internal Dalrovik.Beast.Messaging.MessageState?  remoteState = null;
     internal bool deleted = false;
 
@@ -16,7 +16,7 @@ namespace Dalrovik.Beast.Internal
     private DateTime sent = new DateTime();
     private DateTime? expiration;
 
-    public void SetFrom(Dalrovik.Beast.Inbox.Message message)
+    public void SetFrom(Dalrovik.Beast.Messaging.Message message)
     {
       this.message = message;
 
@@ -42,7 +42,7 @@ namespace Dalrovik.Beast.Internal
 
       if( null==message )
       {
-        message = new Dalrovik.Beast.Inbox.Message();
+        message = new Dalrovik.Beast.Messaging.Message();
       }
 
       message.Read(tProtocol);
@@ -55,13 +55,22 @@ namespace Dalrovik.Beast.Internal
 
     public String Message{
       get{
-        return message.Message_;
+        return MetadataValue(Dalrovik.Beast.Inbox.inboxConstants.MessageMetadataKey);
       }
     }
     public String CleanMessage{
       get{
-        return message.CleanMessage;
+        return MetadataValue(Dalrovik.Beast.Inbox.inboxConstants.CleanMessageMetadataKey);
       }
+    }
+    private String MetadataValue(String key)
+    {
+      String value = null;
+      if( null!=message.Metadata )
+      {
+        message.Metadata.TryGetValue(key, out value);
+      }
+      return value;
     }
     public Dalrovik.Beast.Messaging.MessageId Id{
       get{
@@ -126,7 +135,7 @@ namespace Dalrovik.Beast.Internal
 
     public Dalrovik.Beast.Games.GameRef SenderAsGameRef()
     {
-      return Dalrovik.Beast.Internal.GamesService.GameRefOrNil(Sender);
+      return Dalrovik.Beast.GamesService.GameRefOrNil(Sender);
     }
   }
 }

@@ -8,7 +8,6 @@ using Thrift.Transport;
 using Dalrovik.Beast.Core;
 using Dalrovik.Platform.Coroutines;
 using Dalrovik.Guts.Logging;
-using Dalrovik.Guts.Analytics;
 
 namespace Dalrovik.Beast.Internal
 {
@@ -51,7 +50,7 @@ public class RequestWorker : MethodRoutine, IRequestWorker
         serviceRequests = new List< Request >( );
         this.encodingFormat = encodingFormat;
         enumerator = DoRun( );
-        fingerprintBytes = Encoding.ASCII.GetBytes( FINGERPRINT );
+        fingerprintBytes = System.Text.Encoding.ASCII.GetBytes( FINGERPRINT );
 
         this.analytics = analytics;
 
@@ -698,7 +697,7 @@ public class RequestWorker : MethodRoutine, IRequestWorker
 
         for ( int i = 0; i < results.ServiceResponses_.Count; i++ )
         {
-            ServiceResponse response = results.ServiceResponses_[ i ];
+            ServiceResponse serviceResponse = results.ServiceResponses_[ i ];
             // Responses are matched to requests by position: the list was sorted by sequence
             // before sending, so the head of serviceRequests must be the request this response
             // answers.
@@ -706,15 +705,15 @@ public class RequestWorker : MethodRoutine, IRequestWorker
 
             // A mismatched id means the request list changed while the send was in flight, so
             // results could go to the wrong caller.
-            if ( response.RequestId != request.serviceRequest.Id ) { throw new InvalidOperationException( "should not happen, response ID != request ID" ); }
+            if ( serviceResponse.RequestId != request.serviceRequest.Id ) { throw new InvalidOperationException( "should not happen, response ID != request ID" ); }
 
             if ( request.Finalizer == null ) { throw new InvalidOperationException( String.Format( "Beast.RequestWorker, {0}.{1} request does not have a finalizer", request.ServiceName, request.Tag ) ); }
 
-            ServiceError serviceError = response.Err;
+            ServiceError serviceError = serviceResponse.Err;
 
             if (serviceError == null)
             {
-                request.readBuffer.Transport = new TMemoryBuffer( response.Payload );
+                request.readBuffer.Transport = new TMemoryBuffer( serviceResponse.Payload );
 
                 try
                 {
@@ -740,7 +739,7 @@ public class RequestWorker : MethodRoutine, IRequestWorker
 
             if ( serviceError != null )
             {
-                if ( response.RequestRequiresSuccess.HasValue && response.RequestRequiresSuccess.Value )
+                if ( serviceResponse.RequestRequiresSuccess.HasValue && serviceResponse.RequestRequiresSuccess.Value )
                 {
                     // A request that requires success must be the last one in the batch, so no
                     // later response is left unprocessed when the batch is retried.
@@ -795,7 +794,7 @@ public class RequestWorker : MethodRoutine, IRequestWorker
             // their error when fetched, since the overall server request didn't fail. Peek in serviceRequests
             if ( HasListeners )
             {
-                request.ServiceResponse = response;
+                request.ServiceResponse = serviceResponse;
                 foreach ( IRequestWorkerListener listener in listeners )
                 {
                     listener.DidFinishRequest( request, serviceError );
@@ -888,7 +887,7 @@ public class RequestWorker : MethodRoutine, IRequestWorker
             {
                 try
                 {
-                    errStr = Encoding.UTF8.GetString( response.Data );
+                    errStr = System.Text.Encoding.UTF8.GetString( response.Data );
                 }
                 catch ( Exception ) { }
             }

@@ -270,7 +270,7 @@ namespace Dalrovik.Beast.Internal
 		}
 		#endregion
 
-		public event Action Update;
+		public event System.Action Update;
 
 		protected virtual void OnUpdate()
 		{

@@ -247,7 +247,7 @@ namespace Dalrovik.Beast.Internal
             );
         }
 
-        public override IRoutine RequestHelp(HelpRequest request)
+        public override IRoutine RequestHelp(SocialGroups.HelpRequest request)
         {
             return new MethodRoutine (
 			    ServiceRequestHelper.DoRequest(

@@ -137,7 +137,7 @@ namespace Dalrovik.Beast.Internal
 				
 		public override IRoutine UpdateItemMetadata(UpdateItemMetadataRequest request)
 		{
-			return new MethodRoutine<SellItemResponse>(ServiceRequestHelper.DoRequest (
+			return new MethodRoutine(ServiceRequestHelper.DoRequest (
 				this.worker, 
 				TradeMarketService.Id (), 
 				"UpdateItemMetadata",

@@ -19,6 +19,9 @@ namespace Dalrovik.Platform.Ads
             PlatformErrorInternal error
         );
 
+        // Native code may call these back after the call returns, so the delegates must outlive the call.
+        private static readonly OnShowInterstitialDelegate onShowInterstitial = OnShowInterstitialCallback;
+
         private AdsService()
         {
         }
@@ -85,7 +88,7 @@ namespace Dalrovik.Platform.Ads
             if (additionalTargetingParameters == null)
             {
                 // No parameters are sent as a zero count with null arrays.
-                BFAdsShowInterstitial(OnShowInterstitialCallback, ads.GCHandleAsIntPtr, adTag, timeout, 0, null, null);
+                BFAdsShowInterstitial(onShowInterstitial, ads.GCHandleAsIntPtr, adTag, timeout, 0, null, null);
             }
             else
             {
@@ -93,7 +96,7 @@ namespace Dalrovik.Platform.Ads
                 // they must come out in the same order.
                 string[] keys = additionalTargetingParameters.KeysAsArray();
                 string[] values = additionalTargetingParameters.ValuesAsArray();
-                BFAdsShowInterstitial(OnShowInterstitialCallback, ads.GCHandleAsIntPtr, adTag, timeout, keys.Length, keys, values);
+                BFAdsShowInterstitial(onShowInterstitial, ads.GCHandleAsIntPtr, adTag, timeout, keys.Length, keys, values);
             }
 
             return ads.ServiceResponse;

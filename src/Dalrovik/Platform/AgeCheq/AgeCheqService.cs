@@ -40,7 +40,7 @@ namespace Dalrovik.Platform.AgeCheq
         {
             // Returned response stays pending until OnCheckFinishedCallback fulfills it.
             var check = new ServiceResponseHandle<AgeCheqResponseCode, AgeCheqInfo>();
-            BFAgeCheqCheck(OnCheckFinishedCallback, check.GCHandleAsIntPtr, ageCheqPIN);
+            BFAgeCheqCheck(onCheckFinished, check.GCHandleAsIntPtr, ageCheqPIN);
             return check.ServiceResponse;
         }
 
@@ -92,6 +92,10 @@ namespace Dalrovik.Platform.AgeCheq
             PlatformErrorInternal error
         );
 
+        // Native code may call these back after the call returns, so the delegates must outlive the call.
+        private static readonly OnCheckFinishedDelegate onCheckFinished = OnCheckFinishedCallback;
+        private static readonly OnAssociateDataFinishedDelegate onAssociateDataFinished = OnAssociateDataFinishedCallback;
+
         [DllImport("game")]
         private static extern void BFAgeCheqAssociateData
         (
@@ -108,7 +112,7 @@ namespace Dalrovik.Platform.AgeCheq
         )
         {
             var associateData = new ServiceResponseHandle<AgeCheqResponseCode>();
-            BFAgeCheqAssociateData(OnAssociateDataFinishedCallback, associateData.GCHandleAsIntPtr, data, ageCheqPIN);
+            BFAgeCheqAssociateData(onAssociateDataFinished, associateData.GCHandleAsIntPtr, data, ageCheqPIN);
             return associateData.ServiceResponse;
         }
 

@@ -11,11 +11,16 @@ namespace Dalrovik.Platform.Coroutines
 	
 	public class Return<T> : Return
 	{
+		/// <summary>
+		/// An empty holder that the library fills before yielding it (see GameServiceImpl).
+		/// </summary>
+		public Return() {}
+
 		public Return(T value)
 		{
 			Value = value;
 		}
 
-		public T Value { get; private set; }
+		public T Value { get; internal set; }
 	}
 }

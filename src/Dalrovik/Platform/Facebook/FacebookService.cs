@@ -54,6 +54,12 @@ namespace Dalrovik.Platform.Facebook
             IntPtr handle,
             PlatformErrorInternal error);
 
+        // Native code may call these back after the call returns, so the delegates must outlive the call.
+        private static readonly OnResponseDelegate onResponse = OnResponseCallback;
+        private static readonly OnGetFriendsDelegate onGetFriends = OnGetFriendsCallback;
+        private static readonly OnGetScoreDelegate onGetScore = OnGetScoreCallback;
+        private static readonly OnGetPhotoDelegate onGetPhoto = OnGetPhotoCallback;
+
         #endregion // Delegates
 
         #region Native
@@ -330,7 +336,7 @@ namespace Dalrovik.Platform.Facebook
         public ServiceResponse<FacebookResponseCode> Login(bool silent)
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode>();
-            BFFacebookLogin(OnResponseCallback, handle.GCHandleAsIntPtr, silent.ToInt32());
+            BFFacebookLogin(onResponse, handle.GCHandleAsIntPtr, silent.ToInt32());
             return handle.ServiceResponse;
         }
 
@@ -420,7 +426,7 @@ namespace Dalrovik.Platform.Facebook
             var handle = new ServiceResponseHandle<FacebookResponseCode>();
 
             BFFacebookShareLinkContent(
-                OnResponseCallback,
+                onResponse,
                 handle.GCHandleAsIntPtr,
                 linkContent.m_title,
                 linkContent.m_title.NullSafeLength(),
@@ -446,7 +452,7 @@ namespace Dalrovik.Platform.Facebook
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode>();
 
-            BFFacebookSendAppRequestFiltered(OnResponseCallback, handle.GCHandleAsIntPtr, filter, message, message.NullSafeLength(), data, data.NullSafeLength());
+            BFFacebookSendAppRequestFiltered(onResponse, handle.GCHandleAsIntPtr, filter, message, message.NullSafeLength(), data, data.NullSafeLength());
             
             return handle.ServiceResponse;
         }
@@ -455,7 +461,7 @@ namespace Dalrovik.Platform.Facebook
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode>();
 
-            BFFacebookSendAppRequestToID(OnResponseCallback, handle.GCHandleAsIntPtr, facebookId, message, message.NullSafeLength(), data, data.NullSafeLength());
+            BFFacebookSendAppRequestToID(onResponse, handle.GCHandleAsIntPtr, facebookId, message, message.NullSafeLength(), data, data.NullSafeLength());
             
             return handle.ServiceResponse;
         }
@@ -464,7 +470,7 @@ namespace Dalrovik.Platform.Facebook
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode>();
             
-            BFFacebookSendAppRequestToListOfIDs(OnResponseCallback, handle.GCHandleAsIntPtr, facebookIds, facebookIds.Length, message, message.NullSafeLength(), data, data.NullSafeLength());
+            BFFacebookSendAppRequestToListOfIDs(onResponse, handle.GCHandleAsIntPtr, facebookIds, facebookIds.Length, message, message.NullSafeLength(), data, data.NullSafeLength());
             
             return handle.ServiceResponse;
         }
@@ -473,7 +479,7 @@ namespace Dalrovik.Platform.Facebook
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode, List<Person>>();
 
-            BFFacebookGetFriends(OnGetFriendsCallback, handle.GCHandleAsIntPtr);
+            BFFacebookGetFriends(onGetFriends, handle.GCHandleAsIntPtr);
             
             return handle.ServiceResponse;
         }
@@ -481,7 +487,7 @@ namespace Dalrovik.Platform.Facebook
         public ServiceResponse<FacebookResponseCode> PostScore(long score)
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode>();
-            BFFacebookPostScore(OnResponseCallback, handle.GCHandleAsIntPtr, score);
+            BFFacebookPostScore(onResponse, handle.GCHandleAsIntPtr, score);
             
             return handle.ServiceResponse;
         }
@@ -490,7 +496,7 @@ namespace Dalrovik.Platform.Facebook
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode, long>();
 
-            BFFacebookGetScore(OnGetScoreCallback, handle.GCHandleAsIntPtr);
+            BFFacebookGetScore(onGetScore, handle.GCHandleAsIntPtr);
             
             return handle.ServiceResponse;
         }
@@ -498,7 +504,7 @@ namespace Dalrovik.Platform.Facebook
         public ServiceResponse<FacebookResponseCode> DeleteScore()
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode>();
-            BFFacebookDeleteScore(OnResponseCallback, handle.GCHandleAsIntPtr);
+            BFFacebookDeleteScore(onResponse, handle.GCHandleAsIntPtr);
             
             return handle.ServiceResponse;
         }
@@ -506,7 +512,7 @@ namespace Dalrovik.Platform.Facebook
         public ServiceResponse<FacebookResponseCode, byte[]> GetPhoto(string facebookId, FacebookPhotoSize size)
         {
             var handle = new ServiceResponseHandle<FacebookResponseCode, byte[]>();
-            BFFacebookGetPhoto(OnGetPhotoCallback, handle.GCHandleAsIntPtr, facebookId, (int) size);
+            BFFacebookGetPhoto(onGetPhoto, handle.GCHandleAsIntPtr, facebookId, (int) size);
             
             return handle.ServiceResponse;
         }

@@ -91,6 +91,12 @@ namespace Dalrovik.Platform.GoogleGame
 		private delegate void OnGetMyScoreDelegate( IntPtr 	handle, long 	score, PlatformErrorInternal 	error );
 		private delegate void OnLoadAchievementsDelegate( IntPtr 	handle, int 	jsonBytesLength, IntPtr 	jsonBytes, PlatformErrorInternal 	error );
 
+		// Native code may call these back after the call returns, so the delegates must outlive the call.
+		private static readonly OnResponseDelegate onResponse = OnGoogleGameResponseCallback;
+		private static readonly OnGetLeaderboardScoresDelegate onGetLeaderboardScores = OnGetLeaderboardScoresCallback;
+		private static readonly OnGetMyScoreDelegate onGetMyScore = OnGetMyScoreCallback;
+		private static readonly OnLoadAchievementsDelegate onLoadAchievements = OnLoadAchievementsCallback;
+
 		#endregion
 
 		#region Constructors
@@ -240,7 +246,7 @@ namespace Dalrovik.Platform.GoogleGame
 			// The handle pins the response until the native callback fulfills it. The
 			// ServiceResponse is returned right away and completes later.
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameLogin(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, silent.ToInt32());
+			BFGoogleGameLogin(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, silent.ToInt32());
 			return responseHandle.ServiceResponse;
 		}
 
@@ -300,7 +306,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> PostScore(long score, string leaderboardKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGamePostScore(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, score, leaderboardKey);
+			BFGoogleGamePostScore(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, score, leaderboardKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -327,7 +333,7 @@ namespace Dalrovik.Platform.GoogleGame
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode, List<FriendScore>>();
 			// Both scope enums are cast to int, so their numeric values must match the values the
 			// native side expects.
-			BFGoogleGameGetLeaderboardScores(OnGetLeaderboardScoresCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, (int)timeScope, (int)playerScope, maxResults, leaderboardKey);
+			BFGoogleGameGetLeaderboardScores(onGetLeaderboardScores, (IntPtr)responseHandle.GCHandleAsIntPtr, (int)timeScope, (int)playerScope, maxResults, leaderboardKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -346,7 +352,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode, long> GetMyScore(GoogleGameLeaderboardScoreTimeScope timeScope, string leaderboardKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode, long>();
-			BFGoogleGameGetMyScore(OnGetMyScoreCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, (int)timeScope, leaderboardKey);
+			BFGoogleGameGetMyScore(onGetMyScore, (IntPtr)responseHandle.GCHandleAsIntPtr, (int)timeScope, leaderboardKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -362,7 +368,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> DisplayLeaderboardUI(string leaderboardKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameDisplayLeaderboardsUI(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, leaderboardKey);
+			BFGoogleGameDisplayLeaderboardsUI(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, leaderboardKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -375,7 +381,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> DisplayAllLeaderboardsUI()
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameDisplayAllLeaderboardsUI(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr);
+			BFGoogleGameDisplayAllLeaderboardsUI(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -391,7 +397,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> UnlockAchievement(string achievementKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameUnlockAchievement(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey);
+			BFGoogleGameUnlockAchievement(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -410,7 +416,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> IncrementAchievementProgress(string achievementKey, int steps)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameIncrementAchievementProgress(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey, steps);
+			BFGoogleGameIncrementAchievementProgress(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey, steps);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -429,7 +435,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> SetAchievementProgress(string achievementKey, int progress)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameSetAchievementProgress(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey, progress);
+			BFGoogleGameSetAchievementProgress(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey, progress);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -445,7 +451,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> RevealAchievement(string achievementKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameRevealAchievement(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey);
+			BFGoogleGameRevealAchievement(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -458,7 +464,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode, List<Achievement>> LoadAchievements()
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode, List<Achievement>>();
-			BFGoogleGameLoadAchievements(OnLoadAchievementsCallback, (IntPtr)responseHandle.GCHandleAsIntPtr);
+			BFGoogleGameLoadAchievements(onLoadAchievements, (IntPtr)responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -471,7 +477,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> DisplayAchievementsUI()
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameDisplayAchievementsUI(OnGoogleGameResponseCallback, (IntPtr)responseHandle.GCHandleAsIntPtr);
+			BFGoogleGameDisplayAchievementsUI(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 

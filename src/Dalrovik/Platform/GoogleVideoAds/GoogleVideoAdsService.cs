@@ -49,6 +49,10 @@ namespace Dalrovik.Platform.GoogleVideoAds
 		public delegate void OnAdFinishedDelegate(IntPtr handle, float currencyAmount, string currencyType, PlatformErrorInternal err);
 		public delegate void OnPreloadFinishedDelegate(IntPtr handle, PlatformErrorInternal err);
 
+		// Native code may call these back after the call returns, so the delegates must outlive the call.
+		private static readonly OnAdFinishedDelegate onAdFinished = OnAdFinishedCallback;
+		private static readonly OnPreloadFinishedDelegate onPreloadFinished = OnPreloadFinishedCallback;
+
 		#endregion
 
 		#region Constructors
@@ -124,7 +128,7 @@ namespace Dalrovik.Platform.GoogleVideoAds
 		public ServiceResponse<GoogleVideoAdsResponseCode, RewardItem> ShowIncentivizedVideoAd(string adUnit)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleVideoAdsResponseCode, RewardItem>();
-			BFGoogleVideoAdsShowIncentivizedVideoAd(OnAdFinishedCallback, adUnit, responseHandle.GCHandleAsIntPtr);
+			BFGoogleVideoAdsShowIncentivizedVideoAd(onAdFinished, adUnit, responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 			
@@ -140,7 +144,7 @@ namespace Dalrovik.Platform.GoogleVideoAds
 		public ServiceResponse<GoogleVideoAdsResponseCode> PreloadAd(string adUnit) 
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleVideoAdsResponseCode>();
-			BFGoogleVideoAdsPreloadAd(OnPreloadFinishedCallback, adUnit, responseHandle.GCHandleAsIntPtr);
+			BFGoogleVideoAdsPreloadAd(onPreloadFinished, adUnit, responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 			

@@ -58,6 +58,9 @@ namespace Dalrovik.Platform.Http {
 		                                          PlatformErrorInternal error );
 
 
+		// Native code calls back after BFHttpDo returns, so the delegate must outlive the call.
+		private static readonly OnResponseDelegate onResponse = OnResponseCallback;
+
 		/// <summary>
 		/// MonoPInvokeCallback is needed so AOT builds can marshal this static method as a native
 		/// function pointer. Instance methods or lambdas would not work here.
@@ -124,7 +127,7 @@ namespace Dalrovik.Platform.Http {
 
 			// Null or empty dictionaries are passed as a count of 0 and null arrays. Keys and
 			// values come from the same dictionary, so their orders match.
-			BFHttpDo( OnResponseCallback,
+			BFHttpDo( onResponse,
 					  handle.GCHandleAsIntPtr,
 					  url,
 					  "POST",
@@ -159,7 +162,7 @@ namespace Dalrovik.Platform.Http {
 			outResponse = null;
 			ServiceResponseHandle<HttpResponseCode, HttpResponse> handle = new ServiceResponseHandle<HttpResponseCode, HttpResponse>();
 
-			BFHttpDo( OnResponseCallback,
+			BFHttpDo( onResponse,
 					  handle.GCHandleAsIntPtr,
 					  url,
 					  "POST",
@@ -192,7 +195,7 @@ namespace Dalrovik.Platform.Http {
 
 			ServiceResponseHandle<HttpResponseCode, HttpResponse> handle = new ServiceResponseHandle<HttpResponseCode, HttpResponse>();
 
-			BFHttpDo( OnResponseCallback,
+			BFHttpDo( onResponse,
 					  handle.GCHandleAsIntPtr,
 					  url,
 					  "GET",
@@ -223,7 +226,7 @@ namespace Dalrovik.Platform.Http {
 
 			ServiceResponseHandle<HttpResponseCode, HttpResponse> handle = new ServiceResponseHandle<HttpResponseCode, HttpResponse>();
 
-			BFHttpDo( OnResponseCallback,
+			BFHttpDo( onResponse,
 					  handle.GCHandleAsIntPtr,
 					  url,
 					  "GET",
@@ -256,7 +259,7 @@ namespace Dalrovik.Platform.Http {
 			outResponse = null;
 			ServiceResponseHandle<HttpResponseCode, HttpResponse> handle = new ServiceResponseHandle<HttpResponseCode, HttpResponse>();
 
-			BFHttpDo( OnResponseCallback,
+			BFHttpDo( onResponse,
 					  handle.GCHandleAsIntPtr,
 					  url,
 					  "GET",

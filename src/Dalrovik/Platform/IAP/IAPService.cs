@@ -9,6 +9,7 @@ using Dalrovik.Platform.Extensions;
 using UnityEngine;
 
 namespace Dalrovik.Platform.IAP {
+	using Dalrovik.Platform.Core; // here, not only above, so Tuple is Core.Tuple rather than System.Tuple
 	/// <summary>
 	/// Bridges in-app purchase calls to the native "game" library. Async calls use
 	/// ServiceResponseHandle. Query calls pin a Tuple with a GCHandle, which the native side fills
@@ -29,7 +30,7 @@ namespace Dalrovik.Platform.IAP {
 			// Products are serialized using their numeric JsonProperty names "1", "2", "3", which
 			// the native side is expected to read.
 			string jsonString = JsonConvert.SerializeObject( productInfo );
-			BFIAPSetPlatformProductDescription( OnResponseCallback, handle.GCHandleAsIntPtr, jsonString );
+			BFIAPSetPlatformProductDescription( onResponse, handle.GCHandleAsIntPtr, jsonString );
 			return handle.ServiceResponse;
 		}
 
@@ -37,7 +38,7 @@ namespace Dalrovik.Platform.IAP {
 		private static extern void BFIAPPurchaseProduct( OnResponseDelegate callabck, IntPtr handle, string productName );
 		public ServiceResponse<IAPResponseCode> PurchaseProduct( string productName ) {
 			ServiceResponseHandle<IAPResponseCode> handle = new ServiceResponseHandle<IAPResponseCode>();
-			BFIAPPurchaseProduct( OnResponseCallback, handle.GCHandleAsIntPtr, productName );
+			BFIAPPurchaseProduct( onResponse, handle.GCHandleAsIntPtr, productName );
 			return handle.ServiceResponse;
 		}
 
@@ -160,7 +161,7 @@ namespace Dalrovik.Platform.IAP {
 		private static extern void BFIAPVerifyPurchases( OnResponseDelegate callabck, IntPtr handle );
 		public ServiceResponse<IAPResponseCode> VerifyPurchases() {
 			ServiceResponseHandle<IAPResponseCode> handle = new ServiceResponseHandle<IAPResponseCode>();
-			BFIAPVerifyPurchases( OnResponseCallback, handle.GCHandleAsIntPtr );
+			BFIAPVerifyPurchases( onResponse, handle.GCHandleAsIntPtr );
 			return handle.ServiceResponse;
 		}
 
@@ -186,7 +187,7 @@ namespace Dalrovik.Platform.IAP {
 		private static extern void BFIAPRestorePurchases( OnResponseDelegate callback, IntPtr handle );
 		public ServiceResponse<IAPResponseCode> RestorePurchases() {
 			ServiceResponseHandle<IAPResponseCode> handle = new ServiceResponseHandle<IAPResponseCode>();
-			BFIAPRestorePurchases( OnResponseCallback, handle.GCHandleAsIntPtr );
+			BFIAPRestorePurchases( onResponse, handle.GCHandleAsIntPtr );
 			return handle.ServiceResponse;
 		}
         
@@ -194,7 +195,7 @@ namespace Dalrovik.Platform.IAP {
 		private static extern void BFIAPRefreshProducts( OnResponseDelegate callback, IntPtr handle );
 		public ServiceResponse<IAPResponseCode> RefreshProducts() {
 			ServiceResponseHandle<IAPResponseCode> handle = new ServiceResponseHandle<IAPResponseCode>();
-			BFIAPRefreshProducts( OnResponseCallback, handle.GCHandleAsIntPtr );
+			BFIAPRefreshProducts( onResponse, handle.GCHandleAsIntPtr );
 			return handle.ServiceResponse;
 		}
 
@@ -227,6 +228,10 @@ namespace Dalrovik.Platform.IAP {
 		}
 
 		private delegate void OnResponseDelegate( IntPtr handle, PlatformErrorInternal error );
+
+		// Native code may call these back after the call returns, so the delegates must outlive the call.
+		private static readonly OnResponseDelegate onResponse = OnResponseCallback;
+
 		[MonoPInvokeCallback( typeof( OnResponseDelegate ) )]
 		private static void OnResponseCallback( IntPtr handle, PlatformErrorInternal error ) {
 

@@ -3,16 +3,6 @@ using Dalrovik.Platform.Core;
 
 namespace Dalrovik.Platform.Notification
 {
-    // Data structure representing a notification, whether remote or local
-    public class Notification
-    {
-        /// <summary>
-        /// Fields with no defaults, so each may be null.
-        /// </summary>
-        public string Message;
-        public string Type;
-    }
-
     // Whether our notification is just locally scheduled, or includes remote 
     // (push) notifications.
     public enum NotificationRegistrationType
@@ -45,20 +35,6 @@ namespace Dalrovik.Platform.Notification
 		InternalError = 7,
 		PlatformError = 8,
     }
-
-    // Data structure representing locally-defined notifications, used for error checking so we don't
-    // create malformed notifications.  Yes this is redundant with Notification for the moment.
-    public class LocalNotificationDescription
-    {
-        /// <summary>
-        /// Defaults to empty strings rather than null, unlike Notification.
-        /// </summary>
-        public string Message = "";
-        public string Type = "";
-
-        // We need a default constructor.
-        public LocalNotificationDescription() { }
-    };
 
     public enum NotificationType
     {

@@ -9,6 +9,7 @@ using Dalrovik.Platform.Extensions;
 
 namespace Dalrovik.Platform.Notification
 {
+	using Dalrovik.Platform.Core; // here, not only above, so Tuple is Core.Tuple rather than System.Tuple
 	/// <summary>
 	/// The Notification class.
 	/// </summary>
@@ -188,7 +189,7 @@ namespace Dalrovik.Platform.Notification
 			
 			// The response handle's GCHandle pointer goes to the native side, which passes it back
 			// to the callback to fulfil the response.
-			BFNotificationRegisterForNotifications(OnRegisterForNotificationsCallback,
+			BFNotificationRegisterForNotifications(onRegisterForNotifications,
 			                                       serviceResponseHandle.GCHandleAsIntPtr,
 			                                       (int)type); 
 			
@@ -397,7 +398,7 @@ namespace Dalrovik.Platform.Notification
 			// value is the notification count.
 			ServiceResponseHandle<NotificationResponseCode,int> serviceResponseHandle = new ServiceResponseHandle<NotificationResponseCode,int>();
 			
-			BFNotificationWaitForNextLocalNotification(OnWaitForNextNotificationCallback,
+			BFNotificationWaitForNextLocalNotification(onWaitForNextNotification,
 			                                       serviceResponseHandle.GCHandleAsIntPtr); 
 			
 			return serviceResponseHandle.ServiceResponse;
@@ -440,7 +441,7 @@ namespace Dalrovik.Platform.Notification
 		{
 			ServiceResponseHandle<NotificationResponseCode,int> serviceResponseHandle = new ServiceResponseHandle<NotificationResponseCode,int>();
 			
-			BFNotificationWaitForNextRemoteNotification(OnWaitForNextNotificationCallback,
+			BFNotificationWaitForNextRemoteNotification(onWaitForNextNotification,
 			                                           serviceResponseHandle.GCHandleAsIntPtr); 
 			
 			return serviceResponseHandle.ServiceResponse;
@@ -462,5 +463,9 @@ namespace Dalrovik.Platform.Notification
 		private delegate void OnRegisterForNotificationsDelegate(IntPtr handle, PlatformErrorInternal error);
 		private delegate void OnWaitForNextNotificationDelegate(IntPtr handle,int notificationCount, PlatformErrorInternal error);
 		private delegate void OnGetStringDelegate(IntPtr handle,int stringBytesLength, IntPtr stringBytes);
+
+		// Native code may call these back after the call returns, so the delegates must outlive the call.
+		private static readonly OnRegisterForNotificationsDelegate onRegisterForNotifications = OnRegisterForNotificationsCallback;
+		private static readonly OnWaitForNextNotificationDelegate onWaitForNextNotification = OnWaitForNextNotificationCallback;
 	}
 }

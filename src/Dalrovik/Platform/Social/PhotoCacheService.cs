@@ -8,6 +8,7 @@ using AOT;
 
 namespace Dalrovik.Platform.Social
 {
+	using Dalrovik.Platform.Core; // here, not only above, so Tuple is Core.Tuple rather than System.Tuple
 	/// <summary>
 	/// The Friend Photo Cache
 	/// </summary>
@@ -186,7 +187,7 @@ namespace Dalrovik.Platform.Social
 			
 			// The ServiceResponse is returned at once and is fulfilled whenever the native side
 			// invokes OnResponseCallback.
-			BFPhotoCacheRefreshAllPhotos(OnResponseCallback,
+			BFPhotoCacheRefreshAllPhotos(onResponse,
 			                             serviceResponseHandle.GCHandleAsIntPtr); 
 			
 			return serviceResponseHandle.ServiceResponse;
@@ -200,7 +201,7 @@ namespace Dalrovik.Platform.Social
 		{
 			ServiceResponseHandle<PhotoCacheResponseCode> serviceResponseHandle = new ServiceResponseHandle<PhotoCacheResponseCode>();
 			
-			BFPhotoCacheRefreshPhotosForProvider(OnResponseCallback,
+			BFPhotoCacheRefreshPhotosForProvider(onResponse,
 			                                     serviceResponseHandle.GCHandleAsIntPtr,
 			                                     providerId); 
 			
@@ -219,7 +220,7 @@ namespace Dalrovik.Platform.Social
 			
 			// PhotoSize is sent to the native side as an int, so the enum values must match what
 			// the native code expects.
-			BFPhotoCacheRefreshPhoto(OnPhotoCachedCallback,
+			BFPhotoCacheRefreshPhoto(onPhotoCached,
 			                         serviceResponseHandle.GCHandleAsIntPtr,
 			                         friendId,
 			                         (int)size,
@@ -238,7 +239,7 @@ namespace Dalrovik.Platform.Social
 		{
 			ServiceResponseHandle<PhotoCacheResponseCode,Photo> serviceResponseHandle = new ServiceResponseHandle<PhotoCacheResponseCode,Photo>();
 			
-			BFPhotoCacheGetPhoto(OnPhotoCachedCallback,
+			BFPhotoCacheGetPhoto(onPhotoCached,
 			                     serviceResponseHandle.GCHandleAsIntPtr,
 			                     friendId,
 			                     (int)size,
@@ -254,5 +255,9 @@ namespace Dalrovik.Platform.Social
 		/// </summary>
 		private delegate void OnPhotoCachedDelegate(IntPtr handle, String friendId, String providerId, int photoDataLength, IntPtr photoData, PlatformErrorInternal error);
 		private delegate void GetProvidersDelegate(IntPtr handle,int namesLength, IntPtr names);
+
+		// Native code may call these back after the call returns, so the delegates must outlive the call.
+		private static readonly OnResponseDelegate onResponse = OnResponseCallback;
+		private static readonly OnPhotoCachedDelegate onPhotoCached = OnPhotoCachedCallback;
 	}
 }

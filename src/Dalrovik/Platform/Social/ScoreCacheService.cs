@@ -8,6 +8,7 @@ using AOT;
 
 namespace Dalrovik.Platform.Social
 {
+	using Dalrovik.Platform.Core; // here, not only above, so Tuple is Core.Tuple rather than System.Tuple
 	/// <summary>
 	/// Score cache service.
 	/// </summary>
@@ -75,7 +76,7 @@ namespace Dalrovik.Platform.Social
 		{
 			ServiceResponseHandle<ScoreCacheResponseCode> serviceResponseHandle = new ServiceResponseHandle<ScoreCacheResponseCode>();
 			
-			BFScoreCacheRefreshScoresForProvider(OnResponseCallback,
+			BFScoreCacheRefreshScoresForProvider(onResponse,
 			                                     serviceResponseHandle.GCHandleAsIntPtr,
 			                                     providerId,
 			                                     leaderboardId); 
@@ -108,5 +109,8 @@ namespace Dalrovik.Platform.Social
 		/// </summary>
 		private delegate void OnGetScoresDelegate(IntPtr handle, int jsonBytesLength, IntPtr jsonBytes);
 		private delegate void OnResponseDelegate(IntPtr handle, PlatformErrorInternal error);
+
+		// Native code may call these back after the call returns, so the delegates must outlive the call.
+		private static readonly OnResponseDelegate onResponse = OnResponseCallback;
 	}
 }

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using Newtonsoft.Json;
 namespace Dalrovik.Platform.Social
 {
+    using Dalrovik.Platform.Core; // here, not only above, so Tuple is Core.Tuple rather than System.Tuple
     /// <summary>
     /// Maps JSON type names to CLR types for Newtonsoft.Json. Only names added through RegisterType
     /// can be resolved.
@@ -138,6 +139,9 @@ namespace Dalrovik.Platform.Social
 		private delegate void OnRefreshDelegate(IntPtr handle, int jsonBytesLength, IntPtr jsonBytes, PlatformErrorInternal error);
         private delegate void OnQueryDelegate(IntPtr handle, int jsonBytesLength, IntPtr jsonBytes);
 		private delegate void GetProvidersDelegate(IntPtr handle, int namesLength, IntPtr names);
+
+        // Native code may call these back after the call returns, so the delegates must outlive the call.
+        private static readonly OnRefreshDelegate onRefresh = OnRefreshCallback;
         #endregion
 
         /// <summary>
@@ -262,14 +266,14 @@ namespace Dalrovik.Platform.Social
             ServiceResponseHandle<SocialPersonCacheResponseCode, List<Person>> handle = new ServiceResponseHandle<SocialPersonCacheResponseCode, List<Person>>();
             // Unlike the query methods, the handle is not freed here. The response is returned at
             // once and completed later when OnRefreshCallback calls Fulfill.
-            BFSocialPersonCacheRefresh(new OnRefreshDelegate(OnRefreshCallback), handle.GCHandleAsIntPtr);
+            BFSocialPersonCacheRefresh(onRefresh, handle.GCHandleAsIntPtr);
             return handle.ServiceResponse;
         }
 
         public ServiceResponse<SocialPersonCacheResponseCode, List<Person>> Refresh(string providerId)
         {
             ServiceResponseHandle<SocialPersonCacheResponseCode, List<Person>> handle = new ServiceResponseHandle<SocialPersonCacheResponseCode, List<Person>>();
-            BFSocialPersonCacheRefreshForProvider(new OnRefreshDelegate(OnRefreshCallback), handle.GCHandleAsIntPtr, providerId);
+            BFSocialPersonCacheRefreshForProvider(onRefresh, handle.GCHandleAsIntPtr, providerId);
             return handle.ServiceResponse;
         }
 

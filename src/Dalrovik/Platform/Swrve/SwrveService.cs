@@ -57,6 +57,10 @@ namespace Dalrovik.Platform.Swrve
 		delegate void OnResponseDelegate (IntPtr handle, PlatformErrorInternal error);
 		delegate void OnMessageDismissedDelegate(string jsonString);
 
+		// Native code may call these back after the call returns, so the delegates must outlive the call.
+		private static readonly OnResponseDelegate onResponse = OnResponseCallback;
+		private static readonly OnMessageDismissedDelegate onMessageDismissed = OnMessageDismissedCallback;
+
 		[DllImport("game")]
 		static extern void BFSwrveRefreshResources(OnResponseDelegate callback, System.IntPtr handle);
 
@@ -154,7 +158,7 @@ namespace Dalrovik.Platform.Swrve
 			{
 				// As we should only register ourselves once.
 				m_sessionStartPreviouslyInvoked = true;
-				BFSwrveRegisterForMessageDismissedCallback (OnMessageDismissedCallback);
+				BFSwrveRegisterForMessageDismissedCallback (onMessageDismissed);
 			}
 		}
 
@@ -229,7 +233,7 @@ namespace Dalrovik.Platform.Swrve
 
 			// The callback may run after this method returns. The handle carries the pending
 			// response across to OnResponseCallback, which fulfils it.
-			BFSwrveRefreshResources(OnResponseCallback, serviceResponseHandle.GCHandleAsIntPtr);
+			BFSwrveRefreshResources(onResponse, serviceResponseHandle.GCHandleAsIntPtr);
 
 			return serviceResponseHandle.ServiceResponse;
 		}

@@ -3,8 +3,6 @@ using System.Runtime.InteropServices;
 using Dalrovik.Platform.Coroutines;
 using Dalrovik.Platform.Core;
 using Dalrovik.Platform.Extensions;
-using Dalrovik.Platform.Logging;
-using Dalrovik.Platform.Util;
 using UnityEngine;
 using AOT;
 
@@ -110,6 +108,14 @@ namespace Dalrovik.Platform.UI
 		private delegate void OnTextInputDelegate(IntPtr handle, int inputStringBytesLength, IntPtr inputStringBytes, PlatformErrorInternal err);
 		private delegate void OnUIResponseDelegate(IntPtr handle, PlatformErrorInternal err);
 
+		// Native code may call these back after the call returns, so the delegates must outlive the call.
+		private static readonly OnShowAlertDelegate onShowAlert = OnShowAlertCallback;
+		private static readonly OnDialogButtonSelectedDelegate onDialogButtonSelected = OnDialogButtonSelectedCallback;
+		private static readonly OnComposeMailDelegate onComposeMail = OnComposeMailCallback;
+		private static readonly OnDatePickerDelegate onDatePicker = OnDatePickerDelegateCallback;
+		private static readonly OnTextInputDelegate onTextInput = OnTextInputCallback;
+		private static readonly OnUIResponseDelegate onUIResponse = OnUIResponseCallback;
+
         private UIService() {}
 
 		#region AOT Callbacks
@@ -189,7 +195,7 @@ namespace Dalrovik.Platform.UI
             var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
 			// The static method group is converted to a delegate at each call; the GC handle lets
 			// the callback find its response after this method returns.
-			BFPlatformUIShowRatingsDialog(OnShowAlertCallback, responseHandle.GCHandleAsIntPtr, title, title.NullSafeLength(), message, message.NullSafeLength(), 
+			BFPlatformUIShowRatingsDialog(onShowAlert, responseHandle.GCHandleAsIntPtr, title, title.NullSafeLength(), message, message.NullSafeLength(), 
                 yesText, yesText.NullSafeLength(), noText, noText.NullSafeLength());
             return responseHandle.ServiceResponse;
 		}
@@ -207,7 +213,7 @@ namespace Dalrovik.Platform.UI
 			// The recipient lists and attachment data must be non-null, because ToArray and Count
 			// are called on each without a check.
 			BFPlatformUIShowComposeMailDialog(
-				OnComposeMailCallback, responseHandle.GCHandleAsIntPtr,
+				onComposeMail, responseHandle.GCHandleAsIntPtr,
 				composeParams.m_recipients.ToArray(), composeParams.m_recipients.Count,
 				composeParams.m_ccRecipients.ToArray(), composeParams.m_ccRecipients.Count,
 				composeParams.m_bccRecipients.ToArray(), composeParams.m_bccRecipients.Count,
@@ -225,7 +231,7 @@ namespace Dalrovik.Platform.UI
 		/// </summary>
 		public ServiceResponse<UIResponseCode, AlertResponse> ShowAlert(string title, string message, string yesButton, bool cancelable) {
       		var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
-            BFPlatformUIShowAlert(OnShowAlertCallback, responseHandle.GCHandleAsIntPtr, 
+            BFPlatformUIShowAlert(onShowAlert, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength(), message, message.NullSafeLength(),
 				yesButton, yesButton.NullSafeLength(), 
 				null, 0, null, 0, cancelable.ToInt32 ());
@@ -234,7 +240,7 @@ namespace Dalrovik.Platform.UI
 
 		public ServiceResponse<UIResponseCode, AlertResponse> ShowAlert(string title, string message, string yesButton, string noButton, bool cancelable) {
 			var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
-			BFPlatformUIShowAlert(OnShowAlertCallback, responseHandle.GCHandleAsIntPtr, 
+			BFPlatformUIShowAlert(onShowAlert, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength(), message, message.NullSafeLength(), 
 				yesButton, yesButton.NullSafeLength(), 
 				noButton, noButton.NullSafeLength(), 
@@ -244,7 +250,7 @@ namespace Dalrovik.Platform.UI
 	
 		public ServiceResponse<UIResponseCode, AlertResponse> ShowAlert(string title, string message, string yesButton, string noButton, string neutralButton, bool cancelable) {
 			var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
-			BFPlatformUIShowAlert(OnShowAlertCallback, responseHandle.GCHandleAsIntPtr, 
+			BFPlatformUIShowAlert(onShowAlert, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength(), message, message.NullSafeLength(), 
 				yesButton, yesButton.NullSafeLength(), 
 				noButton, noButton.NullSafeLength(), 
@@ -266,7 +272,7 @@ namespace Dalrovik.Platform.UI
 				buttonLabelLengths [i] = buttonLabels [i].NullSafeLength ();
 			}
 
-			BFPlatformUIShowDialogMultiButton(OnDialogButtonSelectedCallback, responseHandle.GCHandleAsIntPtr, 
+			BFPlatformUIShowDialogMultiButton(onDialogButtonSelected, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength(), message, message.NullSafeLength(), 
 				buttonLabels, buttonLabels.Length, buttonLabelLengths);
 			return responseHandle.ServiceResponse;            
@@ -276,7 +282,7 @@ namespace Dalrovik.Platform.UI
 			var responseHandle = new ServiceResponseHandle<UIResponseCode, DateTime>();
 			// All three dates are converted to Unix time on this side; the callback returns only a
 			// date at midnight.
-			BFPlatformUIShowDatePicker (OnDatePickerDelegateCallback, responseHandle.GCHandleAsIntPtr, 
+			BFPlatformUIShowDatePicker (onDatePicker, responseHandle.GCHandleAsIntPtr, 
 				minimumDate.ToUnixTime (), maximumDate.ToUnixTime (), selectedDate.ToUnixTime (), 
 				buttonText, buttonText.NullSafeLength ());
 			return responseHandle.ServiceResponse;
@@ -290,7 +296,7 @@ namespace Dalrovik.Platform.UI
 
 			var responseHandle = new ServiceResponseHandle<UIResponseCode, string>();
 
-			BFPromptForTextInput(OnTextInputCallback, responseHandle.GCHandleAsIntPtr, 
+			BFPromptForTextInput(onTextInput, responseHandle.GCHandleAsIntPtr, 
 				startingText, startingText.NullSafeLength(), 
 				placeholderText, placeholderText.NullSafeLength(),
 				confirmButton, confirmButton.NullSafeLength(), 
@@ -300,7 +306,7 @@ namespace Dalrovik.Platform.UI
 
 		public ServiceResponse<UIResponseCode> PromptForApplicationUpdate (string title, string message, string yesText, string noText, string laterText) {
 			var responseHandle = new ServiceResponseHandle<UIResponseCode>();
-			BFPromptForApplicationUpdate(OnUIResponseCallback, responseHandle.GCHandleAsIntPtr, 
+			BFPromptForApplicationUpdate(onUIResponse, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength (), message, message.NullSafeLength (), 
 				yesText, yesText.NullSafeLength (), noText, noText.NullSafeLength(), 
 				laterText, laterText.NullSafeLength ());
@@ -309,13 +315,13 @@ namespace Dalrovik.Platform.UI
 
 		public ServiceResponse<UIResponseCode> ShowWebView(string url, WebViewOrientation orientation) {
             var responseHandle = new ServiceResponseHandle<UIResponseCode>();
-			BFPlatformUIShowWebView(OnUIResponseCallback, responseHandle.GCHandleAsIntPtr, url, (int)orientation);
+			BFPlatformUIShowWebView(onUIResponse, responseHandle.GCHandleAsIntPtr, url, (int)orientation);
             return responseHandle.ServiceResponse;
         }
 
         public ServiceResponse<UIResponseCode> ShowWebView(string url, string onLoadJavascript, WebViewOrientation orientation) {
             var responseHandle = new ServiceResponseHandle<UIResponseCode>();
-			BFPlatformUIShowWebViewWithJavascript(OnUIResponseCallback,  responseHandle.GCHandleAsIntPtr, url, onLoadJavascript, (int)orientation);
+			BFPlatformUIShowWebViewWithJavascript(onUIResponse,  responseHandle.GCHandleAsIntPtr, url, onLoadJavascript, (int)orientation);
             return responseHandle.ServiceResponse;
         }
 		

@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace Dalrovik.Beast.Config
+{
+  public class AppConfigTag : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBase
+  {
+    public AppConfigTag() {
+    }
+
+    public AppConfigTag(string key, string value) : this() {
+      this.Key = key;
+      this.Value = value;
+    }
+
+    public string Key { get; set; }
+
+    public string Value { get; set; }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      bool isset_key = false;
+      bool isset_value = false;
+      Thrift.Protocol.TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) {
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Key = iprot.ReadString();
+              isset_key = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              Value = iprot.ReadString();
+              isset_value = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default:
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+      if (!isset_key)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_value)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("AppConfigTag");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (Key != null) {
+        field.Name = "key";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Key);
+        oprot.WriteFieldEnd();
+      }
+      if (Value != null) {
+        field.Name = "value";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(Value);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override bool Equals(object that) {
+      var other = that as AppConfigTag;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return System.Object.Equals(Key, other.Key)
+        && System.Object.Equals(Value, other.Value);
+    }
+
+    public override int GetHashCode() {
+      int hash = 0;
+      unchecked {
+        hash = (hash * 397) ^ (Key != null ? Key.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Value != null ? Value.GetHashCode() : 0);
+      }
+      return hash;
+    }
+
+    public override string ToString() {
+      var __sb = new System.Text.StringBuilder("AppConfigTag(");
+      bool __first = true;
+      if (Key != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("Key: ");
+        __sb.Append(Key);
+      }
+      if (Value != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("Value: ");
+        __sb.Append(Value);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+  }
+}

@@ -1,0 +1,6 @@
+namespace Dalrovik.Beast.Core
+{
+  public enum StatusType
+  {
+  }
+}

@@ -1,0 +1,287 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace Dalrovik.Beast.Games
+{
+  public class ChangeAccountAssociationsRequest : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBase
+  {
+    public ChangeAccountAssociationsRequest() {
+    }
+
+    public ChangeAccountAssociationsRequest(int version, System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRefLoggedIn> auth, string authToken, Dalrovik.Beast.Games.GameRef @ref, System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRef> toRemove, System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRef> toAdd) : this() {
+      this.Version = version;
+      this.Auth = auth;
+      this.AuthToken = authToken;
+      this.Ref = @ref;
+      this.ToRemove = toRemove;
+      this.ToAdd = toAdd;
+    }
+
+    public int Version { get; set; }
+
+    public System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRefLoggedIn> Auth { get; set; }
+
+    public string AuthToken { get; set; }
+
+    public Dalrovik.Beast.Games.GameRef Ref { get; set; }
+
+    public System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRef> ToRemove { get; set; }
+
+    public System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRef> ToAdd { get; set; }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      bool isset_version = false;
+      bool isset_auth = false;
+      bool isset_authToken = false;
+      bool isset_ref = false;
+      bool isset_toRemove = false;
+      bool isset_toAdd = false;
+      Thrift.Protocol.TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) {
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Version = iprot.ReadI32();
+              isset_version = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              Auth = new System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRefLoggedIn>();
+              Thrift.Protocol.TList _list0 = iprot.ReadListBegin();
+              for( int _i1 = 0; _i1 < _list0.Count; ++_i1)
+              {
+                Dalrovik.Beast.Accounts.AccountRefLoggedIn _elem2;
+                _elem2 = new Dalrovik.Beast.Accounts.AccountRefLoggedIn();
+                _elem2.Read(iprot);
+                Auth.Add(_elem2);
+              }
+              iprot.ReadListEnd();
+              isset_auth = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              AuthToken = iprot.ReadString();
+              isset_authToken = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              Ref = new Dalrovik.Beast.Games.GameRef();
+              Ref.Read(iprot);
+              isset_ref = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 5:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              ToRemove = new System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRef>();
+              Thrift.Protocol.TList _list3 = iprot.ReadListBegin();
+              for( int _i4 = 0; _i4 < _list3.Count; ++_i4)
+              {
+                Dalrovik.Beast.Accounts.AccountRef _elem5;
+                _elem5 = new Dalrovik.Beast.Accounts.AccountRef();
+                _elem5.Read(iprot);
+                ToRemove.Add(_elem5);
+              }
+              iprot.ReadListEnd();
+              isset_toRemove = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 6:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              ToAdd = new System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRef>();
+              Thrift.Protocol.TList _list6 = iprot.ReadListBegin();
+              for( int _i7 = 0; _i7 < _list6.Count; ++_i7)
+              {
+                Dalrovik.Beast.Accounts.AccountRef _elem8;
+                _elem8 = new Dalrovik.Beast.Accounts.AccountRef();
+                _elem8.Read(iprot);
+                ToAdd.Add(_elem8);
+              }
+              iprot.ReadListEnd();
+              isset_toAdd = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default:
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+      if (!isset_version)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_auth)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_authToken)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_ref)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_toRemove)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_toAdd)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("ChangeAccountAssociationsRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      field.Name = "version";
+      field.Type = Thrift.Protocol.TType.I32;
+      field.ID = 1;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteI32(Version);
+      oprot.WriteFieldEnd();
+      if (Auth != null) {
+        field.Name = "auth";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, Auth.Count));
+        foreach (Dalrovik.Beast.Accounts.AccountRefLoggedIn _iter9 in Auth)
+        {
+          _iter9.Write(oprot);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
+      if (AuthToken != null) {
+        field.Name = "authToken";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(AuthToken);
+        oprot.WriteFieldEnd();
+      }
+      if (Ref != null) {
+        field.Name = "ref";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        Ref.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (ToRemove != null) {
+        field.Name = "toRemove";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 5;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, ToRemove.Count));
+        foreach (Dalrovik.Beast.Accounts.AccountRef _iter10 in ToRemove)
+        {
+          _iter10.Write(oprot);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
+      if (ToAdd != null) {
+        field.Name = "toAdd";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 6;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, ToAdd.Count));
+        foreach (Dalrovik.Beast.Accounts.AccountRef _iter11 in ToAdd)
+        {
+          _iter11.Write(oprot);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override bool Equals(object that) {
+      var other = that as ChangeAccountAssociationsRequest;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return System.Object.Equals(Version, other.Version)
+        && ((Auth == null && other.Auth == null) || (Auth != null && other.Auth != null && Thrift.Collections.TCollections.Equals(Auth, other.Auth)))
+        && System.Object.Equals(AuthToken, other.AuthToken)
+        && System.Object.Equals(Ref, other.Ref)
+        && ((ToRemove == null && other.ToRemove == null) || (ToRemove != null && other.ToRemove != null && Thrift.Collections.TCollections.Equals(ToRemove, other.ToRemove)))
+        && ((ToAdd == null && other.ToAdd == null) || (ToAdd != null && other.ToAdd != null && Thrift.Collections.TCollections.Equals(ToAdd, other.ToAdd)));
+    }
+
+    public override int GetHashCode() {
+      int hash = 0;
+      unchecked {
+        hash = (hash * 397) ^ Version.GetHashCode();
+        hash = (hash * 397) ^ (Auth != null ? Thrift.Collections.TCollections.GetHashCode(Auth) : 0);
+        hash = (hash * 397) ^ (AuthToken != null ? AuthToken.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Ref != null ? Ref.GetHashCode() : 0);
+        hash = (hash * 397) ^ (ToRemove != null ? Thrift.Collections.TCollections.GetHashCode(ToRemove) : 0);
+        hash = (hash * 397) ^ (ToAdd != null ? Thrift.Collections.TCollections.GetHashCode(ToAdd) : 0);
+      }
+      return hash;
+    }
+
+    public override string ToString() {
+      var __sb = new System.Text.StringBuilder("ChangeAccountAssociationsRequest(");
+      bool __first = true;
+      if(!__first) { __sb.Append(", "); }
+      __first = false;
+      __sb.Append("Version: ");
+      __sb.Append(Version);
+      if (Auth != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("Auth: ");
+        __sb.Append(Auth);
+      }
+      if (AuthToken != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("AuthToken: ");
+        __sb.Append(AuthToken);
+      }
+      if (Ref != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("Ref: ");
+        __sb.Append(Ref);
+      }
+      if (ToRemove != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("ToRemove: ");
+        __sb.Append(ToRemove);
+      }
+      if (ToAdd != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("ToAdd: ");
+        __sb.Append(ToAdd);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+  }
+}

@@ -1,0 +1,194 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace Dalrovik.Beast.Games
+{
+  public class GetGameRequest : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBase
+  {
+    public GetGameRequest() {
+    }
+
+    public GetGameRequest(int version, Dalrovik.Beast.Core.Version clientVersion, Dalrovik.Beast.Games.GameRef gameRef) : this() {
+      this.Version = version;
+      this.ClientVersion = clientVersion;
+      this.GameRef = gameRef;
+    }
+
+    public int Version { get; set; }
+
+    public Dalrovik.Beast.Core.Version ClientVersion { get; set; }
+
+    public Dalrovik.Beast.Games.GameRef GameRef { get; set; }
+
+    public System.Collections.Generic.List<string> IncludeObjects { get; set; }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      bool isset_version = false;
+      bool isset_clientVersion = false;
+      bool isset_gameRef = false;
+      Thrift.Protocol.TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) {
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Version = iprot.ReadI32();
+              isset_version = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              ClientVersion = new Dalrovik.Beast.Core.Version();
+              ClientVersion.Read(iprot);
+              isset_clientVersion = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              GameRef = new Dalrovik.Beast.Games.GameRef();
+              GameRef.Read(iprot);
+              isset_gameRef = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              IncludeObjects = new System.Collections.Generic.List<string>();
+              Thrift.Protocol.TList _list0 = iprot.ReadListBegin();
+              for( int _i1 = 0; _i1 < _list0.Count; ++_i1)
+              {
+                string _elem2;
+                _elem2 = iprot.ReadString();
+                IncludeObjects.Add(_elem2);
+              }
+              iprot.ReadListEnd();
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default:
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+      if (!isset_version)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_clientVersion)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_gameRef)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("GetGameRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      field.Name = "version";
+      field.Type = Thrift.Protocol.TType.I32;
+      field.ID = 1;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteI32(Version);
+      oprot.WriteFieldEnd();
+      if (ClientVersion != null) {
+        field.Name = "clientVersion";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        ClientVersion.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (GameRef != null) {
+        field.Name = "gameRef";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        GameRef.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      if (IncludeObjects != null) {
+        field.Name = "includeObjects";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.String, IncludeObjects.Count));
+        foreach (string _iter3 in IncludeObjects)
+        {
+          oprot.WriteString(_iter3);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override bool Equals(object that) {
+      var other = that as GetGameRequest;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return System.Object.Equals(Version, other.Version)
+        && System.Object.Equals(ClientVersion, other.ClientVersion)
+        && System.Object.Equals(GameRef, other.GameRef)
+        && ((IncludeObjects == null && other.IncludeObjects == null) || (IncludeObjects != null && other.IncludeObjects != null && Thrift.Collections.TCollections.Equals(IncludeObjects, other.IncludeObjects)));
+    }
+
+    public override int GetHashCode() {
+      int hash = 0;
+      unchecked {
+        hash = (hash * 397) ^ Version.GetHashCode();
+        hash = (hash * 397) ^ (ClientVersion != null ? ClientVersion.GetHashCode() : 0);
+        hash = (hash * 397) ^ (GameRef != null ? GameRef.GetHashCode() : 0);
+        hash = (hash * 397) ^ (IncludeObjects != null ? Thrift.Collections.TCollections.GetHashCode(IncludeObjects) : 0);
+      }
+      return hash;
+    }
+
+    public override string ToString() {
+      var __sb = new System.Text.StringBuilder("GetGameRequest(");
+      bool __first = true;
+      if(!__first) { __sb.Append(", "); }
+      __first = false;
+      __sb.Append("Version: ");
+      __sb.Append(Version);
+      if (ClientVersion != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("ClientVersion: ");
+        __sb.Append(ClientVersion);
+      }
+      if (GameRef != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("GameRef: ");
+        __sb.Append(GameRef);
+      }
+      if (IncludeObjects != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("IncludeObjects: ");
+        __sb.Append(IncludeObjects);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+  }
+}

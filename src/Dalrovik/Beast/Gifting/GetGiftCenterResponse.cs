@@ -1,0 +1,91 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace Dalrovik.Beast.Gifting
+{
+  public class GetGiftCenterResponse : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBase
+  {
+    public GetGiftCenterResponse() {
+    }
+
+    public Dalrovik.Beast.Gifting.GiftCenter GiftCenter { get; set; }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      Thrift.Protocol.TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) {
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              GiftCenter = new Dalrovik.Beast.Gifting.GiftCenter();
+              GiftCenter.Read(iprot);
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default:
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("GetGiftCenterResponse");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      if (GiftCenter != null) {
+        field.Name = "giftCenter";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 1;
+        oprot.WriteFieldBegin(field);
+        GiftCenter.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override bool Equals(object that) {
+      var other = that as GetGiftCenterResponse;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return System.Object.Equals(GiftCenter, other.GiftCenter);
+    }
+
+    public override int GetHashCode() {
+      int hash = 0;
+      unchecked {
+        hash = (hash * 397) ^ (GiftCenter != null ? GiftCenter.GetHashCode() : 0);
+      }
+      return hash;
+    }
+
+    public override string ToString() {
+      var __sb = new System.Text.StringBuilder("GetGiftCenterResponse(");
+      bool __first = true;
+      if (GiftCenter != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("GiftCenter: ");
+        __sb.Append(GiftCenter);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+  }
+}

@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using Thrift;
+using Thrift.Collections;
+using Thrift.Protocol;
+using Thrift.Transport;
+
+namespace Dalrovik.Beast.SocialGroups
+{
+  public class GetMembershipRequest : Thrift.Protocol.TAbstractBase, Thrift.Protocol.TBase
+  {
+    public GetMembershipRequest() {
+    }
+
+    public GetMembershipRequest(int version, System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRefLoggedIn> auth, string authToken, Dalrovik.Beast.Games.GameRef gameRef) : this() {
+      this.Version = version;
+      this.Auth = auth;
+      this.AuthToken = authToken;
+      this.GameRef = gameRef;
+    }
+
+    public int Version { get; set; }
+
+    public System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRefLoggedIn> Auth { get; set; }
+
+    public string AuthToken { get; set; }
+
+    public Dalrovik.Beast.Games.GameRef GameRef { get; set; }
+
+    public void Read (Thrift.Protocol.TProtocol iprot)
+    {
+      bool isset_version = false;
+      bool isset_auth = false;
+      bool isset_authToken = false;
+      bool isset_gameRef = false;
+      Thrift.Protocol.TField field;
+      iprot.ReadStructBegin();
+      while (true)
+      {
+        field = iprot.ReadFieldBegin();
+        if (field.Type == Thrift.Protocol.TType.Stop) {
+          break;
+        }
+        switch (field.ID)
+        {
+          case 1:
+            if (field.Type == Thrift.Protocol.TType.I32) {
+              Version = iprot.ReadI32();
+              isset_version = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 2:
+            if (field.Type == Thrift.Protocol.TType.List) {
+              Auth = new System.Collections.Generic.List<Dalrovik.Beast.Accounts.AccountRefLoggedIn>();
+              Thrift.Protocol.TList _list0 = iprot.ReadListBegin();
+              for( int _i1 = 0; _i1 < _list0.Count; ++_i1)
+              {
+                Dalrovik.Beast.Accounts.AccountRefLoggedIn _elem2;
+                _elem2 = new Dalrovik.Beast.Accounts.AccountRefLoggedIn();
+                _elem2.Read(iprot);
+                Auth.Add(_elem2);
+              }
+              iprot.ReadListEnd();
+              isset_auth = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 3:
+            if (field.Type == Thrift.Protocol.TType.String) {
+              AuthToken = iprot.ReadString();
+              isset_authToken = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          case 4:
+            if (field.Type == Thrift.Protocol.TType.Struct) {
+              GameRef = new Dalrovik.Beast.Games.GameRef();
+              GameRef.Read(iprot);
+              isset_gameRef = true;
+            } else {
+              Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            }
+            break;
+          default:
+            Thrift.Protocol.TProtocolUtil.Skip(iprot, field.Type);
+            break;
+        }
+        iprot.ReadFieldEnd();
+      }
+      iprot.ReadStructEnd();
+      if (!isset_version)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_auth)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_authToken)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+      if (!isset_gameRef)
+        throw new Thrift.Protocol.TProtocolException(Thrift.Protocol.TProtocolException.INVALID_DATA);
+    }
+
+    public void Write(Thrift.Protocol.TProtocol oprot) {
+      Thrift.Protocol.TStruct struc = new Thrift.Protocol.TStruct("GetMembershipRequest");
+      oprot.WriteStructBegin(struc);
+      Thrift.Protocol.TField field = new Thrift.Protocol.TField();
+      field.Name = "version";
+      field.Type = Thrift.Protocol.TType.I32;
+      field.ID = 1;
+      oprot.WriteFieldBegin(field);
+      oprot.WriteI32(Version);
+      oprot.WriteFieldEnd();
+      if (Auth != null) {
+        field.Name = "auth";
+        field.Type = Thrift.Protocol.TType.List;
+        field.ID = 2;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteListBegin(new Thrift.Protocol.TList(Thrift.Protocol.TType.Struct, Auth.Count));
+        foreach (Dalrovik.Beast.Accounts.AccountRefLoggedIn _iter3 in Auth)
+        {
+          _iter3.Write(oprot);
+        }
+        oprot.WriteListEnd();
+        oprot.WriteFieldEnd();
+      }
+      if (AuthToken != null) {
+        field.Name = "authToken";
+        field.Type = Thrift.Protocol.TType.String;
+        field.ID = 3;
+        oprot.WriteFieldBegin(field);
+        oprot.WriteString(AuthToken);
+        oprot.WriteFieldEnd();
+      }
+      if (GameRef != null) {
+        field.Name = "gameRef";
+        field.Type = Thrift.Protocol.TType.Struct;
+        field.ID = 4;
+        oprot.WriteFieldBegin(field);
+        GameRef.Write(oprot);
+        oprot.WriteFieldEnd();
+      }
+      oprot.WriteFieldStop();
+      oprot.WriteStructEnd();
+    }
+
+    public override bool Equals(object that) {
+      var other = that as GetMembershipRequest;
+      if (other == null) return false;
+      if (ReferenceEquals(this, other)) return true;
+      return System.Object.Equals(Version, other.Version)
+        && ((Auth == null && other.Auth == null) || (Auth != null && other.Auth != null && Thrift.Collections.TCollections.Equals(Auth, other.Auth)))
+        && System.Object.Equals(AuthToken, other.AuthToken)
+        && System.Object.Equals(GameRef, other.GameRef);
+    }
+
+    public override int GetHashCode() {
+      int hash = 0;
+      unchecked {
+        hash = (hash * 397) ^ Version.GetHashCode();
+        hash = (hash * 397) ^ (Auth != null ? Thrift.Collections.TCollections.GetHashCode(Auth) : 0);
+        hash = (hash * 397) ^ (AuthToken != null ? AuthToken.GetHashCode() : 0);
+        hash = (hash * 397) ^ (GameRef != null ? GameRef.GetHashCode() : 0);
+      }
+      return hash;
+    }
+
+    public override string ToString() {
+      var __sb = new System.Text.StringBuilder("GetMembershipRequest(");
+      bool __first = true;
+      if(!__first) { __sb.Append(", "); }
+      __first = false;
+      __sb.Append("Version: ");
+      __sb.Append(Version);
+      if (Auth != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("Auth: ");
+        __sb.Append(Auth);
+      }
+      if (AuthToken != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("AuthToken: ");
+        __sb.Append(AuthToken);
+      }
+      if (GameRef != null) {
+        if(!__first) { __sb.Append(", "); }
+        __first = false;
+        __sb.Append("GameRef: ");
+        __sb.Append(GameRef);
+      }
+      __sb.Append(")");
+      return __sb.ToString();
+    }
+  }
+}

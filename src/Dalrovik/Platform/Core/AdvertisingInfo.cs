@@ -1,0 +1,10 @@
+namespace Dalrovik.Platform.Core
+{
+    /// <summary>
+    /// The device's advertising identity.
+    /// </summary>
+    public class AdvertisingInfo
+    {
+        public string AdvertisingId { get; set; }
+    }
+}
