@@ -3,6 +3,7 @@ using Dalrovik.Beast.Core;
 
 namespace BeastServer
 {
+    [Serves("core", typeof(CoreService))]
     public class CoreHandler
     {
         public void Ping()

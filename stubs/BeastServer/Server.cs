@@ -26,6 +26,7 @@ namespace BeastServer
         private readonly object gate = new object();
         private DateTime lastServerTime = DateTime.MinValue;
         private readonly Queue<int> failures = new Queue<int>();
+        private readonly Dictionary<Type, object> handlers = new Dictionary<Type, object>();
 
         public int Port { get; private set; }
         public string Url { get { return "127.0.0.1:" + Port; } }
@@ -33,9 +34,34 @@ namespace BeastServer
         /// <summary>The number of batches answered.</summary>
         public int BatchCount { get; private set; }
 
+        /// <summary>
+        /// Serves every handler class of this program marked with [Serves].
+        /// </summary>
         public Server()
         {
-            Register("core", new CoreHandler(), typeof(Dalrovik.Beast.Core.CoreService));
+            foreach (Type type in typeof(Server).Assembly.GetTypes())
+            {
+                var serves = (ServesAttribute)Attribute.GetCustomAttribute(type, typeof(ServesAttribute));
+                if (serves != null)
+                {
+                    object handler = Activator.CreateInstance(type);
+                    handlers[type] = handler;
+                    Register(serves.ServiceName, handler, serves.ThriftServices);
+                }
+            }
+            foreach (object handler in handlers.Values)
+            {
+                var joined = handler as IJoinsServer;
+                if (joined != null) joined.Join(this);
+            }
+        }
+
+        /// <summary>
+        /// The handler of type T, for handlers that read another service's store.
+        /// </summary>
+        public T Get<T>()
+        {
+            return (T)handlers[typeof(T)];
         }
 
         /// <summary>
@@ -286,5 +312,30 @@ namespace BeastServer
         {
             return format == PayloadFormat.JSON ? (TProtocol)new TJSONProtocol(transport) : new TBinaryProtocol(transport);
         }
+    }
+
+    /// <summary>
+    /// Marks a handler class: the service name on the wire and the generated Thrift service
+    /// classes whose calls it answers.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Class)]
+    public sealed class ServesAttribute : Attribute
+    {
+        public ServesAttribute(string serviceName, params Type[] thriftServices)
+        {
+            ServiceName = serviceName;
+            ThriftServices = thriftServices;
+        }
+
+        public string ServiceName { get; private set; }
+        public Type[] ThriftServices { get; private set; }
+    }
+
+    /// <summary>
+    /// A handler that reads other handlers' stores gets the server once all are made.
+    /// </summary>
+    public interface IJoinsServer
+    {
+        void Join(Server server);
     }
 }
