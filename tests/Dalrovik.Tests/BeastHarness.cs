@@ -26,6 +26,19 @@ namespace Dalrovik.Tests
         /// </summary>
         public string InstallId;
 
+        /// <summary>
+        /// Set to add the fake social and the Dalrovik account providers after the default ones.
+        /// </summary>
+        public bool WithFakeProvider, WithDalrovikProvider;
+
+        public override IList<IAccountProvider> GetAccountProviders(IEnvironment environ, IDeviceInfoProvider deviceInfo)
+        {
+            IList<IAccountProvider> providers = base.GetAccountProviders(environ, deviceInfo);
+            if (WithFakeProvider) providers.Add(new FakeSocialAccountProvider(deviceInfo));
+            if (WithDalrovikProvider) providers.Add(new DalrovikAccountProvider(deviceInfo));
+            return providers;
+        }
+
         public override IDeviceInfoProvider GetDeviceInfoProvider(IEnvironment environ)
         {
             IDeviceInfoProvider device = base.GetDeviceInfoProvider(environ);

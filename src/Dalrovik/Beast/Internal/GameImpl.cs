@@ -971,12 +971,12 @@ namespace Dalrovik.Beast.Internal
 
         /// <summary>
         /// Replaces the objects with the given state, each tree sent through T.UpdateFrom as its
-        /// JSON encoding; null (the default state) leaves the game with no objects.
+        /// JSON encoding; null (the default state) keeps the objects as loaded.
         /// </summary>
         public void SetState(Dictionary<string, PTree> state)
         {
-            Objects = new Dictionary<string, T>();
             if (state == null) return;
+            Objects = new Dictionary<string, T>();
 
             foreach (var pair in state)
             {

@@ -68,8 +68,8 @@ namespace Dalrovik.Beast.Internal
         }
 
         /// <summary>
-        /// Read-only loads have their state set to default after fetching, so callers get the
-        /// game's metadata but no object state.
+        /// Read-only loads have their state set to default after fetching; the game keeps the
+        /// objects the load included.
         /// </summary>
         IEnumerator doExistingGame<G, IG>(GameRef @ref, bool readOnly, GameSetup setup) where G : IConstructableGame, IG, new()
         {

@@ -279,12 +279,12 @@ namespace Dalrovik.Guts.PTree
                         {
                             throw new InvalidOperationException(string.Format("cannot remove-safe a missing value at path {0}", path));
                         }
-                        curParent.Remove(lastComponent);
+                        ((Dictionary<string, object>)curParent).Remove(lastComponent);
                     }
                     break;
                 case PathOp.Remove:
                     {
-                        curParent.Remove(lastComponent);
+                        ((Dictionary<string, object>)curParent).Remove(lastComponent);
                     }
                     break;
                 case PathOp.Append:
