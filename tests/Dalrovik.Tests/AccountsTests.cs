@@ -125,6 +125,45 @@ namespace Dalrovik.Tests
             }
         }
 
+        // The player signs out of Game Center in the device's settings: the stand-in offers this
+        // for the tests alone.
+        [System.Runtime.InteropServices.DllImport("game")]
+        static extern void BFGameCenterLogout();
+
+        [Fact]
+        public void PlatformProvidersLogInToTheBackEndOnceTheDeviceIsSignedIn()
+        {
+            var facebook = PlatformServices.GetService<IFacebookService>();
+            var gameCenter = PlatformServices.GetService<IGameCenterService>();
+            var google = PlatformServices.GetService<IGoogleGameService>();
+            using (var h = new BeastHarness())
+            {
+                try
+                {
+                    Assert.True(facebook.Login(false).WaitOne(5000));
+                    Assert.True(gameCenter.Login(true).WaitOne(5000));
+                    Assert.True(google.Login(false).WaitOne(5000));
+                    TestBeastBehavior b = h.Start();
+                    var expected = new[] { "fb", "gc", "gp" };
+                    var providers = new IAccountProvider[] { Provider<FacebookAccountProvider>(b), Provider<GameCenterAccountProvider>(b), Provider<GooglePlayAccountProvider>(b) };
+                    for (int i = 0; i < providers.Length; ++i)
+                    {
+                        Assert.False(providers[i].Disabled);
+                        IAccount account = h.Run(providers[i].Login());
+                        Assert.Equal(expected[i], account.Ref.ServiceName);
+                        Assert.Equal(providers[i].Ref, account.Ref);
+                        Assert.False(string.IsNullOrEmpty(account.Auth.AuthToken));
+                    }
+                }
+                finally
+                {
+                    facebook.Logout();
+                    BFGameCenterLogout();
+                    google.Logout();
+                }
+            }
+        }
+
         [Fact]
         public void AuthenticateAndGetAccountsReadTheLoggedInAccount()
         {
