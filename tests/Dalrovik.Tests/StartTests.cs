@@ -314,6 +314,15 @@ namespace Dalrovik.Tests
             Assert.Equal(SystemInfo.deviceModel, metadata.DeviceInfo.Model);
             Assert.Equal("0", metadata.DeviceInfo.Idfa);
             Assert.False(string.IsNullOrEmpty(metadata.LocaleInfo.TimeZone));
+
+            // The device login carries the metadata to the server.
+            using (var h = new BeastHarness())
+            {
+                TestBeastBehavior behaviour = h.Start();
+                h.Run(behaviour.Beast.RawAccountProviders.OfType<DeviceAccountProvider>().Single().Login());
+                var account = h.Server.Get<BeastServer.AccountsHandler>().Accounts.Values.Single();
+                Assert.Equal(behaviour.Beast.DeviceInfo.CreateMetadata().DeviceInfo, account.DeviceInfo);
+            }
         }
 
         [Fact]
