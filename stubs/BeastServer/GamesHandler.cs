@@ -2,7 +2,8 @@
 // display name, linked accounts, ...; its objects as last written; the actions it was sent with
 // their sequence ids; its sessions and session events) and hands them back. An action's changes are
 // stored into the object they name as the change says (set, remove, append, pop, ...); no game
-// rules. Other handlers read the store through server.Get<GamesHandler>().Find(ref).
+// rules. Other handlers read the store through server.Get<GamesHandler>().Find(ref). The presence
+// calls are in GamesPresence.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -16,8 +17,8 @@ using Newtonsoft.Json;
 
 namespace BeastServer
 {
-    [Serves("games", typeof(GameService), typeof(GameServiceInternal), typeof(GamePresenceService))]
-    public class GamesHandler : IJoinsServer
+    [Serves("games", typeof(GameService), typeof(GameServiceInternal), typeof(GamePresenceService), typeof(GamePresenceServiceInternal))]
+    public partial class GamesHandler : IJoinsServer
     {
         /// <summary>
         /// One game as the server keeps it.
@@ -225,32 +226,6 @@ namespace BeastServer
         {
             Game game = Existing(@ref).Game;
             game.CacheVersion = (game.CacheVersion ?? 0) + 1;
-        }
-
-        #endregion
-
-        #region GamePresenceService (the calls GetLinkedGames makes)
-
-        public void UpdateGamePresence(UpdateGamePresenceRequest request)
-        {
-            StoredGame game = Existing(request.Game);
-            game.Presence = new GamePresence(request.Game, request.CachedState, Dalrovik.Beast.Presence.PresenceState.Online,
-                Now(), game.Game.DisplayName) { ClientVersion = request.ClientVersion };
-        }
-
-        public GetGamePresenceResponse GetGamePresence(GetGamePresenceRequest request)
-        {
-            return new GetGamePresenceResponse(request.GameRefs.Select(r =>
-            {
-                StoredGame game = Find(r);
-                var presence = new GamePresenceOrNil();
-                if (game != null)
-                {
-                    presence.Links = new List<AccountRef>(game.Game.LinkedAccounts);
-                    presence.Presence = game.Presence;
-                }
-                return presence;
-            }).ToList());
         }
 
         #endregion

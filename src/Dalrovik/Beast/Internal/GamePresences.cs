@@ -780,13 +780,13 @@ namespace Dalrovik.Beast.Internal
             }
 
             // MatchOccurrence.Any lets the wait end without every provider succeeding; providers
-            // whose request failed have a null Return and are skipped below.
+            // whose request failed have no Return value and are skipped below.
             yield return new SplitRecoverableRoutine(SplitRoutine.MatchOccurrence.Any, requests);
 
             List<IFriend> result = new List<IFriend>();
             foreach (var req in friendReqs)
             {
-                if (req.Return != null)
+                if (req.Return.HasValue)
                 {
                     result.AddRange(req.Return.Value);
                 }
