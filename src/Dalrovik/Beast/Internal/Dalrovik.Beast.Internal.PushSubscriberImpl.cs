@@ -52,6 +52,7 @@ namespace Dalrovik.Beast.Internal
                 Dalrovik.Platform.Coroutines.IReturnRoutine<Dalrovik.Beast.Push.GetSubscriptionsResponse> unsubsReq = service.GetSubscriptions(new  Dalrovik.Beast.Push.GetSubscriptionsRequest(3, this.Owner.Auth, this.Owner.AuthToken, this.Owner.Ref));
                 yield return (object)unsubsReq;
                 this.Unsubscriptions = unsubsReq.Return.Value.Unsubscriptions;
+                Dirty = true;
             }
             yield return (object)new Dalrovik.Platform.Coroutines.Return<IPushSubscriber>((IPushSubscriber)this);
             yield break;
@@ -70,6 +71,7 @@ namespace Dalrovik.Beast.Internal
         {
             PushService service = this.Beast.GetService<PushService>();
             this.Unsubscriptions.Remove(category);
+            Dirty = true;
             yield return (object)service.Subscribe(new Dalrovik.Beast.Push.SubscribeRequest(3, this.Owner.Auth, this.Owner.AuthToken, this.Owner.Ref, category));
             yield break;
         }
@@ -87,6 +89,7 @@ namespace Dalrovik.Beast.Internal
         {
             PushService service = this.Beast.GetService<PushService>();
             this.Unsubscriptions.Add(category);
+            Dirty = true;
             yield return (object)service.Unsubscribe(new Dalrovik.Beast.Push.UnsubscribeRequest(3, this.Owner.Auth, this.Owner.AuthToken, this.Owner.Ref, category));
             yield break;
         }
