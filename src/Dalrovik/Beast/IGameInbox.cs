@@ -41,8 +41,8 @@ namespace Dalrovik.Beast
     public interface IGameInboxDelegate
 	{
 		/// <summary>
-		/// Returning false can drop a message from Messages, letting the game hide types it does
-		/// not handle.
+		/// Returning true drops a message from Messages, letting the game hide types it does not
+		/// handle.
 		/// </summary>
 		bool FilterMessage(IGameInboxMessage message);
 	}
