@@ -1,8 +1,9 @@
 // Stand-in server: the "inbox" service (see Server.cs). SendMessage keeps a copy of the message for
 // each recipient (its own id, the sender, the time sent, the state, the expiry from the time to
 // live, the text under the inbox metadata keys); the other calls read and change a recipient's
-// copies. An id carries the order messages were sent in, which Before and Since page by, and ids are
-// matched by it (MessageId.Equals compares the payload arrays by reference). No game rules: the text is kept as sent, also as its cleaned form.
+// copies. An id carries the order messages were sent in: Before and Since page by it, and ids are
+// matched by it (MessageId.Equals compares the payload arrays by reference). No game rules: the
+// text is kept as sent, also as its cleaned form.
 using System;
 using System.Collections.Generic;
 using System.Linq;
