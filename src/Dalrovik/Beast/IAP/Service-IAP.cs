@@ -13,7 +13,8 @@ namespace Dalrovik.Beast.IAP
         Apple = 0,
         Google = 1,
         Amazon = 2,
-        Samsung = 3
+        Samsung = 3,
+        Real = 4
     }
     
     public enum IAPErrorCode

@@ -226,6 +226,21 @@ namespace Dalrovik.Beast.Internal
             return refreshHeartbeat.ForceHeartbeat();
         }
 
+        /// <summary>
+        /// Initializes if that has not been done, then runs the ad hoc part of a refresh (the
+        /// out-of-date presences no friend links) at once.
+        /// </summary>
+        public IRoutine AdHocRefreshIfNeeded()
+        {
+            return ServiceViaBeast(new MethodRoutine(DoAdHocRefreshIfNeeded()));
+        }
+
+        IEnumerator DoAdHocRefreshIfNeeded()
+        {
+            yield return Initialize();
+            yield return DoRefreshAdHocs(new HashSet<string>());
+        }
+
         public void StartOwnerPresenceHeartbeat()
         {
             ThrowIfBadState("StartOwnerPresenceHeartbeat");

@@ -7,6 +7,11 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Action = Dalrovik.Beast.Action;
+using SetStateChange = Dalrovik.Beast.SetStateChange;
+using RemoveFromSetStateChange = Dalrovik.Beast.RemoveFromSetStateChange;
+using SetMultiStateChange = Dalrovik.Beast.SetMultiStateChange;
+using RemoveStateChange = Dalrovik.Beast.RemoveStateChange;
+using AppendStateChange = Dalrovik.Beast.AppendStateChange;
 
 namespace Dalrovik.Tests.BeastTest {
 

@@ -195,13 +195,99 @@ namespace Dalrovik.Tests.BeastTest {
 
         public override IDeviceInfoProvider GetDeviceInfoProvider(IEnvironment environ)
         {
-            return null;
+            return new StackDeviceInfo(base.GetDeviceInfoProvider(environ), installId);
         }
 
 
+        /// <summary>
+        /// The device account on the install-id stack; when enabled, the fake social account on
+        /// the fake install-id stack (its friends are GetFriends()) and the Dalrovik account.
+        /// </summary>
         public override IList<IAccountProvider> GetAccountProviders(IEnvironment environ, IDeviceInfoProvider deviceInfo)
         {
-            return null;
+            var providers = new List<IAccountProvider> { new DeviceAccountProvider(deviceInfo) };
+            if (EnableFakeSocialService) providers.Add(new FakeFriendsAccountProvider(new StackDeviceInfo(deviceInfo, fakeInstallId), GetFriends));
+            if (EnableDalrovikSocialService) providers.Add(new DalrovikAccountProvider(deviceInfo));
+            return providers;
+        }
+
+        /// <summary>
+        /// This machine's device information under the id on top of a stack, read on each access
+        /// (empty when the stack is).
+        /// </summary>
+        class StackDeviceInfo : IDeviceInfoProvider
+        {
+            private readonly IDeviceInfoProvider device;
+            private readonly List<string> ids;
+
+            public StackDeviceInfo(IDeviceInfoProvider device, List<string> ids)
+            {
+                this.device = device;
+                this.ids = ids;
+            }
+
+            public string InstallId { get { return ids.Count == 0 ? string.Empty : ids[ids.Count - 1]; } }
+            public string DeviceType { get { return device.DeviceType; } }
+            public string DeviceName { get { return device.DeviceName; } }
+            public Dalrovik.Beast.Core.DevicePlatform Platform { get { return device.Platform; } }
+            public string DeviceModel { get { return device.DeviceModel; } }
+            public string IDFA { get { return device.IDFA; } }
+            public string TimeZone { get { return device.TimeZone; } }
+            public string Country { get { return device.Country; } }
+            public string Language { get { return device.Language; } }
+            public string OS { get { return device.OS; } }
+            public Dalrovik.Beast.Accounts.AccountMetadata CreateMetadata() { return device.CreateMetadata(); }
+        }
+
+        /// <summary>
+        /// The fake social account as FakeSocialAccountProvider logs it in, with the friends a
+        /// delegate gives (no friends list while it gives null).
+        /// </summary>
+        class FakeFriendsAccountProvider : IAccountProvider
+        {
+            private readonly FakeSocialAccountProvider fake;
+            private readonly Func<List<IFriend>> friends;
+
+            public FakeFriendsAccountProvider(IDeviceInfoProvider deviceInfo, Func<List<IFriend>> friends)
+            {
+                fake = new FakeSocialAccountProvider(deviceInfo);
+                this.friends = friends;
+            }
+
+            public string Name { get { return fake.Name; } }
+            public AccountType Type { get { return fake.Type; } }
+            public bool Disabled { get { return fake.Disabled; } set { fake.Disabled = value; } }
+            public Dalrovik.Beast.Beast Beast { get { return fake.Beast; } set { fake.Beast = value; } }
+            public Dalrovik.Beast.Accounts.AccountRef Ref { get { return fake.Ref; } }
+
+            public IReturnRoutine<IAccount> Login()
+            {
+                return new MethodRoutine<IAccount>(DoLogin());
+            }
+
+            IEnumerator DoLogin()
+            {
+                var login = fake.Login();
+                yield return login;
+                var account = (Dalrovik.Beast.Internal.AccountImpl)login.Return.Value;
+                yield return new Return<IAccount>(new FriendsAccount { ProviderName = account.ProviderName, accountData = account.accountData, auth = account.auth, friends = friends });
+            }
+        }
+
+        class FriendsAccount : Dalrovik.Beast.Internal.AccountImpl
+        {
+            public Func<List<IFriend>> friends;
+
+            public override IReturnRoutine<List<IFriend>> GetFriends()
+            {
+                List<IFriend> list = friends();
+                return list == null ? null : new MethodRoutine<List<IFriend>>(Give(list));
+            }
+
+            static IEnumerator Give(List<IFriend> list)
+            {
+                yield return new Return<List<IFriend>>(list);
+            }
         }
 
         protected virtual List<IFriend> GetFriends() {

@@ -7,6 +7,7 @@ using System.Collections;
 using Dalrovik.Platform.Coroutines;
 using Dalrovik.Beast.Core;
 using Dalrovik.Beast;
+using CoreService = Dalrovik.Beast.CoreService;
 
 namespace Dalrovik.Tests.BeastTest
 {

@@ -49,7 +49,7 @@ namespace Dalrovik.Tests.BeastTest
             yield return game.GetPresence().Initialize();
 
             if (game.Accounts.Count != 1 ||
-                game.Accounts[0].Type != AccountType.UUID ||
+                game.Accounts[0].Type != AccountType.Device ||
                 game.LinkedAccounts.Count != 1 ||
                 !game.LinkedAccounts[0].Equals( game.Accounts[0].Ref ))
             {
@@ -63,7 +63,7 @@ namespace Dalrovik.Tests.BeastTest
             game = startReq.Return.Value;
 
             if (game.Accounts.Count != 1 ||
-                game.Accounts[0].Type != AccountType.UUID ||
+                game.Accounts[0].Type != AccountType.Device ||
                 game.LinkedAccounts.Count != 1 ||
                 !game.LinkedAccounts[0].Equals( game.Accounts[0].Ref ))
             {
@@ -136,7 +136,7 @@ namespace Dalrovik.Tests.BeastTest
             var expectedRefs4 = Beast.AccountProviders.Where(p=>!p.Disabled).Select(p=>p.Ref).ToList();
 
             if (expectedRefs4.Count != 1 ||
-                expectedRefs4[0].Type() != AccountType.UUID)
+                expectedRefs4[0].Type() != AccountType.Device)
             {
                 Fail( "precondition for sync failed - 3" );
             }

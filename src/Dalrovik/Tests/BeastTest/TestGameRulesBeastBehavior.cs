@@ -5,6 +5,7 @@ using Dalrovik.Beast;
 using Dalrovik.Beast.Internal;
 using Dalrovik.Platform.Coroutines;
 using Dalrovik.Beast.GameRules;
+using GameRules = Dalrovik.Beast.GameRules;
 
 namespace Dalrovik.Tests.BeastTest
 {
@@ -19,7 +20,7 @@ namespace Dalrovik.Tests.BeastTest
 
         protected override IEnumerator HandleTest()
         {
-            Debug.Log("---------- TestRules");
+            UnityEngine.Debug.Log("---------- TestRules");
             yield return TestRules();
 
             Pass();
@@ -57,7 +58,7 @@ namespace Dalrovik.Tests.BeastTest
 
             foreach (var evt in rules.Rules)
             {
-                Debug.Log(string.Format("Event: {0}, Type: {1}, Compat: {2}, Target: {3}", evt.Id, evt.Type, evt.CompatibleWithCurrentClientVersion, evt.TargetedVersion.PrettyString()));
+                UnityEngine.Debug.Log(string.Format("Event: {0}, Type: {1}, Compat: {2}, Target: {3}", evt.Id, evt.Type, evt.CompatibleWithCurrentClientVersion, evt.TargetedVersion.PrettyString()));
             }
 
             var subscribedRuleReq = rules.GetSubscribedRules();

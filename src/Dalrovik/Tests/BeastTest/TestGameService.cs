@@ -12,7 +12,7 @@ namespace Dalrovik.Tests.BeastTest
     /// </summary>
     public class TestGameService : GameServiceImpl
     {
-        public IReturnRoutine< TestGame > GetGame(GameRef game, List< string > includeObjects)
+        public IReturnRoutine< TestGame > GetGame(GameRef game, List< string > includeObjects = null)
         {
             return GetGame< TestGame, TestGame >(game, includeObjects);
         }
@@ -20,12 +20,12 @@ namespace Dalrovik.Tests.BeastTest
         /// <summary>
         /// birthday is optional and is passed through unchanged to the generic NewGame.
         /// </summary>
-        public IReturnRoutine< TestGame > NewGame(string displayName, List< string > includeObjects, DateTime? birthday=null)
+        public IReturnRoutine< TestGame > NewGame(string displayName, List< string > includeObjects = null, DateTime? birthday=null)
         {
             return NewGame< TestGame, TestGame >(displayName, includeObjects, birthday);
         }
 
-        public IReturnRoutine< TestGame > StartGame(GameRef game, List< string > includeObjects)
+        public IReturnRoutine< TestGame > StartGame(GameRef game, List< string > includeObjects = null)
         {
             return StartGame< TestGame, TestGame >(game, includeObjects);
         }

@@ -1,13 +1,7 @@
 using Dalrovik.Beast;
 using Dalrovik.Beast.Accounts;
-using Dalrovik.Beast.Actions;
 using Dalrovik.Beast.Games;
 using Dalrovik.Beast.Internal;
-using Dalrovik.Beast.Social;
-using Dalrovik.Beast.Sync;
-using Dalrovik.Core;
-using Dalrovik.Core.CommonTypes;
-using Dalrovik.Core.DataSerialize;
 using Dalrovik.Platform;
 using Dalrovik.Platform.Coroutines;
 using Dalrovik.Platform.Core;
@@ -16,6 +10,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Action = Dalrovik.Beast.Action;
+using SetStateChange = Dalrovik.Beast.SetStateChange;
 
 namespace Dalrovik.Tests.BeastTest
 {

@@ -7,6 +7,7 @@ using Dalrovik.Beast.Accounts;
 using System.Text;
 using System.Collections.Generic;
 using Dalrovik.Beast.SocialGroups;
+using GroupReadOptions = Dalrovik.Beast.GroupReadOptions;
 
 namespace Dalrovik.Tests.BeastTest
 {
@@ -121,7 +122,7 @@ namespace Dalrovik.Tests.BeastTest
             yield return _memberGM;
             IGroupManagement memberGM = _memberGM.Return.Value;
 
-            var memberGroupReq = memberGM.GetGroup(group.GroupRef, new GroupReadOptions(inclMembership: true, inclPendingRequests:true));
+            var memberGroupReq = memberGM.GetGroup(group.GroupRef, new GroupReadOptions(includeMembers: true, includePendingRequests: true));
             yield return memberGroupReq;
             IGroup memberGroup = memberGroupReq.Return.Value;
 
@@ -275,7 +276,7 @@ namespace Dalrovik.Tests.BeastTest
             yield return _memberGM;
             IGroupManagement memberGM = _memberGM.Return.Value;
 
-            var memberGroupReq = memberGM.GetGroup(group.GroupRef, new GroupReadOptions(inclMembership: true, inclPendingRequests: true));
+            var memberGroupReq = memberGM.GetGroup(group.GroupRef, new GroupReadOptions(includeMembers: true, includePendingRequests: true));
             yield return memberGroupReq;
             IGroup memberGroup = memberGroupReq.Return.Value;
 
@@ -436,7 +437,7 @@ namespace Dalrovik.Tests.BeastTest
             var memberGM = member.CreateGroupManagement(null, memberPersistence);
             yield return memberGM.Initialize();
 
-            var memberGroupReq = memberGM.GetGroup(group.GroupRef, new GroupReadOptions(inclMembership: true, inclPendingRequests: true));
+            var memberGroupReq = memberGM.GetGroup(group.GroupRef, new GroupReadOptions(includeMembers: true, includePendingRequests: true));
             yield return memberGroupReq;
             IGroup memberGroup = memberGroupReq.Return.Value;
 

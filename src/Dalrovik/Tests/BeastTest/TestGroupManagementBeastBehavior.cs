@@ -3,15 +3,12 @@ using System.Text;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
-using Dalrovik.Platform.Logging;
 using Dalrovik.Platform.ErrorReporting;
 using Dalrovik.Platform.Coroutines;
-using BeastDalrovik = Dalrovik.Beast.Dalrovik;
 using Dalrovik.Beast;
 using Dalrovik.Beast.Games;
-using Dalrovik.Beast.Purchasing;
-using Dalrovik.Beast.Accounts.Authentication;
 using Dalrovik.Beast.SocialGroups;
+using GroupReadOptions = Dalrovik.Beast.GroupReadOptions;
 
 namespace Dalrovik.Tests.BeastTest {
 	

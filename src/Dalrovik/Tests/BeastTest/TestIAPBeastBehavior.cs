@@ -3,6 +3,7 @@ using Dalrovik.Beast;
 using Dalrovik.Beast.Internal;
 using Dalrovik.Platform;
 using Dalrovik.Platform.Coroutines;
+using IAP = Dalrovik.Beast.IAP;
 
 namespace Dalrovik.Tests.BeastTest {
 class TestIAPBeastBehavior : TestBaseBeastBehavior {

@@ -114,19 +114,19 @@ class TestInboxBeastBehavior : TestBaseBeastBehavior {
       if (i%3 == 0) {
         messagesToSend.Add(senderInbox.SendMessage("gift",
           new PTree{{"i", i}},
-          recipient.Game.Ref));
+          recipient.Game.Ref, null));
       }
       else if (i%3 == 1) {
         messagesToSend.Add(senderInbox.SendMessage(BadMessage,
           "a bad message",
           new PTree{{"i", i}},
-          recipient.Game.Ref));
+          recipient.Game.Ref, null));
       }
       else {
         messagesToSend.Add(senderInbox.SendMessage(GoodMessage,
           "a good message",
           new PTree{{"i", i}},
-          recipient.Game.Ref));
+          recipient.Game.Ref, null));
       }
     }
 
@@ -158,7 +158,7 @@ class TestInboxBeastBehavior : TestBaseBeastBehavior {
     for (var i=NumMessagesToSend; i<MaxHistory+10; ++i) {
       messagesToSend.Add(senderInbox.SendMessage("gift",
           new PTree{{"i", i}},
-          recipient.Game.Ref));
+          recipient.Game.Ref, null));
     }
 
     yield return new SplitRoutine(messagesToSend);
@@ -295,7 +295,7 @@ class TestInboxBeastBehavior : TestBaseBeastBehavior {
     for (int i = 0; i < 7; ++i) { // == 7, max history == 8
       messagesToSend.Add(senderInbox.SendMessage("gift",
           new PTree{{"j", i}},
-          recipient.Game.Ref));
+          recipient.Game.Ref, null));
     }
     yield return new SplitRoutine(messagesToSend);
     // Waits one second past the 2 s refresh interval, so a periodic refresh has to happen without
@@ -329,11 +329,11 @@ class TestInboxBeastBehavior : TestBaseBeastBehavior {
     messagesToSend.Add(profanitySenderInbox.SendMessage(GoodMessage,
       "a good message",
       new PTree{{"i", 0}},
-      recipient.Game.Ref));
+      recipient.Game.Ref, null));
     messagesToSend.Add(profanitySenderInbox.SendMessage(BadMessage,
       "a bad message",
       new PTree{{"i", 1}},
-      recipient.Game.Ref));
+      recipient.Game.Ref, null));
 
     yield return new SplitRoutine(messagesToSend);
 
@@ -387,14 +387,14 @@ class TestInboxBeastBehavior : TestBaseBeastBehavior {
           new PTree{
             {"content", "good"},
             {"i", i}},
-          recipient.Game.Ref));
+          recipient.Game.Ref, null));
       }
       else {
         messagesToSend.Add(senderInbox2.SendMessage("gift",
           new PTree{
             {"content", "bad"},
             {"i", i}},
-          recipient.Game.Ref));
+          recipient.Game.Ref, null));
       }
     }
 
@@ -429,7 +429,7 @@ class TestInboxBeastBehavior : TestBaseBeastBehavior {
     yield return senderInbox2.SendMessage("gift",
         new PTree{
           {"content", "bad"}},
-        recipient.Game.Ref);
+        recipient.Game.Ref, null);
 
     yield return inboxSecond.ForceRefresh();
 

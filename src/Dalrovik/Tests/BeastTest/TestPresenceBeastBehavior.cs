@@ -9,21 +9,10 @@ using System.Runtime;
 using Dalrovik.Beast;
 using Dalrovik.Beast.Accounts;
 using Dalrovik.Beast.Games;
-using Dalrovik.Beast.Games.Model;
 using Dalrovik.Beast.Internal;
-using Dalrovik.Beast.Internal.DalrovikService;
 using Dalrovik.Beast.Messaging;
-using Dalrovik.Beast.Rpc;
 using Dalrovik.Platform;
 using Dalrovik.Platform.Coroutines;
-using Dalrovik.Platform.Rpc.Http;
-using Dalrovik.Platform.Rpc.JsonRpc;
-using Dalrovik.Platform.Serialization;
-using Dalrovik.Platform.Serialization.Json;
-using Dalrovik.Platform.Serialization.Xml;
-using Dalrovik.Platform.Serialization.Json.Patch;
-
-using TestBeastBase;
 
 using GamePresences = Dalrovik.Beast.Internal.GamePresences;
 
@@ -260,7 +249,7 @@ namespace Dalrovik.Tests.BeastTest
 				// log shows both types when they differ.
 				if ((string)presence.CachedState["name"] != game.DisplayName) 
 				{
-					Debug.LogFormat("obtained: {2} \"{0}\", expected: {3} \"{1}\"", presence.CachedState["name"], game.DisplayName, presence.CachedState["name"].GetType().ToString(), game.DisplayName.GetType().ToString());					
+					UnityEngine.Debug.LogFormat("obtained: {2} \"{0}\", expected: {3} \"{1}\"", presence.CachedState["name"], game.DisplayName, presence.CachedState["name"].GetType().ToString(), game.DisplayName.GetType().ToString());					
 					Fail("presence cached state does not match");
 				}
 			}
@@ -308,7 +297,7 @@ namespace Dalrovik.Tests.BeastTest
 
 				TestPresenceBeastBehavior.TestDelegate myDelegate = new TestPresenceBeastBehavior.TestDelegate();
 
-				using (GamePresences myPresences = new GamePresences(Beast, game0, null, myDelegate))
+				using (GamePresences myPresences = new GamePresences(Beast, game0) { _TestDelegate = myDelegate })
 				{
 					bool adHocDelegateUsed = false;
 					myDelegate.OnWillBeginAdHocRefresh = delegate // when adhoc refresh occurs
@@ -342,7 +331,7 @@ namespace Dalrovik.Tests.BeastTest
 			{
 				TestPresenceBeastBehavior.TestDelegate myDelegate = new TestPresenceBeastBehavior.TestDelegate();
 
-				using (GamePresences myPresences = new GamePresences(Beast, game0, null, myDelegate))
+				using (GamePresences myPresences = new GamePresences(Beast, game0) { _TestDelegate = myDelegate })
 				{
 					bool fetchUpdateDelegateUsed = false;
 					myDelegate.OnWillBeginRefresh = delegate // while still refreshing, we tell it to refresh again
@@ -377,14 +366,14 @@ namespace Dalrovik.Tests.BeastTest
 				{
 					// After the friendships are broken, only the presence cache can still show
 					// these games.
-					yield return Beast.FriendsService.BreakFriendship(a.Ref);
+					_friends = _friends.Where(f => f != a).ToList();
 				}
 
 				// create a second long running presences to observe the changes:
 				
 				TestPresenceBeastBehavior.TestDelegate myDelegate = new TestPresenceBeastBehavior.TestDelegate();
 
-				using (GamePresences presences = new GamePresences(Beast, game0, null, myDelegate))
+				using (GamePresences presences = new GamePresences(Beast, game0) { _TestDelegate = myDelegate })
 				{
 					bool presenceDirectDelegateUsed = false;
 					myDelegate.OnWillUpdateFromGetPresences = delegate

@@ -5,21 +5,10 @@ using System.Runtime;
 
 using Dalrovik.Beast;
 using Dalrovik.Beast.Accounts;
-using Dalrovik.Beast.Games.Model;
 using Dalrovik.Beast.Internal;
-using Dalrovik.Beast.Internal.DalrovikService;
 using Dalrovik.Beast.Messaging;
-using Dalrovik.Beast.Rpc;
 using Dalrovik.Platform;
 using Dalrovik.Platform.Coroutines;
-using Dalrovik.Platform.Rpc.Http;
-using Dalrovik.Platform.Rpc.JsonRpc;
-using Dalrovik.Platform.Serialization;
-using Dalrovik.Platform.Serialization.Json;
-using Dalrovik.Platform.Serialization.Xml;
-using Dalrovik.Platform.Serialization.Json.Patch;
-
-using TestBeastBase;
 
 using UnityEngine;
 
@@ -35,7 +24,7 @@ namespace Dalrovik.Tests.BeastTest
 		/// </summary>
 		protected override IEnumerator HandleTest()
 		{
-			Debug.Log("---------- TestProfanity");
+			UnityEngine.Debug.Log("---------- TestProfanity");
 			yield return TestProfanity();
 
 			Pass();

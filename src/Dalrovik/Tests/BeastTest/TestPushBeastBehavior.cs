@@ -7,22 +7,10 @@ using System.Linq;
 
 using Dalrovik.Beast;
 using Dalrovik.Beast.Accounts;
-using Dalrovik.Beast.Games.Model;
 using Dalrovik.Beast.Internal;
-using Dalrovik.Beast.Internal.DalrovikService;
-using Dalrovik.Beast.Events;
 using Dalrovik.Beast.Messaging;
-using Dalrovik.Beast.Rpc;
 using Dalrovik.Platform;
 using Dalrovik.Platform.Coroutines;
-using Dalrovik.Platform.Rpc.Http;
-using Dalrovik.Platform.Rpc.JsonRpc;
-using Dalrovik.Platform.Serialization;
-using Dalrovik.Platform.Serialization.Json;
-using Dalrovik.Platform.Serialization.Xml;
-using Dalrovik.Platform.Serialization.Json.Patch;
-
-using TestBeastBase;
 
 namespace Dalrovik.Tests.BeastTest
 {
@@ -45,7 +33,7 @@ namespace Dalrovik.Tests.BeastTest
 
 			// create fresh push subscriber saving to persistion
 
-			var pushReq = game.CreatePushSubscriber(persistence as IPersistenceStrategy<IPushSubscriber>).Initialize();
+			var pushReq = game.CreatePushSubscriber(persistence).Initialize();
 			yield return pushReq;
 
 			// A new random category each run, so opt-outs from earlier runs cannot affect the

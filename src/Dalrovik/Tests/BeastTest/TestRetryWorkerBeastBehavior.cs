@@ -36,7 +36,7 @@ namespace Dalrovik.Tests.BeastTest
         {
             lastCounter = counter;
             ++counter;
-            Debug.LogFormat( "counter == {0}", counter );
+            UnityEngine.Debug.LogFormat( "counter == {0}", counter );
             yield break;
         }
 
@@ -50,7 +50,7 @@ namespace Dalrovik.Tests.BeastTest
         {
             lastCounter = counter;
             ++counter;
-            Debug.LogFormat( "counter == {0}", counter );
+            UnityEngine.Debug.LogFormat( "counter == {0}", counter );
             yield return new Return<int>( counter );
         }
 
@@ -64,7 +64,7 @@ namespace Dalrovik.Tests.BeastTest
 
             lastCounter = counter;
             ++counter;
-            Debug.LogFormat( "counter == {0}", counter );
+            UnityEngine.Debug.LogFormat( "counter == {0}", counter );
             yield break;
         }
 
@@ -78,7 +78,7 @@ namespace Dalrovik.Tests.BeastTest
 
             lastCounter = counter;
             ++counter;
-            Debug.LogFormat( "counter == {0}", counter );
+            UnityEngine.Debug.LogFormat( "counter == {0}", counter );
             yield return new Return<int>( counter );
         }
 

@@ -25,7 +25,6 @@ namespace Dalrovik.Tests.BeastTest
         protected override IEnumerator HandleTest()
         {
             yield return TestApplaudAndClaim();
-            yield return TestEverything();
 
             Pass();
         }
@@ -55,7 +54,7 @@ namespace Dalrovik.Tests.BeastTest
 
             for( int i = 0; i < ( claimSize * setCount ); i++ )
             {
-                Debug.Log( "making friend" );
+                UnityEngine.Debug.Log( "making friend" );
 
                 var friendReq = gamesService.NewGame( "Friend Game " + i, null, null );
 

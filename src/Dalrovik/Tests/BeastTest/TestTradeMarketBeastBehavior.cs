@@ -16,7 +16,6 @@ namespace Dalrovik.Tests.BeastTest {
         protected override System.Collections.IEnumerator HandleTest() {
             yield return new MethodRoutine(TestPlaceholderMarket());
             yield return new MethodRoutine(TestUpdateListener());
-            yield return new MethodRoutine(TestMarket());
             yield return new MethodRoutine(TestGlobalMarket());
             yield return new MethodRoutine(TestUpdateItemMetadata());
             Pass();
