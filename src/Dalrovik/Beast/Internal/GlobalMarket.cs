@@ -588,9 +588,8 @@ namespace Dalrovik.Beast.Internal
         {
             Dictionary<string, PlaceholderTradeMarketItem> newItems = new Dictionary<string, PlaceholderTradeMarketItem>();
 
-            // items is never null in the shown code, since it starts as an empty map and is only
-            // replaced with new ones.
-            if (items != null)
+            // No list when nothing was cached yet.
+            if (placeholderItems != null)
             {
                 foreach (var placeholderItem in placeholderItems)
                 {
