@@ -123,6 +123,8 @@ namespace Dalrovik.Beast.Internal
         {
             Debug.Log("Initialize market");
             var worker = new RetryWorker(this, "GlobalTradeMarket/Initialize");
+            // The reset reads the sellers' presences, so those must be initialized first.
+            yield return gamePresences.Initialize();
             // The first reset runs before the refresh heartbeat starts, so refreshes always work
             // on a populated map.
             yield return worker.Start(() => DoResetWork(), config.RequestRetryCount);
