@@ -254,9 +254,7 @@ namespace Dalrovik.Beast.Internal
 					continue;
 				}
 
-				// Claims are looked up by their own SequenceId here, while updateMap applies them
-				// through Claim.TargetId.
-				if (item.Claim != null && eventMap.TryGetValue(item.SequenceId, out evt)) {
+				if (item.Claim != null && eventMap.TryGetValue(item.Claim.TargetId, out evt)) {
 					newEvents.Add(evt);
 					continue;
 				}
