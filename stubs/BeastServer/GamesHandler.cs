@@ -134,6 +134,11 @@ namespace BeastServer
         }
 
         /// <summary>
+        /// Raised for each action ApplyActions applies, with the game it is applied to.
+        /// </summary>
+        public event System.Action<GameRef, Dalrovik.Beast.Games.Action> ActionApplied;
+
+        /// <summary>
         /// The actions are applied at the request's sequence id and on; the reply is the id after
         /// the last.
         /// </summary>
@@ -153,6 +158,7 @@ namespace BeastServer
                     Apply(tree, change);
                 }
                 game.Actions.Add(new ActionHistoryEntry(id++, action));
+                if (ActionApplied != null) ActionApplied(request.Game, action);
             }
             game.ActionSequenceId = id;
             return new ApplyActionsResponse(id);

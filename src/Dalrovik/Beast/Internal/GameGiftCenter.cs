@@ -35,8 +35,7 @@ namespace Dalrovik.Beast.Internal
         }
 
         /// <summary>
-        /// Nullable so that initialization fetches the "gifting" config only when none is set; the
-        /// constructor fills in defaults, so that fetch is reached only if this is cleared.
+        /// Nullable so that initialization fetches the "gifting" config only when none is set.
         /// </summary>
         Config? config;
 
@@ -64,7 +63,7 @@ namespace Dalrovik.Beast.Internal
             this.owner = owner;
             
             this.Beast = beast;
-            this.config = config ?? DefaultConfig();
+            this.config = config;
 
             refreshHeartbeat = new HeartbeatWorker ( this, DoRefresh, "GameGiftCenter/Refresh" );
             AddCache ( this );
@@ -375,6 +374,7 @@ namespace Dalrovik.Beast.Internal
                 history.Add ( kvp.Value.History );
             }
             cache.history = history;
+            cache.sequenceId = sequenceId;
 
             var mem = new MemoryStream();
             // Disposing the writer flushes it and closes the memory stream; GetBuffer still works
