@@ -476,10 +476,6 @@ public class GroupFeedImpl : BeastContainer, IGroupFeed
         var resp = getReq.Return.Value;
 
         yield return DoUpdate(resp.Events);
-        if (resp.Events.Count != 0)
-        {
-            endSequenceId = resp.Events[resp.Events.Count-1].SequenceId;
-        }
 
         resp.Events.AddRange(baseEvents);
         baseEvents = resp.Events;

@@ -1070,7 +1070,8 @@ namespace Dalrovik.Beast.Internal
 
 		/// <summary>
 		/// The heartbeat is stopped before the feed is disposed, so no refresh round can reach a
-		/// feed that has already been disposed.
+		/// feed that has already been disposed. The cache is written (base.Dispose) while the feed
+		/// is still there, so its events are kept.
 		/// </summary>
 		protected override void Dispose (bool disposing)
 		{
@@ -1082,12 +1083,12 @@ namespace Dalrovik.Beast.Internal
 				this.refreshHeartbeat = null;
 			}
 
+			base.Dispose (disposing);
+
 			if (this.myFeed != null) {
 				this.myFeed.Dispose();
 				this.myFeed = null;
 			}
-
-			base.Dispose (disposing);
 		}
 
 		/// <summary>
