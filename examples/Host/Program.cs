@@ -1,7 +1,8 @@
 // The engine's part and no more: makes a GameObject with the behaviour named on the command line,
 // calls Start(), then Update() once a frame, and passes pause, unpause and quit on as the engine
 // would (type "pause", "unpause" or "quit" on standard input; Ctrl+C quits). It ends on quit, when
-// an engine-hosted test reports through IntegrationTest, or after the frames asked for.
+// an engine-hosted test reports through IntegrationTest (or its test routine ends without a report,
+// which is a failure), or after the frames asked for.
 //   Host [behaviour type] [--frames N]
 using System;
 using System.Collections;
@@ -41,6 +42,9 @@ namespace Host
             Call(behaviour, "Start");
 
             IEnumerator pauseRoutine = null;
+            // An engine-hosted test runs its test in this list of routines.
+            FieldInfo testRoutines = type.GetField("routines", BindingFlags.Instance | BindingFlags.NonPublic);
+            string ended = null;
             for (int frame = 0; frame < frames; ++frame)
             {
                 string command;
@@ -59,12 +63,22 @@ namespace Host
                 Time.deltaTime = 1 / 60f;
                 Call(behaviour, "Update");
                 if (IntegrationTest.HasResult(gameObject)) break;
+                if (testRoutines != null && ((Dalrovik.Platform.Coroutines.Routines)testRoutines.GetValue(behaviour)).Count == 0)
+                {
+                    ended = "the test ended without a report: " + lastException;
+                    break;
+                }
                 Thread.Sleep(16);
             }
 
             Call(behaviour, "OnApplicationQuit");
             Call(behaviour, "OnDestroy");
 
+            if (ended != null)
+            {
+                Console.WriteLine("FAIL " + type.Name + ": " + ended);
+                return 1;
+            }
             if (IntegrationTest.HasResult(gameObject))
             {
                 string reason;
@@ -74,6 +88,8 @@ namespace Host
             }
             return 0;
         }
+
+        private static Exception lastException;
 
         /// <summary>
         /// Calls an engine event by name, if the behaviour has it; like the engine, an exception is
@@ -90,6 +106,7 @@ namespace Host
             catch (TargetInvocationException e)
             {
                 Debug.LogException(e.InnerException);
+                lastException = e.InnerException;
                 return null;
             }
         }

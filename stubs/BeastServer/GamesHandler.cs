@@ -58,6 +58,12 @@ namespace BeastServer
             return Games.FirstOrDefault(g => g.Game.Ref.Equals(gameRef));
         }
 
+        /// <summary>
+        /// Cache versions come from one rising count, so no two games, and no two states of one
+        /// game, share one: a cache one game wrote never passes for another's.
+        /// </summary>
+        private int cacheVersions;
+
         #region GameService
 
         public GameSessionResponse NewGame(NewGameRequest request)
@@ -68,6 +74,7 @@ namespace BeastServer
                 request.ClientVersion, now, now, Locale(request.Auth),
                 request.Auth.Select(a => a.AccountRef).ToList(), new List<ServiceObjectRef>());
             game.Game.Birthday = request.Birthday;
+            game.Game.CacheVersion = ++cacheVersions;
             Games.Add(game);
             return new GameSessionResponse(NewSession(game, request.Auth), Reply(game, request.IncludeObjects));
         }
@@ -231,7 +238,7 @@ namespace BeastServer
         public void IncrementCacheVersion(GameRef @ref)
         {
             Game game = Existing(@ref).Game;
-            game.CacheVersion = (game.CacheVersion ?? 0) + 1;
+            game.CacheVersion = ++cacheVersions;
         }
 
         #endregion

@@ -2,16 +2,19 @@
 namespace UnityEngine
 {
     /// <summary>
-    /// Clocks. time and realtimeSinceStartup are real seconds since the first use of Time; the
-    /// host advances frameCount and deltaTime once a frame.
+    /// Clocks. realtimeSinceStartup is real seconds since the first use of Time; time is the real
+    /// time at which the current frame began: the host starts a frame by advancing frameCount
+    /// (and setting deltaTime).
     /// </summary>
     public static class Time
     {
         private static readonly System.Diagnostics.Stopwatch s_clock = System.Diagnostics.Stopwatch.StartNew();
+        private static int s_frameCount;
+        private static float? s_frameStart;
 
         public static float time
         {
-            get { return (float)s_clock.Elapsed.TotalSeconds; }
+            get { return s_frameStart ?? realtimeSinceStartup; }
         }
 
         public static float realtimeSinceStartup
@@ -21,6 +24,14 @@ namespace UnityEngine
 
         public static float deltaTime { get; set; }
 
-        public static int frameCount { get; set; }
+        public static int frameCount
+        {
+            get { return s_frameCount; }
+            set
+            {
+                s_frameCount = value;
+                s_frameStart = realtimeSinceStartup;
+            }
+        }
     }
 }
