@@ -193,8 +193,7 @@ namespace Dalrovik.Platform.UI
 
 		public ServiceResponse<UIResponseCode, AlertResponse> ShowRatingsDialog(string title, string message, string yesText, string noText) {
             var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
-			// The static method group is converted to a delegate at each call; the GC handle lets
-			// the callback find its response after this method returns.
+			// The GC handle lets the callback find its response after this method returns.
 			BFPlatformUIShowRatingsDialog(onShowAlert, responseHandle.GCHandleAsIntPtr, title, title.NullSafeLength(), message, message.NullSafeLength(), 
                 yesText, yesText.NullSafeLength(), noText, noText.NullSafeLength());
             return responseHandle.ServiceResponse;
