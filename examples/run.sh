@@ -1,6 +1,6 @@
 #!/usr/bin/env bash
 # Builds everything, starts the stand-in server on the address of the settings file, runs the host
-# (its arguments are passed on: a behaviour type, --frames N), then stops the server.
+# (its arguments are passed on: a behaviour type, --frames N, --set Field=true), then stops the server.
 set -e
 cd "$(dirname "$0")/.."
 dotnet build Dalrovik.sln -nologo -v q

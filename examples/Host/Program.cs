@@ -2,8 +2,9 @@
 // calls Start(), then Update() once a frame, and passes pause, unpause and quit on as the engine
 // would (type "pause", "unpause" or "quit" on standard input; Ctrl+C quits). It ends on quit, when
 // an engine-hosted test reports through IntegrationTest (or its test routine ends without a report,
-// which is a failure), or after the frames asked for.
-//   Host [behaviour type] [--frames N]
+// which is a failure), or after the frames asked for. "--set Field=true" ticks a public bool field of
+// the behaviour before it starts, as one would on the scene object.
+//   Host [behaviour type] [--frames N] [--set Field=true|false]...
 using System;
 using System.Collections;
 using System.Collections.Concurrent;
@@ -20,9 +21,11 @@ namespace Host
         {
             string typeName = "Dalrovik.Beast.BeastBehavior";
             int frames = int.MaxValue;
+            var fields = new System.Collections.Generic.List<string>();
             for (int i = 0; i < args.Length; ++i)
             {
                 if (args[i] == "--frames") frames = int.Parse(args[++i]);
+                else if (args[i] == "--set") fields.Add(args[++i]);
                 else typeName = args[i];
             }
 
@@ -39,6 +42,11 @@ namespace Host
 
             var gameObject = new GameObject(type.Name);
             Component behaviour = gameObject.AddComponent(type);
+            foreach (string field in fields)
+            {
+                string[] nameValue = field.Split('=');
+                type.GetField(nameValue[0]).SetValue(behaviour, bool.Parse(nameValue[1]));
+            }
             Call(behaviour, "Start");
 
             IEnumerator pauseRoutine = null;

@@ -1,5 +1,7 @@
 // Stand-in server: the "gamerules" service (see Server.cs). The available rule layers are those
-// of the data file (config.json, "ruleLayers"); each game's subscriptions are kept.
+// of the data file (config.json, "ruleLayers"); each game's subscriptions are kept, each a copy of
+// the layer (of the ref as sent, for a layer the file lacks) stamped with the time it was made.
+using System;
 using System.Collections.Generic;
 using System.Linq;
 using ClientVersion = Dalrovik.Beast.ClientVersion;
@@ -45,12 +47,15 @@ namespace BeastServer
             List<RuleLayer> subscribed = Subscribed(request.GameRef);
             foreach (RuleLayerRef layerRef in request.RuleLayers)
             {
+                if (subscribed.Any(l => Same(l.RuleLayerRef, layerRef))) continue;
                 RuleLayer layer = available.FirstOrDefault(l => Same(l.RuleLayerRef, layerRef));
-                if (layer == null)
+                subscribed.Add(new RuleLayer(
+                    new RuleLayerRef(layerRef.Id, layerRef.Type) { Timestamp = Dalrovik.Beast.Internal.ThriftConversions.ConvertDateTime(DateTime.UtcNow) },
+                    layer == null ? request.ClientVersion : layer.TargetClientVersion)
                 {
-                    throw Server.Error(ServiceErrorCode.ResourceDoesNotExistError, "no rule layer " + layerRef.Id);
-                }
-                if (!subscribed.Contains(layer)) subscribed.Add(layer);
+                    StartTime = layer == null ? null : layer.StartTime,
+                    EndTime = layer == null ? null : layer.EndTime,
+                });
             }
             return new RuleLayersResponse(new List<RuleLayer>(subscribed));
         }

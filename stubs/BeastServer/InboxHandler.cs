@@ -3,7 +3,7 @@
 // live, the text under the inbox metadata keys); the other calls read and change a recipient's
 // copies. An id carries the order messages were sent in: Before and Since page by it, and ids are
 // matched by it (MessageId.Equals compares the payload arrays by reference). No game rules: the
-// text is kept as sent, also as its cleaned form.
+// text is kept as sent, and its cleaned form is the text as the profanity service masks it.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -19,13 +19,19 @@ using MessageState = Dalrovik.Beast.Messaging.MessageState;
 namespace BeastServer
 {
     [Serves("inbox", typeof(InboxService))]
-    public class InboxHandler
+    public class InboxHandler : IJoinsServer
     {
         /// <summary>Each recipient's messages, in the order they were sent.</summary>
         public readonly Dictionary<GameRef, List<Message>> Inboxes = new Dictionary<GameRef, List<Message>>();
 
         private long nextId;
         private DateTime lastSent = DateTime.MinValue;
+        private ProfanityHandler profanity;
+
+        public void Join(Server server)
+        {
+            profanity = server.Get<ProfanityHandler>();
+        }
 
         public SendMessageResponse SendMessage(SendMessageRequest request)
         {
@@ -45,7 +51,7 @@ namespace BeastServer
                     message.Metadata = new Dictionary<string, string>
                     {
                         { inboxConstants.MessageMetadataKey, request.Message },
-                        { inboxConstants.CleanMessageMetadataKey, request.Message },
+                        { inboxConstants.CleanMessageMetadataKey, profanity.Mask(request.Message) },
                     };
                 }
                 if (request.TimeToLive.HasValue)

@@ -19,7 +19,15 @@ namespace BeastServer
 
         public FilterProfanityResponse FilterProfanity(ProfanityRequest request)
         {
-            return new FilterProfanityResponse(words.Replace(request.Text, m => new string('*', m.Length)));
+            return new FilterProfanityResponse(Mask(request.Text));
+        }
+
+        /// <summary>
+        /// The text with each listed word masked.
+        /// </summary>
+        public string Mask(string text)
+        {
+            return words.Replace(text, m => new string('*', m.Length));
         }
     }
 }

@@ -1,8 +1,9 @@
 // Stand-in server: the "trade" service (see Server.cs). It keeps each game's market (its capacity,
 // its items with their state, metadata and promotion, and a change sequence that rises with every
-// change) and the placeholder items it offers when nothing is promoted. SellItem adds an item for
-// sale, BuyItem marks it sold, ClaimItemSale and CancelForSaleItem take it off; the three answer
-// with a Future naming what happened to which item (signed with nothing, never expiring).
+// change) and the placeholder items it offers when nothing is promoted (those of the data file,
+// config.json, "placeholderItems"). SellItem adds an item for sale, BuyItem marks it sold,
+// ClaimItemSale and CancelForSaleItem take it off; the three answer with a Future naming what
+// happened to which item (signed with nothing, never expiring).
 // QueryPromotions and RefreshPromotedItems read the promoted items of all markets. A call the store
 // cannot carry out (an item gone, already sold, a full market) is refused with the trade service's
 // own error code; no game rules.
@@ -18,15 +19,24 @@ using Newtonsoft.Json;
 namespace BeastServer
 {
     [Serves("trade", typeof(TradeMarketService))]
-    public class TradeMarketHandler
+    public class TradeMarketHandler : IJoinsServer
     {
         /// <summary>The markets, by seller.</summary>
         public readonly Dictionary<GameRef, Market> Markets = new Dictionary<GameRef, Market>();
 
-        /// <summary>The server's placeholder items, offered when no item is promoted (none unless set).</summary>
+        /// <summary>The server's placeholder items, offered when no item is promoted.</summary>
         public readonly List<PlaceholderItem> Placeholders = new List<PlaceholderItem>();
 
         private int lastId;
+
+        public void Join(Server server)
+        {
+            Placeholders.AddRange(server.Get<ConfigHandler>().Data["placeholderItems"].Select(p =>
+                new PlaceholderItem(new ItemRef((string)p["id"]), (string)p["type"], ItemState.ForSale)
+                {
+                    Metadata = System.Text.Encoding.UTF8.GetBytes(p["metadata"].ToString(Formatting.None))
+                }));
+        }
 
         /// <summary>
         /// The seller's market; none when the client already holds its change sequence.

@@ -85,6 +85,7 @@ namespace Dalrovik.Tests
         {
             using (var h = new BeastHarness())
             {
+                h.Server.Get<TradeMarketHandler>().Placeholders.Clear();
                 h.Server.Get<TradeMarketHandler>().Placeholders.Add(new PlaceholderItem(new ItemRef("placeholder-1"), "sword", ItemState.ForSale));
                 Game a = NewGame(h, "install-a", "A");
                 Game b = NewGame(h, "install-b", "B");
@@ -120,6 +121,7 @@ namespace Dalrovik.Tests
             using (var h = new BeastHarness())
             {
                 List<PlaceholderItem> placeholders = h.Server.Get<TradeMarketHandler>().Placeholders;
+                placeholders.Clear();
                 placeholders.Add(new PlaceholderItem(new ItemRef("placeholder-1"), "sword", ItemState.ForSale));
                 placeholders.Add(new PlaceholderItem(new ItemRef("placeholder-2"), "shield", ItemState.ForSale) { Metadata = System.Text.Encoding.UTF8.GetBytes("{\"power\":2}") });
                 Game b = NewGame(h, "install-b", "B");
