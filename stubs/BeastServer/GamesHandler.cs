@@ -80,12 +80,13 @@ namespace BeastServer
         }
 
         /// <summary>
-        /// The accounts the game is started with become linked to it.
+        /// The device account the game is started on becomes linked to it; other accounts are
+        /// linked through ChangeAccountAssociations.
         /// </summary>
         public GameSessionResponse StartGame(StartGameRequest request)
         {
             StoredGame game = Existing(request.Ref);
-            foreach (AccountRefLoggedIn auth in request.Auth)
+            foreach (AccountRefLoggedIn auth in request.Auth.Where(a => a.AccountRef.ServiceName == "d"))
             {
                 if (!game.Game.LinkedAccounts.Contains(auth.AccountRef)) game.Game.LinkedAccounts.Add(auth.AccountRef);
             }
@@ -138,7 +139,10 @@ namespace BeastServer
 
         public void ChangeGameDisplayName(ChangeGameDisplayNameRequest request)
         {
-            Existing(request.Ref).Game.DisplayName = request.DisplayName;
+            StoredGame game = Existing(request.Ref);
+            game.Game.DisplayName = request.DisplayName;
+            // A presence carries the game's name.
+            if (game.Presence != null) game.Presence.DisplayName = request.DisplayName;
         }
 
         /// <summary>
@@ -260,13 +264,14 @@ namespace BeastServer
 
         /// <summary>
         /// A new session of the game: a new auth token, the sequence id the game is at, and the
-        /// device of the session before.
+        /// device of the session before; the game counts its sessions.
         /// </summary>
         private static GameSession NewSession(StoredGame game, List<AccountRefLoggedIn> auth)
         {
             var session = new GameSession(Guid.NewGuid().ToString("N"), Now(), game.ActionSequenceId);
             session.LastDevice = game.LastDevice;
             game.AuthTokens.Add(session.AuthToken);
+            game.Game.SessionCount = game.AuthTokens.Count;
             AccountRefLoggedIn device = auth.FirstOrDefault(a => a.AccountRef.ServiceName == "d");
             if (device != null) game.LastDevice = device.AccountRef;
             return session;
@@ -288,6 +293,7 @@ namespace BeastServer
                 new List<AccountRef>(g.LinkedAccounts), new List<ServiceObjectRef>(g.ObjectReferences));
             game.Birthday = g.Birthday;
             game.CacheVersion = g.CacheVersion;
+            game.SessionCount = g.SessionCount;
             game.GameObjects = (includeObjects ?? new List<string>()).Where(stored.Objects.ContainsKey)
                 .Select(name => new GameObject(name, Encoding.UTF8.GetBytes(stored.Objects[name].ToJson()))).ToList();
             return game;
