@@ -1,7 +1,7 @@
 // Stand-in server: the "config" service (see Server.cs). It answers from the data file shipped
 // with the server (config.json in the program's folder): "config" maps "service.name" to the
 // config's JSON; "appConfig" lists app configs, each for the tags it names. The gamerules,
-// profanity and trade handlers read their data from the same file (Data).
+// profanity, trade and googleapi handlers read their data from the same file (Data).
 using System;
 using System.IO;
 using System.Linq;

@@ -161,5 +161,23 @@ namespace Dalrovik.Tests
                 Assert.False(h.Run(filter.IsProfane("a clean hello")));
             }
         }
+
+        [Fact]
+        public void GetWorkbookGivesTheTitleSheetsAndTimeTheServerHoldsAndAnUnknownIdEndsWithTheServersError()
+        {
+            using (var h = new BeastHarness())
+            {
+                var google = new GoogleAPIAdapter(h.Start().Beast);
+                GoogleAPIService.Workbook book = h.Run(google.GetWorkbook("YOUR_GOOGLE_SHEET_FILE_ID"));
+                Assert.Equal("Beast API test", book.Title);
+                Assert.Equal(new[] { "Sheet1", "Sheet2" }, book.Sheets.Keys.OrderBy(k => k));
+                Assert.Equal("col1,col2,col4\nfads,asdf,ddd\nadfs,3,1\n", book.Sheets["Sheet2"]);
+                Assert.Equal(new System.DateTime(2015, 3, 12, 9, 41, 7, System.DateTimeKind.Utc), book.LastModified);
+
+                var unknown = Assert.Throws<UnrecoverableError>(() => h.Run(google.GetWorkbook("no-such-file")));
+                Assert.Equal(ErrorCode.ResourceDoesNotExist, unknown.Reason);
+                Assert.Contains("no-such-file", unknown.ServiceError.Msg);
+            }
+        }
     }
 }

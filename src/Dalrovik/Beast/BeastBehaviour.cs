@@ -138,6 +138,7 @@ namespace Dalrovik.Beast
             ConfigService.Install(registry);
             PushService.Install(registry);
             InAppPurchaseService.Install(registry);
+            GoogleAPIService.Install(registry);
             
             return registry;
         }

@@ -19,11 +19,11 @@ namespace Dalrovik.Beast
         }
 
         /// <summary>
-        /// Installs nothing, so CreateService with this id throws.
+        /// Install registers GoogleAPIServiceImpl under this key.
         /// </summary>
         public static void Install(ServiceRegistry registry)
         {
-            // This is a weird service, internal to the backend so ... there's no implementation.
+            registry.InstallService(Id(), GoogleAPIServiceImpl.Create);
         }
 
         /// <summary>
