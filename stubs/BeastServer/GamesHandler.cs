@@ -2,8 +2,10 @@
 // display name, linked accounts, ...; its objects as last written; the actions it was sent with
 // their sequence ids; its sessions and session events) and hands them back. An action's changes are
 // stored into the object they name as the change says (set, remove, append, pop, ...); no game
-// rules. Other handlers read the store through server.Get<GamesHandler>().Find(ref). The presence
-// calls are in GamesPresence.cs.
+// rules. It keeps the protocol's own: a call made in a session carries the session's token, refused
+// once the session logged out, and ApplyActions names the sequence id the game is at. Other
+// handlers read the store through server.Get<GamesHandler>().Find(ref). The presence calls are in
+// GamesPresence.cs.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -32,6 +34,7 @@ namespace BeastServer
             public readonly List<ActionHistoryEntry> Actions = new List<ActionHistoryEntry>();
             /// <summary>The sequence id the next action is applied at.</summary>
             public long ActionSequenceId;
+            /// <summary>The auth tokens of the sessions not logged out.</summary>
             public readonly List<string> AuthTokens = new List<string>();
             public readonly List<GameSessionEvent> SessionEvents = new List<GameSessionEvent>();
             /// <summary>The device account of the last session started.</summary>
@@ -125,21 +128,26 @@ namespace BeastServer
             return new GetLinkedGamesWithAccountsResponse(games.Select(g => Reply(g, null)).ToList(), linked);
         }
 
+        /// <summary>
+        /// A LoggedOut event ends the session: its token is refused from then on.
+        /// </summary>
         public void GameSessionEvent(GameSessionEventRequest request)
         {
-            Existing(request.Ref).SessionEvents.Add(request.SessionEvent);
+            StoredGame game = Session(request.Ref, request.AuthToken);
+            game.SessionEvents.Add(request.SessionEvent);
+            if (request.SessionEvent == Dalrovik.Beast.Games.GameSessionEvent.LoggedOut) game.AuthTokens.Remove(request.AuthToken);
         }
 
         public void ChangeAccountAssociations(ChangeAccountAssociationsRequest request)
         {
-            List<AccountRef> linked = Existing(request.Ref).Game.LinkedAccounts;
+            List<AccountRef> linked = Session(request.Ref, request.AuthToken).Game.LinkedAccounts;
             linked.RemoveAll(request.ToRemove.Contains);
             linked.AddRange(request.ToAdd.Where(r => !linked.Contains(r)));
         }
 
         public void ChangeGameDisplayName(ChangeGameDisplayNameRequest request)
         {
-            StoredGame game = Existing(request.Ref);
+            StoredGame game = Session(request.Ref, request.AuthToken);
             game.Game.DisplayName = request.DisplayName;
             // A presence carries the game's name.
             if (game.Presence != null) game.Presence.DisplayName = request.DisplayName;
@@ -151,13 +159,17 @@ namespace BeastServer
         public event System.Action<GameRef, Dalrovik.Beast.Games.Action> ActionApplied;
 
         /// <summary>
-        /// The actions are applied at the request's sequence id and on; the reply is the id after
-        /// the last.
+        /// The actions are applied at the game's sequence id and on, which the request must name;
+        /// the reply is the id after the last.
         /// </summary>
         public ApplyActionsResponse ApplyActions(ApplyActionsRequest request)
         {
-            StoredGame game = Existing(request.Game);
+            StoredGame game = Session(request.Game, request.AuthToken);
             long id = request.CurrentActionSequenceId;
+            if (id != game.ActionSequenceId)
+            {
+                throw Server.Error(ServiceErrorCode.ClientOutOfSyncError, "the game is at action " + game.ActionSequenceId + ", not " + id);
+            }
             foreach (Dalrovik.Beast.Games.Action action in request.Actions)
             {
                 PTree tree;
@@ -178,7 +190,7 @@ namespace BeastServer
 
         public void AssociateAgeCheqWithGame(AssociateAgeCheqWithGameRequest request)
         {
-            List<ServiceObjectRef> refs = Existing(request.Game).Game.ObjectReferences;
+            List<ServiceObjectRef> refs = Session(request.Game, request.AuthToken).Game.ObjectReferences;
             refs.RemoveAll(r => r.ServiceName == "games" && r.Tag == "agecheq");
             refs.Add(new ServiceObjectRef { ServiceName = "games", Tag = "agecheq", Id = request.AgeCheq.Pin });
         }
@@ -257,6 +269,15 @@ namespace BeastServer
             return game;
         }
 
+        /// <summary>
+        /// The game of a call made in one of its sessions, the session's token checked.
+        /// </summary>
+        private StoredGame Session(GameRef gameRef, string authToken)
+        {
+            Authenticate(gameRef, null, authToken);
+            return Existing(gameRef);
+        }
+
         private List<StoredGame> Linked(List<AccountRef> refs)
         {
             return Games.Where(g => g.Game.LinkedAccounts.Any(refs.Contains)).ToList();
@@ -271,7 +292,7 @@ namespace BeastServer
             var session = new GameSession(Guid.NewGuid().ToString("N"), Now(), game.ActionSequenceId);
             session.LastDevice = game.LastDevice;
             game.AuthTokens.Add(session.AuthToken);
-            game.Game.SessionCount = game.AuthTokens.Count;
+            game.Game.SessionCount = (game.Game.SessionCount ?? 0) + 1;
             AccountRefLoggedIn device = auth.FirstOrDefault(a => a.AccountRef.ServiceName == "d");
             if (device != null) game.LastDevice = device.AccountRef;
             return session;

@@ -96,6 +96,15 @@ namespace BeastServer
             return new CreateGroupResponse(group.Group);
         }
 
+        /// <summary>
+        /// A random search gives the first groups, at most its MaxResults; no search, none.
+        /// </summary>
+        public FindGroupResponse FindGroup(FindGroupRequest request)
+        {
+            int max = request.RandomSearch == null ? 0 : request.RandomSearch.MaxResults;
+            return new FindGroupResponse(Groups.Take(max).Select(g => g.Group).ToList());
+        }
+
         public ModifyMembershipResponse ModifyMembership(ModifyMembershipRequest request)
         {
             StoredGroup group = Existing(request.GroupRef);

@@ -8,6 +8,7 @@ using Dalrovik.Beast.Accounts;
 using Dalrovik.Beast.Internal;
 using Dalrovik.Guts.PTree;
 using Dalrovik.Platform.Coroutines;
+using Dalrovik.Tests.BeastTest;
 using Thrift.Protocol;
 using Thrift.Transport;
 using Xunit;
@@ -141,6 +142,42 @@ namespace Dalrovik.Tests
                 var unknown = Assert.Throws<UnrecoverableError>(() =>
                     h.Run(b.Beast.CreateDefaultGameService().StartGame<Game, Game>(new Dalrovik.Beast.Games.GameRef("no-such-game"), null)));
                 Assert.Equal(ErrorCode.ResourceDoesNotExist, unknown.Reason);
+            }
+        }
+
+        [Fact]
+        public void ActionsAtAnotherSequenceIdEndOutOfSyncAndTheCallQueuedWithThemIsCancelled()
+        {
+            using (var h = new BeastHarness())
+            {
+                TestBeastBehavior b = h.Start();
+                TestGame game = h.Run(IGameServiceFactory.CreateGameService<TestGameService>(b.Beast).NewGame("Hero"));
+                game.OverrideLastActionId(7);
+                IRoutine actions = game.ApplyActions(new List<Action> { new Action("levelUp", "hero", new SetStateChange("level", 2)) });
+                h.Frame();
+                IRoutine ping = b.Beast.GetImmediateService<CoreService>().Ping();
+
+                var outOfSync = Assert.Throws<UnrecoverableError>(() => h.Run(actions));
+                Assert.Equal(ErrorCode.ClientOutOfSync, outOfSync.Reason);
+                Assert.Throws<CancelledException>(() => h.Run(ping));
+                Assert.Empty(Stored(h, game).Actions);
+            }
+        }
+
+        [Fact]
+        public void AfterTheLoggedOutEventACallInThatSessionIsNotAuthorizedAndANewSessionIs()
+        {
+            using (var h = new BeastHarness())
+            {
+                TestBeastBehavior b = h.Start();
+                Game game = NewGame(h, b, "Hero");
+                h.Run(game.Logout());
+                var refused = Assert.Throws<UnrecoverableError>(() => h.Run(game.ChangeDisplayName("Heroine")));
+                Assert.Equal(ErrorCode.ClientNotAuthorized, refused.Reason);
+
+                Game again = h.Run(b.Beast.CreateDefaultGameService().StartGame<Game, Game>(game.Ref, null));
+                h.Run(again.ChangeDisplayName("Heroine"));
+                Assert.Equal("Heroine", Stored(h, game).Game.DisplayName);
             }
         }
 

@@ -66,6 +66,21 @@ namespace Dalrovik.Tests
         }
 
         [Fact]
+        public void FindGroupFindsAGroupAnotherPlayerCreated()
+        {
+            using (var h = new BeastHarness())
+            {
+                Game a = NewGame(h, "A");
+                IGroup created = h.Run(Groups(h, a).CreateGroup("Knights", "We ride at dawn"));
+                NewGame(h, "B");
+                var search = new FindGroupRequest(3) { RandomSearch = new RandomSearch(5) };
+                FindGroupResponse found = h.Run(h.Behaviours[1].Beast.GetImmediateService<Dalrovik.Beast.SocialGroupsService>().FindGroup(search));
+                Assert.Equal(new[] { created.GroupRef }, found.Groups.Select(g => g.Ref));
+                Assert.Equal("Knights", found.Groups.Single().DisplayName);
+            }
+        }
+
+        [Fact]
         public void JoinLeaveRequestInviteAndRefuseChangeTheMembersAndTheRefusalShowsInTheFeed()
         {
             using (var h = new BeastHarness())
