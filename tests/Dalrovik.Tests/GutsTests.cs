@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Runtime.CompilerServices;
 using Dalrovik.Guts;
 using Dalrovik.Guts.Larva;
 using Dalrovik.Guts.Loading;
@@ -34,6 +35,33 @@ namespace Dalrovik.Tests
             Assert.True(range.Contains(2) && !range.Contains(3.5f));
             Assert.Equal(typeof(GutsDateTime), TypeDatabase.GetTypeForTag("_gDT"));
             Assert.Null(TypeDatabase.GetTypeForTag("nope"));
+        }
+
+        [SerializationTag("_tSpeed")]
+        [Newtonsoft.Json.JsonConverter(typeof(EnumBaseConverter))]
+        enum Speed { Slow, Fast }
+
+        [Fact]
+        public void ATaggedEnumIsWrittenWithItsTagAndItsNameReadsBack()
+        {
+            string json = Serialization.Serialize(Speed.Fast);
+            Assert.Equal("[\"_tSpeed\",\"Fast\"]", json);
+            Assert.Equal(Speed.Fast, Newtonsoft.Json.Linq.JArray.Parse(json)[1].ToObject<Speed>());
+        }
+
+        [Fact]
+        public void RectanglesAndIntVectorsRoundTripThroughTheirTags()
+        {
+            string json = Serialization.Serialize(new List<object> { new Rect2 { x = -1.5f, y = 2, width = 3, height = 4.25f }, new Rect2i { x = 1, y = -2, width = 3, height = 4 }, new Vector2i { x = 5, y = 6 } });
+            Assert.Equal("[[\"_gR2\",\"-1.5_2_3_4.25\"],[\"_gR2i\",\"1_-2_3_4\"],[\"_gV2i\",\"5_6\"]]", json);
+
+            var back = (List<object>)Serialization.Deserialize(json);
+            var rect = (Rect2)back[0];
+            Assert.Equal(new[] { -1.5f, 2, 3, 4.25f }, new[] { rect.x, rect.y, rect.width, rect.height });
+            var recti = (Rect2i)back[1];
+            Assert.Equal(new[] { 1, -2, 3, 4 }, new[] { recti.x, recti.y, recti.width, recti.height });
+            Assert.Equal(6, ((Vector2i)back[2]).y);
+            Assert.Throws<FormatException>(() => Serialization.Deserialize("[\"_gV2i\",\"5\"]"));
         }
 
         [Fact]
@@ -96,11 +124,12 @@ namespace Dalrovik.Tests
         [Fact]
         public void PropertiesResolveParametersDefaultsAndParents()
         {
-            var parent = new PTreePropertyDataSource(PTree.Parse("{\"speed\":2,\"level\":2}"));
+            var parent = new PTreePropertyDataSource(PTree.Parse("{\"speed\":2,\"level\":2,\"difficulty\":\"hard\"}"));
             var child = new PTreePropertyDataSource(PTree.Parse(
-                "{\"lives\":{\"[params]\":\"level\",\"1\":9,\"2\":3,\"[default]\":5}}"), parent);
+                "{\"lives\":{\"[params]\":\"level\",\"1\":9,\"2\":3,\"[default]\":5},\"score\":{\"[params]\":\"difficulty\",\"hard\":30}}"), parent);
 
             Assert.Equal(3, child.GetValue<int>("lives"));
+            Assert.Equal(30, child.GetValue<int>("score"));
             Assert.Equal(2, child.GetValue<int>("speed"));
             Assert.Equal(7, child.GetValue("none", 7));
             Assert.False(child.HasLocalValue<int>("speed"));
@@ -184,6 +213,33 @@ namespace Dalrovik.Tests
         {
             public int Pings;
             void OnMessage(Message message) { Pings++; }
+        }
+
+        class DerivedListenerObject : ListenerObject { }
+
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        static WeakReference AddAndDrop(MessageBus bus)
+        {
+            var dropped = new ListenerObject { Messages = bus };
+            bus.Add(dropped);
+            return new WeakReference(dropped);
+        }
+
+        [Fact]
+        public void TheBusReachesAnOnMessageOfABaseClassAndLetsGoOfADroppedReceiver()
+        {
+            var bus = new MessageBus();
+            var derived = new DerivedListenerObject();
+            bus.Add(derived);
+            bus.SendMessage(new Ping());
+            Assert.Equal(1, derived.Pings);
+
+            WeakReference dropped = AddAndDrop(bus);
+            GC.Collect();
+            GC.WaitForPendingFinalizers();
+            Assert.False(dropped.IsAlive);
+            bus.SendMessage(new Ping());
+            Assert.Equal(2, derived.Pings);
         }
 
         [Fact]

@@ -81,6 +81,21 @@ namespace Dalrovik.Tests
         }
 
         [Fact]
+        public void AGamesOwnMarketReachedThroughAnotherRefToItIsStillItsOwn()
+        {
+            using (var h = new BeastHarness())
+            {
+                Game a = NewGame(h, "install-a", "A");
+                h.Run(h.Run(a.GetTradeMarket()).Sell("sword", null));
+
+                ISellerTradeMarket own = h.Run(a.GetTradeMarketForSeller(new Dalrovik.Beast.Games.GameRef(a.Ref.Key)));
+                own.DefaultCapacity = 7;
+                Assert.Equal(0, own.MarketCapacity);
+                Assert.Throws<System.InvalidOperationException>(() => own.Buy(own.Items.Single()));
+            }
+        }
+
+        [Fact]
         public void APromotedItemIsListedInTheGlobalMarketUntilItsPromotionIsCancelledThenThePlaceholdersAre()
         {
             using (var h = new BeastHarness())

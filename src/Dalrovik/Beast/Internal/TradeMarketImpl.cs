@@ -71,7 +71,7 @@ namespace Dalrovik.Beast.Internal
             {
                 // The creator's own market reports the stored capacity as it is, including 0;
                 // other markets read 0 as "not set by the server" and use DefaultCapacity instead.
-                if (_marketRef == _creator.Ref) return _capacity;
+                if (Equals(_marketRef, _creator.Ref)) return _capacity;
                 return (_capacity == 0) ? DefaultCapacity : _capacity;
             }
             private set
@@ -162,12 +162,12 @@ namespace Dalrovik.Beast.Internal
         {
             // Whether a market sells or buys depends only on whose market it is: the creator's own
             // market can sell, and any other game's market can only buy.
-            get { return _marketRef == _creator.Ref; }
+            get { return Equals(_marketRef, _creator.Ref); }
         }
 
         bool CanBuy
         {
-            get { return _marketRef != _creator.Ref; }
+            get { return !Equals(_marketRef, _creator.Ref); }
         }
 
         private void ThrowIfBadState(string context)

@@ -2,6 +2,7 @@ namespace Dalrovik.Guts.Messages
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Reflection;
 
     /// <summary>
@@ -20,21 +21,22 @@ namespace Dalrovik.Guts.Messages
 
     //========================================================================
     /// <summary>
-    /// Hands each message to every registered object that has an OnMessage method taking the
-    /// message's type (or a base of it).
+    /// Hands each message to every registered object that has an OnMessage method, declared on its
+    /// type or a base type, taking the message's type (or a base of it). Receivers are held weakly,
+    /// so an object the game lets go of is collected and its finalizer can take it off the bus.
     /// </summary>
     public class MessageBus
     //------------------------------------------------------------------------
     {
-        private readonly List<object> receivers = new List<object>();
+        private readonly List<WeakReference> receivers = new List<WeakReference>();
 
         public void Add(object receiver)
         {
             lock (receivers)
             {
-                if (!receivers.Contains(receiver))
+                if (!receivers.Exists(r => r.Target == receiver))
                 {
-                    receivers.Add(receiver);
+                    receivers.Add(new WeakReference(receiver));
                 }
             }
         }
@@ -43,7 +45,8 @@ namespace Dalrovik.Guts.Messages
         {
             lock (receivers)
             {
-                receivers.Remove(receiver);
+                // A finalizer's own entry is already cleared when it runs; dead entries go too.
+                receivers.RemoveAll(r => r.Target == receiver || !r.IsAlive);
             }
         }
 
@@ -52,18 +55,22 @@ namespace Dalrovik.Guts.Messages
             object[] current;
             lock (receivers)
             {
-                current = receivers.ToArray();
+                current = receivers.Select(r => r.Target).Where(r => r != null).ToArray();
             }
 
             object[] args = { message };
             foreach (object receiver in current)
             {
-                foreach (MethodInfo method in receiver.GetType().GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
+                for (Type type = receiver.GetType(); type != null; type = type.BaseType)
                 {
-                    ParameterInfo[] parameters = method.GetParameters();
-                    if (method.Name == "OnMessage" && parameters.Length == 1 && parameters[0].ParameterType.IsInstanceOfType(message))
+                    // An override is skipped: its base declaration, invoked virtually, reaches it.
+                    foreach (MethodInfo method in type.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
-                        method.Invoke(receiver, args);
+                        ParameterInfo[] parameters = method.GetParameters();
+                        if (method.Name == "OnMessage" && parameters.Length == 1 && parameters[0].ParameterType.IsInstanceOfType(message) && method.GetBaseDefinition().DeclaringType == type)
+                        {
+                            method.Invoke(receiver, args);
+                        }
                     }
                 }
             }

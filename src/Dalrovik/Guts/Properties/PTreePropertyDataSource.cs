@@ -163,7 +163,7 @@ namespace Dalrovik.Guts.Properties
                 sb.Append(DebugName()).Append(" value is parameterized on ").AppendLine(parameter);
             }
 
-            object paramObj = sb == null ? origSource.GetValue(parameter, type) : origSource.DebugValue(parameter, type, sb);
+            object paramObj = sb == null ? origSource.GetValue(parameter, typeof(string)) : origSource.DebugValue(parameter, typeof(string), sb);
             object parameterizedValue;
             if(paramObj != null)
             {

@@ -15,10 +15,10 @@ using Newtonsoft.Json.Serialization;
 namespace Dalrovik.Guts.Serialization
 {
     /// <summary>
-    /// Marks a class with the string written ahead of its JSON so GenericConverter can map it back
-    /// to a type through TypeDatabase.
+    /// Marks a class or an enum with the string written ahead of its JSON so GenericConverter can
+    /// map it back to a type through TypeDatabase.
     /// </summary>
-    [AttributeUsage(AttributeTargets.Class)]
+    [AttributeUsage(AttributeTargets.Class | AttributeTargets.Enum)]
     public class SerializationTag : Attribute
     {
         public SerializationTag(string tag)
