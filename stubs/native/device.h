@@ -1,6 +1,6 @@
 /* Stand-in for the device's native library "game" (the C library the C# code reaches through
    [DllImport("game")]), written for this project: helpers shared by the device's own services
-   (store, notifications, dialogs, analytics, ads, error reports). */
+   (store, notifications, dialogs, analytics, ads, error reports, HTTP, the social networks). */
 #ifndef DEVICE_H
 #define DEVICE_H
 

@@ -80,10 +80,10 @@ void BFFacebookGetAccessToken(OnBytesOrError callback, void *handle)
 
 static PlatformErrorInternal *set_priorities(const char *platform, const int *priorities, int count)
 {
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	int i;
 	for (i = 0; i < count; i++)
-		social_addf(&t, " %d", priorities[i]);
+		device_addf(&t, " %d", priorities[i]);
 	pthread_mutex_lock(&social_lock);
 	social_record("facebook: %s share dialog modes in order:%s", platform, t.data ? t.data : "");
 	pthread_mutex_unlock(&social_lock);
@@ -159,18 +159,18 @@ void BFFacebookSendAppRequestToListOfIDs(OnResponse callback, void *handle, cons
                                          const unsigned short *message, int messageLength,
                                          const unsigned short *data, int dataLength)
 {
-	Text to = { 0 };
+	DeviceBuf to = { 0 };
 	int i;
-	social_add(&to, "", 0);
+	device_add(&to, "", 0);
 	for (i = 0; i < count; i++)
-		social_addf(&to, "%s%s", i ? "," : "", facebookIds[i] ? facebookIds[i] : "");
+		device_addf(&to, "%s%s", i ? "," : "", facebookIds[i] ? facebookIds[i] : "");
 	send_app_request(callback, handle, to.data, message, messageLength, data, dataLength);
 	free(to.data);
 }
 
 void BFFacebookGetMe(OnBytes callback, void *handle)
 {
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	const Player *me;
 	pthread_mutex_lock(&social_lock);
 	if ((me = social_me(FACEBOOK)))
@@ -183,19 +183,19 @@ void BFFacebookGetMe(OnBytes callback, void *handle)
 /* The profile fields the device knows: {"data":{"id":..,"name":..,"first_name":..,"last_name":..}}. */
 void BFFacebookGetMeExtended(OnBytes callback, void *handle)
 {
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	const Player *me;
 	pthread_mutex_lock(&social_lock);
 	if ((me = social_me(FACEBOOK))) {
-		social_add(&t, "{\"data\":{\"id\":", 14);
-		social_add_json(&t, me->id);
-		social_add(&t, ",\"name\":", 8);
-		social_add_json(&t, me->alias);
-		social_add(&t, ",\"first_name\":", 14);
-		social_add_json(&t, me->first);
-		social_add(&t, ",\"last_name\":", 13);
-		social_add_json(&t, me->last);
-		social_add(&t, "}}", 2);
+		device_add(&t, "{\"data\":{\"id\":", 14);
+		device_add_json(&t, me->id);
+		device_add(&t, ",\"name\":", 8);
+		device_add_json(&t, me->alias);
+		device_add(&t, ",\"first_name\":", 14);
+		device_add_json(&t, me->first);
+		device_add(&t, ",\"last_name\":", 13);
+		device_add_json(&t, me->last);
+		device_add(&t, "}}", 2);
 	}
 	pthread_mutex_unlock(&social_lock);
 	callback(handle, (int)t.len, t.data);
@@ -205,10 +205,10 @@ void BFFacebookGetMeExtended(OnBytes callback, void *handle)
 void BFFacebookGetFriends(OnBytesOrError callback, void *handle)
 {
 	Answer *a = social_answer_new(ANSWER_BYTES, callback, handle);
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	pthread_mutex_lock(&social_lock);
 	if (signed_in_or_fail(a)) {
-		social_add(&t, "[]", 2); /* the player has no friends on this device */
+		device_add(&t, "[]", 2); /* the player has no friends on this device */
 		social_answer_text(a, &t);
 	}
 	pthread_mutex_unlock(&social_lock);
@@ -278,13 +278,13 @@ int BFFacebookGetLimitEventAndDataUsage(void)
 static PlatformErrorInternal *log_event(const char *what, const char *name, int hasValue, double value, int count,
                                         const char **keys, const char **values)
 {
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	int i;
-	social_add(&t, "", 0);
+	device_add(&t, "", 0);
 	if (hasValue)
-		social_addf(&t, " %g", value);
+		device_addf(&t, " %g", value);
 	for (i = 0; i < count; i++)
-		social_addf(&t, " %s=%s", keys[i] ? keys[i] : "", values[i] ? values[i] : "");
+		device_addf(&t, " %s=%s", keys[i] ? keys[i] : "", values[i] ? values[i] : "");
 	pthread_mutex_lock(&social_lock);
 	social_record("facebook: %s %s%s", what, name ? name : "", t.data);
 	pthread_mutex_unlock(&social_lock);

@@ -72,7 +72,7 @@ void BFGameCenterLogout(void)
 
 void BFGameCenterGetMe(void (*callback)(void *, int, const char *), void *handle)
 {
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	const Player *me;
 	pthread_mutex_lock(&social_lock);
 	if ((me = social_me(GAMECENTER)))
@@ -89,7 +89,7 @@ PlatformErrorInternal *BFGameCenterIsUserUnderage(int *isUserUnderage)
 	in = social_me(GAMECENTER) != NULL;
 	pthread_mutex_unlock(&social_lock);
 	*isUserUnderage = 0;
-	return in ? NULL : social_error(NotLoggedIn, NOT_LOGGED_IN);
+	return in ? NULL : device_error(NotLoggedIn, NOT_LOGGED_IN);
 }
 
 /* Posted while signed out, a score waits for BFGameCenterReportAllLeaderboards. */
@@ -116,22 +116,13 @@ void BFGameCenterGetLeaderboardScores(void (*callback)(void *, int, const char *
                                       unsigned rangeLength, const char *leaderboardKey)
 {
 	Answer *a = social_answer_new(ANSWER_BYTES, callback, handle);
-	Text t = { 0 };
-	long long best;
 	(void)playerScope; /* the player's friends (none) add no scores */
 	pthread_mutex_lock(&social_lock);
 	if (!signed_in_or_fail(a) || !social_key_or_fail(a, leaderboardKey, InvalidLeaderboardKey)) {
 	} else if (rangeLocation < 1 || rangeLength < 1) {
 		social_answer_fail(a, InvalidParameter, "the range starts at rank 1 and holds at least one score");
 	} else {
-		social_add(&t, "[", 1);
-		if (social_scores_best(GAMECENTER, leaderboardKey, timeScope, &best) && rangeLocation == 1) {
-			social_add(&t, "{\"1\":", 5);
-			social_add_json(&t, social_me(GAMECENTER)->id);
-			social_addf(&t, ",\"2\":%lld}", best);
-		}
-		social_add(&t, "]", 1);
-		social_answer_text(a, &t);
+		social_answer_leaderboard(a, GAMECENTER, leaderboardKey, timeScope, rangeLocation == 1);
 	}
 	pthread_mutex_unlock(&social_lock);
 	social_answer_later(a);
@@ -214,10 +205,10 @@ void BFGameCenterResetAllAchievementProgress(void)
 void BFGameCenterGetFriends(void (*callback)(void *, int, const char *, PlatformErrorInternal *), void *handle)
 {
 	Answer *a = social_answer_new(ANSWER_BYTES, callback, handle);
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	pthread_mutex_lock(&social_lock);
 	if (signed_in_or_fail(a)) {
-		social_add(&t, "[]", 2); /* the player has no friends on this device */
+		device_add(&t, "[]", 2); /* the player has no friends on this device */
 		social_answer_text(a, &t);
 	}
 	pthread_mutex_unlock(&social_lock);

@@ -64,7 +64,7 @@ void BFGoogleGameLogout(void)
 
 void BFGoogleGameGetMe(void (*callback)(void *, int, const char *), void *handle)
 {
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	const Player *me;
 	pthread_mutex_lock(&social_lock);
 	if ((me = social_me(GOOGLEGAME)))
@@ -89,20 +89,10 @@ void BFGoogleGameGetLeaderboardScores(void (*callback)(void *, int, const char *
                                       const char *leaderboardKey)
 {
 	Answer *a = social_answer_new(ANSWER_BYTES, callback, handle);
-	Text t = { 0 };
-	long long best;
 	(void)playerScope; /* the player's friends (none) add no scores */
 	pthread_mutex_lock(&social_lock);
-	if (signed_in_or_fail(a) && social_key_or_fail(a, leaderboardKey, InvalidLeaderboardKey)) {
-		social_add(&t, "[", 1);
-		if (social_scores_best(GOOGLEGAME, leaderboardKey, timeScope, &best) && maxResults > 0) {
-			social_add(&t, "{\"1\":", 5);
-			social_add_json(&t, social_me(GOOGLEGAME)->id);
-			social_addf(&t, ",\"2\":%lld}", best);
-		}
-		social_add(&t, "]", 1);
-		social_answer_text(a, &t);
-	}
+	if (signed_in_or_fail(a) && social_key_or_fail(a, leaderboardKey, InvalidLeaderboardKey))
+		social_answer_leaderboard(a, GOOGLEGAME, leaderboardKey, timeScope, maxResults > 0);
 	pthread_mutex_unlock(&social_lock);
 	social_answer_later(a);
 }
@@ -213,18 +203,18 @@ void BFGoogleGameIncrementAchievementProgress(OnResponse callback, void *handle,
 void BFGoogleGameLoadAchievements(void (*callback)(void *, int, const char *, PlatformErrorInternal *), void *handle)
 {
 	Answer *a = social_answer_new(ANSWER_BYTES, callback, handle);
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	int i;
 	pthread_mutex_lock(&social_lock);
 	if (signed_in_or_fail(a)) {
-		social_add(&t, "[", 1);
+		device_add(&t, "[", 1);
 		for (i = 0; i < achievementCount; i++) {
 			Achievement *e = &achievements[i];
-			social_addf(&t, "%s{\"3\":", i ? "," : "");
-			social_add_json(&t, e->id);
-			social_addf(&t, ",\"4\":%lld,\"7\":%d,\"8\":%d,\"10\":%d}", e->updated, e->state, e->type, e->steps);
+			device_addf(&t, "%s{\"3\":", i ? "," : "");
+			device_add_json(&t, e->id);
+			device_addf(&t, ",\"4\":%lld,\"7\":%d,\"8\":%d,\"10\":%d}", e->updated, e->state, e->type, e->steps);
 		}
-		social_add(&t, "]", 1);
+		device_add(&t, "]", 1);
 		social_answer_text(a, &t);
 	}
 	pthread_mutex_unlock(&social_lock);

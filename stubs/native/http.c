@@ -15,7 +15,7 @@
 #include <time.h>
 #include <unistd.h>
 
-#include "game.h"
+#include "device.h"
 
 /* Dalrovik.Platform.Http.HttpResponseCode */
 enum { TimedOut = 3, CannotConnectToHost = 4, NoConnection = 5, InternalError = 6 };
@@ -28,20 +28,15 @@ typedef void (*OnResponse)(void *handle, int statusCode, int responseDataLength,
                            PlatformErrorInternal *error);
 
 typedef struct {
-	char *data;
-	size_t len, cap;
-} Buf;
-
-typedef struct {
 	OnResponse callback;
 	void *handle;
 	char *host, *port;
-	Buf request; /* the whole message, ready to send */
+	DeviceBuf request; /* the whole message, ready to send */
 	int head, download, timeoutMs;
 	/* the outcome */
 	int status, errorCode;
 	char message[256];
-	Buf body, headers;
+	DeviceBuf body, headers;
 	char *path;
 	/* hand-over to a synchronous caller */
 	int synchronous, done, abandoned;
@@ -49,55 +44,18 @@ typedef struct {
 	pthread_cond_t cond;
 } Request;
 
-static void add(Buf *b, const void *p, size_t n)
-{
-	if (b->len + n + 1 > b->cap) {
-		b->cap = (b->len + n + 1) * 2;
-		b->data = realloc(b->data, b->cap);
-		if (!b->data)
-			abort();
-	}
-	memcpy(b->data + b->len, p, n);
-	b->len += n;
-	b->data[b->len] = 0;
-}
-
-static void adds(Buf *b, const char *s)
-{
-	add(b, s, strlen(s));
-}
-
-static void add_url_encoded(Buf *b, const char *s)
+static void add_url_encoded(DeviceBuf *b, const char *s)
 {
 	char hex[4];
 	for (; s && *s; s++) {
 		unsigned char c = (unsigned char)*s;
 		if ((c >= 'A' && c <= 'Z') || (c >= 'a' && c <= 'z') || (c >= '0' && c <= '9') || strchr("-_.~", c)) {
-			add(b, s, 1);
+			device_add(b, s, 1);
 		} else {
 			snprintf(hex, sizeof hex, "%%%02X", c);
-			add(b, hex, 3);
+			device_add(b, hex, 3);
 		}
 	}
-}
-
-static void add_json_string(Buf *b, const char *s, size_t n)
-{
-	char esc[8];
-	add(b, "\"", 1);
-	for (; n > 0; s++, n--) {
-		unsigned char c = (unsigned char)*s;
-		if (c == '"' || c == '\\') {
-			add(b, "\\", 1);
-			add(b, s, 1);
-		} else if (c < 0x20) {
-			snprintf(esc, sizeof esc, "\\u%04x", c);
-			adds(b, esc);
-		} else {
-			add(b, s, 1);
-		}
-	}
-	add(b, "\"", 1);
 }
 
 static void fail(Request *r, int code, const char *what, const char *why)
@@ -115,7 +73,7 @@ static void fail_io(Request *r, int err, const char *what)
 }
 
 /* Reads until in holds at least n bytes; 0 on success, -1 (and the error set) when it cannot. */
-static int need(Request *r, int fd, Buf *in, size_t n)
+static int need(Request *r, int fd, DeviceBuf *in, size_t n)
 {
 	char chunk[16384];
 	while (in->len < n) {
@@ -130,13 +88,13 @@ static int need(Request *r, int fd, Buf *in, size_t n)
 			fail(r, NoConnection, "receiving from", "connection closed before the response was complete");
 			return -1;
 		}
-		add(in, chunk, got);
+		device_add(in, chunk, got);
 	}
 	return 0;
 }
 
 /* Reads until in holds s at or after from; its offset, or -1 (and the error set). */
-static long need_text(Request *r, int fd, Buf *in, size_t from, const char *s)
+static long need_text(Request *r, int fd, DeviceBuf *in, size_t from, const char *s)
 {
 	char *at;
 	while (!(at = in->len > from ? memmem(in->data + from, in->len - from, s, strlen(s)) : NULL))
@@ -172,30 +130,30 @@ static void headers_to_json(Request *r, char *p, char *end, long *contentLength,
 		}
 		p = eol + 2;
 	}
-	adds(&r->headers, "{");
+	device_adds(&r->headers, "{");
 	for (i = 0; i < n; i++) {
 		if (done[i])
 			continue;
 		if (r->headers.len > 1)
-			adds(&r->headers, ",");
-		add_json_string(&r->headers, names[i], strlen(names[i]));
-		adds(&r->headers, ":[");
+			device_adds(&r->headers, ",");
+		device_add_json(&r->headers, names[i]);
+		device_adds(&r->headers, ":[");
 		for (j = i; j < n; j++) {
 			if (done[j] || strcasecmp(names[i], names[j]))
 				continue;
 			if (j > i)
-				adds(&r->headers, ",");
-			add_json_string(&r->headers, values[j], strlen(values[j]));
+				device_adds(&r->headers, ",");
+			device_add_json(&r->headers, values[j]);
 			done[j] = 1;
 		}
-		adds(&r->headers, "]");
+		device_adds(&r->headers, "]");
 	}
-	adds(&r->headers, "}");
+	device_adds(&r->headers, "}");
 }
 
 static void read_response(Request *r, int fd)
 {
-	Buf in = { 0 };
+	DeviceBuf in = { 0 };
 	size_t start = 0, pos;
 	long end, contentLength = -1;
 	int chunked = 0;
@@ -226,17 +184,17 @@ static void read_response(Request *r, int fd)
 				break;
 			if (need(r, fd, &in, pos + size + 2) < 0)
 				goto out;
-			add(&r->body, in.data + pos, size);
+			device_add(&r->body, in.data + pos, size);
 			pos += size + 2;
 		}
 	} else if (contentLength >= 0) {
 		if (need(r, fd, &in, pos + contentLength) < 0)
 			goto out;
-		add(&r->body, in.data + pos, contentLength);
+		device_add(&r->body, in.data + pos, contentLength);
 	} else {
 		char chunk[16384];
 		ssize_t got;
-		add(&r->body, in.data + pos, in.len - pos);
+		device_add(&r->body, in.data + pos, in.len - pos);
 		while ((got = recv(fd, chunk, sizeof chunk, 0)) != 0) {
 			if (got < 0 && errno == EINTR)
 				continue;
@@ -244,7 +202,7 @@ static void read_response(Request *r, int fd)
 				fail_io(r, errno, "receiving from");
 				goto out;
 			}
-			add(&r->body, chunk, got);
+			device_add(&r->body, chunk, got);
 		}
 	}
 out:
@@ -369,7 +327,7 @@ static void fail_now(OnResponse callback, void *handle, const char *message)
 }
 
 /* Splits http://host[:port]/target#fragment; 0 on success. */
-static int parse_url(Request *r, const char *url, Buf *host, Buf *target)
+static int parse_url(Request *r, const char *url, DeviceBuf *host, DeviceBuf *target)
 {
 	const char *authority, *rest, *colon;
 	size_t n;
@@ -379,7 +337,7 @@ static int parse_url(Request *r, const char *url, Buf *host, Buf *target)
 	rest = authority + strcspn(authority, "/?#");
 	if (rest == authority)
 		return -1;
-	add(host, authority, rest - authority);
+	device_add(host, authority, rest - authority);
 	if (*authority == '[') { /* [IPv6] */
 		const char *close = memchr(authority, ']', rest - authority);
 		if (!close)
@@ -392,9 +350,9 @@ static int parse_url(Request *r, const char *url, Buf *host, Buf *target)
 	}
 	r->port = colon && colon + 1 < rest ? strndup(colon + 1, rest - colon - 1) : strdup("80");
 	if (*rest != '/')
-		adds(target, "/");
+		device_adds(target, "/");
 	n = strcspn(rest, "#");
-	add(target, rest, n);
+	device_add(target, rest, n);
 	return 0;
 }
 
@@ -404,7 +362,7 @@ void BFHttpDo(OnResponse callback, void *handle, const char *url, const char *me
               const char *requestBody, int synchronous, int synchronousWait)
 {
 	Request *r;
-	Buf host = { 0 }, target = { 0 };
+	DeviceBuf host = { 0 }, target = { 0 };
 	pthread_t thread;
 	char length[32];
 	int i, done, rc = 0;
@@ -437,37 +395,37 @@ void BFHttpDo(OnResponse callback, void *handle, const char *url, const char *me
 	pthread_cond_init(&r->cond, NULL);
 
 	for (i = 0; i < queryLength; i++) {
-		adds(&target, i > 0 || strchr(target.data, '?') ? "&" : "?");
+		device_adds(&target, i > 0 || strchr(target.data, '?') ? "&" : "?");
 		add_url_encoded(&target, queryKeys[i]);
-		adds(&target, "=");
+		device_adds(&target, "=");
 		add_url_encoded(&target, queryValues[i]);
 	}
-	adds(&r->request, method);
-	adds(&r->request, " ");
-	adds(&r->request, target.data);
-	adds(&r->request, " HTTP/1.1\r\nHost: ");
-	adds(&r->request, host.data);
-	adds(&r->request, "\r\n");
+	device_adds(&r->request, method);
+	device_adds(&r->request, " ");
+	device_adds(&r->request, target.data);
+	device_adds(&r->request, " HTTP/1.1\r\nHost: ");
+	device_adds(&r->request, host.data);
+	device_adds(&r->request, "\r\n");
 	free(host.data);
 	free(target.data);
 	for (i = 0; i < headerLength; i++) {
-		adds(&r->request, headersKeys[i]);
-		adds(&r->request, ": ");
-		adds(&r->request, headerValues[i] ? headerValues[i] : "");
-		adds(&r->request, "\r\n");
+		device_adds(&r->request, headersKeys[i]);
+		device_adds(&r->request, ": ");
+		device_adds(&r->request, headerValues[i] ? headerValues[i] : "");
+		device_adds(&r->request, "\r\n");
 	}
 	if (!strcasecmp(method, "POST") && contentTypeIfPostMethod && *contentTypeIfPostMethod) {
-		adds(&r->request, "Content-Type: ");
-		adds(&r->request, contentTypeIfPostMethod);
-		adds(&r->request, "\r\n");
+		device_adds(&r->request, "Content-Type: ");
+		device_adds(&r->request, contentTypeIfPostMethod);
+		device_adds(&r->request, "\r\n");
 	}
 	if (requestBodyLength > 0 || !strcasecmp(method, "POST") || !strcasecmp(method, "PUT")) {
 		snprintf(length, sizeof length, "Content-Length: %d\r\n", requestBodyLength);
-		adds(&r->request, length);
+		device_adds(&r->request, length);
 	}
-	adds(&r->request, "Connection: close\r\n\r\n");
+	device_adds(&r->request, "Connection: close\r\n\r\n");
 	if (requestBodyLength > 0)
-		add(&r->request, requestBody, requestBodyLength);
+		device_add(&r->request, requestBody, requestBodyLength);
 
 	if (pthread_create(&thread, NULL, run, r) != 0) {
 		free_request(r);

@@ -89,106 +89,32 @@ int BFGoogleGameIsLoggedIn(void)
 	return social_me(GOOGLEGAME) != NULL;
 }
 
-void social_add(Text *t, const char *s, size_t n)
+void social_add_person(DeviceBuf *t, int provider, const Player *p, int typed)
 {
-	if (t->len + n + 1 > t->cap) {
-		t->cap = (t->len + n + 1) * 2;
-		t->data = realloc(t->data, t->cap);
-		if (!t->data)
-			abort();
-	}
-	memcpy(t->data + t->len, s, n);
-	t->len += n;
-	t->data[t->len] = 0;
-}
-
-void social_addf(Text *t, const char *format, ...)
-{
-	char *s;
-	int n;
-	va_list args;
-	va_start(args, format);
-	n = vasprintf(&s, format, args);
-	va_end(args);
-	if (n < 0)
-		abort();
-	social_add(t, s, n);
-	free(s);
-}
-
-void social_add_json(Text *t, const char *s)
-{
-	if (!s) {
-		social_add(t, "null", 4);
-		return;
-	}
-	social_add(t, "\"", 1);
-	for (; *s; s++) {
-		unsigned char c = (unsigned char)*s;
-		if (c == '"' || c == '\\')
-			social_addf(t, "\\%c", c);
-		else if (c < 0x20)
-			social_addf(t, "\\u%04x", c);
-		else
-			social_add(t, s, 1);
-	}
-	social_add(t, "\"", 1);
-}
-
-void social_add_person(Text *t, int provider, const Player *p, int typed)
-{
-	social_add(t, "{", 1);
+	device_add(t, "{", 1);
 	if (typed)
-		social_addf(t, "\"$type\":\"%s\",", provider_types[provider]);
-	social_add(t, "\"1\":", 4);
-	social_add_json(t, p->id);
-	social_add(t, ",\"2\":", 5);
-	social_add_json(t, p->alias);
-	social_add(t, ",\"3\":", 5);
-	social_add_json(t, social_providers[provider]);
+		device_addf(t, "\"$type\":\"%s\",", provider_types[provider]);
+	device_add(t, "\"1\":", 4);
+	device_add_json(t, p->id);
+	device_add(t, ",\"2\":", 5);
+	device_add_json(t, p->alias);
+	device_add(t, ",\"3\":", 5);
+	device_add_json(t, social_providers[provider]);
 	if (provider == FACEBOOK) {
-		social_add(t, ",\"4\":", 5);
-		social_add_json(t, p->first);
-		social_add(t, ",\"5\":", 5);
-		social_add_json(t, p->last);
+		device_add(t, ",\"4\":", 5);
+		device_add_json(t, p->first);
+		device_add(t, ",\"5\":", 5);
+		device_add_json(t, p->last);
 	}
-	social_add(t, "}", 1);
+	device_add(t, "}", 1);
 }
 
 char *social_utf8(const unsigned short *s, int length)
 {
-	Text t = { 0 };
-	int i;
-	social_add(&t, "", 0);
-	for (i = 0; s && i < length; i++) {
-		unsigned c = s[i];
-		char b[4];
-		if (c >= 0xD800 && c < 0xDC00 && i + 1 < length && s[i + 1] >= 0xDC00 && s[i + 1] < 0xE000)
-			c = 0x10000 + ((c - 0xD800) << 10) + (s[++i] - 0xDC00);
-		if (c < 0x80) {
-			b[0] = c;
-			social_add(&t, b, 1);
-		} else if (c < 0x800) {
-			b[0] = 0xC0 | c >> 6;
-			b[1] = 0x80 | (c & 0x3F);
-			social_add(&t, b, 2);
-		} else if (c < 0x10000) {
-			b[0] = 0xE0 | c >> 12;
-			b[1] = 0x80 | (c >> 6 & 0x3F);
-			b[2] = 0x80 | (c & 0x3F);
-			social_add(&t, b, 3);
-		} else {
-			b[0] = 0xF0 | c >> 18;
-			b[1] = 0x80 | (c >> 12 & 0x3F);
-			b[2] = 0x80 | (c >> 6 & 0x3F);
-			b[3] = 0x80 | (c & 0x3F);
-			social_add(&t, b, 4);
-		}
-	}
-	return t.data;
+	return s ? device_utf8(s, length) : device_strdup("");
 }
 
-static Text records;
+static DeviceBuf records;
 
 void social_record(const char *format, ...)
 {
@@ -200,19 +126,9 @@ void social_record(const char *format, ...)
 	va_end(args);
 	if (n < 0)
 		abort();
-	social_add(&records, s, n);
-	social_add(&records, "\n", 1);
+	device_add(&records, s, n);
+	device_add(&records, "\n", 1);
 	free(s);
-}
-
-PlatformErrorInternal *social_error(int code, const char *message)
-{
-	PlatformErrorInternal *e = malloc(sizeof *e);
-	if (!e)
-		abort();
-	e->code = code;
-	e->message = strdup(message);
-	return e;
 }
 
 static uint32_t crc32(const unsigned char *p, size_t n)
@@ -236,17 +152,17 @@ static void be32(unsigned char *p, uint32_t v)
 }
 
 /* A PNG chunk: length, type, data, CRC of type and data. */
-static void png_chunk(Text *t, const char *type, const unsigned char *data, uint32_t n)
+static void png_chunk(DeviceBuf *t, const char *type, const unsigned char *data, uint32_t n)
 {
 	unsigned char b[4];
 	size_t start;
 	be32(b, n);
-	social_add(t, (char *)b, 4);
+	device_add(t, (char *)b, 4);
 	start = t->len;
-	social_add(t, type, 4);
-	social_add(t, (const char *)data, n);
+	device_add(t, type, 4);
+	device_add(t, (const char *)data, n);
 	be32(b, crc32((unsigned char *)t->data + start, n + 4));
-	social_add(t, (char *)b, 4);
+	device_add(t, (char *)b, 4);
 }
 
 /* A light grey square, one bit a pixel indexing a palette of that one colour, its rows in one
@@ -258,7 +174,7 @@ char *social_photo(int size, int *length)
 	int side = sides[size >= 0 && size < 4 ? size : 0];
 	uint32_t raw = side * (1 + (side + 7) / 8), a = 1, b = 0, i;
 	unsigned char ihdr[13] = { 0 }, *idat = calloc(1, 2 + 5 + raw + 4), *rows = idat + 7;
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	if (!idat)
 		abort();
 	be32(ihdr, side);
@@ -278,7 +194,7 @@ char *social_photo(int size, int *length)
 		b = (b + a) % 65521;
 	}
 	be32(rows + raw, b << 16 | a);
-	social_add(&t, "\x89PNG\r\n\x1a\n", 8);
+	device_add(&t, "\x89PNG\r\n\x1a\n", 8);
 	png_chunk(&t, "IHDR", ihdr, sizeof ihdr);
 	png_chunk(&t, "PLTE", grey, sizeof grey);
 	png_chunk(&t, "IDAT", idat, 2 + 5 + raw + 4);
@@ -339,6 +255,20 @@ int social_scores_best(int provider, const char *board, int timeScope, long long
 	return found;
 }
 
+void social_answer_leaderboard(Answer *a, int provider, const char *board, int timeScope, int inRange)
+{
+	DeviceBuf t = { 0 };
+	long long best;
+	device_add(&t, "[", 1);
+	if (social_scores_best(provider, board, timeScope, &best) && inRange) {
+		device_add(&t, "{\"1\":", 5);
+		device_add_json(&t, social_me(provider)->id);
+		device_addf(&t, ",\"2\":%lld}", best);
+	}
+	device_add(&t, "]", 1);
+	social_answer_text(a, &t);
+}
+
 Answer *social_answer_new(int shape, void *callback, void *handle)
 {
 	Answer *a = calloc(1, sizeof *a);
@@ -358,7 +288,7 @@ void social_answer_fail(Answer *a, int code, const char *message)
 	a->message = strdup(message);
 }
 
-void social_answer_text(Answer *a, Text *t)
+void social_answer_text(Answer *a, DeviceBuf *t)
 {
 	a->data = t->data;
 	a->length = (int)t->len;

@@ -7,7 +7,7 @@
 #include <pthread.h>
 #include <stddef.h>
 
-#include "game.h"
+#include "device.h"
 
 /* The social networks of this device, by the ids the managed side names them with. */
 enum { FACEBOOK, GAMECENTER, GOOGLEGAME, PROVIDERS };
@@ -28,24 +28,14 @@ const Player *social_me(int provider);
 /* The provider with this id, or -1. */
 int social_provider(const char *id);
 
-typedef struct {
-	char *data;
-	size_t len, cap;
-} Text;
-
-void social_add(Text *t, const char *s, size_t n);
-void social_addf(Text *t, const char *format, ...);
-void social_add_json(Text *t, const char *s); /* a JSON string, "null" for NULL */
 /* A Social.Person ({"1":id,"2":alias,"3":provider}, Facebook adding "4" and "5"), with the
    "$type" the person cache reads when typed. */
-void social_add_person(Text *t, int provider, const Player *p, int typed);
+void social_add_person(DeviceBuf *t, int provider, const Player *p, int typed);
+/* device_utf8, but "" for NULL. */
 char *social_utf8(const unsigned short *s, int length);
 
 /* Keeps a line of what the device was asked to do (shares, requests, logged events). */
 void social_record(const char *format, ...);
-
-/* An error as a PlatformErrorInternal return value: heap memory the runtime frees. */
-PlatformErrorInternal *social_error(int code, const char *message);
 
 /* A blank placeholder photo: a PNG of the size the PhotoSize/FacebookPhotoSize value names. */
 char *social_photo(int size, int *length);
@@ -76,8 +66,11 @@ typedef struct {
 
 Answer *social_answer_new(int shape, void *callback, void *handle);
 void social_answer_fail(Answer *a, int code, const char *message);
-void social_answer_text(Answer *a, Text *t); /* takes over t's data */
+void social_answer_text(Answer *a, DeviceBuf *t); /* takes over t's data */
 void social_answer_later(Answer *a);
+/* Answers a with the leaderboard, [{"1":player id,"2":best score}], the player being its only
+   one; [] when the player has no score in the time scope or inRange is 0. */
+void social_answer_leaderboard(Answer *a, int provider, const char *board, int timeScope, int inRange);
 /* Fails a with code when the leaderboard or achievement key is missing; whether it is there. */
 int social_key_or_fail(Answer *a, const char *key, int code);
 

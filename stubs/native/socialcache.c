@@ -219,7 +219,7 @@ static int by_alias(const void *x, const void *y)
 static void query(OnQuery callback, void *handle, const char *ownerId, const char *personId,
                   const char *providerId, int owners, int sortOptions)
 {
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	Cached **found;
 	int i, n = 0, p = providerId ? social_provider(providerId) : -1;
 	pthread_mutex_lock(&social_lock);
@@ -234,14 +234,14 @@ static void query(OnQuery callback, void *handle, const char *ownerId, const cha
 	}
 	if (sortOptions == Ascending || sortOptions == Descending)
 		qsort(found, n, sizeof *found, by_alias);
-	social_add(&t, "[", 1);
+	device_add(&t, "[", 1);
 	for (i = 0; i < n; i++) {
 		Cached *c = found[sortOptions == Descending ? n - 1 - i : i];
 		if (i)
-			social_add(&t, ",", 1);
+			device_add(&t, ",", 1);
 		social_add_person(&t, c->provider, &c->person, 1);
 	}
-	social_add(&t, "]", 1);
+	device_add(&t, "]", 1);
 	pthread_mutex_unlock(&social_lock);
 	free(found);
 	callback(handle, (int)t.len, t.data);
@@ -430,7 +430,7 @@ void BFScoreCacheRefreshScoresForProvider(OnResponse callback, void *handle, con
 	const Player *me;
 	CachedScores *list;
 	long long best;
-	Text t = { 0 };
+	DeviceBuf t = { 0 };
 	pthread_mutex_lock(&social_lock);
 	if (p < 0 || !active[p]) {
 		social_answer_fail(a, ScoreProviderNotActive, "the provider is not active");
@@ -438,13 +438,13 @@ void BFScoreCacheRefreshScoresForProvider(OnResponse callback, void *handle, con
 		social_answer_fail(a, RefreshScoresFailed, "the provider has no player signed in");
 	} else {
 		has = p == FACEBOOK ? social_facebook_score(&best) : social_scores_best(p, board, 2, &best);
-		social_add(&t, "[", 1);
+		device_add(&t, "[", 1);
 		if (has) {
-			social_add(&t, "{\"1\":", 5);
-			social_add_json(&t, me->id);
-			social_addf(&t, ",\"2\":%lld}", best);
+			device_add(&t, "{\"1\":", 5);
+			device_add_json(&t, me->id);
+			device_addf(&t, ",\"2\":%lld}", best);
 		}
-		social_add(&t, "]", 1);
+		device_add(&t, "]", 1);
 		if (!(list = find_scores(p, board))) {
 			grow((void **)&scoreLists, scoreListCount, sizeof *scoreLists);
 			list = &scoreLists[scoreListCount++];
