@@ -19,9 +19,6 @@ namespace Dalrovik.Platform.Ads
             PlatformErrorInternal error
         );
 
-        // Native code may call these back after the call returns, so the delegates must outlive the call.
-        private static readonly OnShowInterstitialDelegate onShowInterstitial = OnShowInterstitialCallback;
-
         private AdsService()
         {
         }
@@ -88,7 +85,7 @@ namespace Dalrovik.Platform.Ads
             if (additionalTargetingParameters == null)
             {
                 // No parameters are sent as a zero count with null arrays.
-                BFAdsShowInterstitial(onShowInterstitial, ads.GCHandleAsIntPtr, adTag, timeout, 0, null, null);
+                BFAdsShowInterstitial(OnShowInterstitialCallback, ads.GCHandleAsIntPtr, adTag, timeout, 0, null, null);
             }
             else
             {
@@ -96,7 +93,7 @@ namespace Dalrovik.Platform.Ads
                 // they must come out in the same order.
                 string[] keys = additionalTargetingParameters.KeysAsArray();
                 string[] values = additionalTargetingParameters.ValuesAsArray();
-                BFAdsShowInterstitial(onShowInterstitial, ads.GCHandleAsIntPtr, adTag, timeout, keys.Length, keys, values);
+                BFAdsShowInterstitial(OnShowInterstitialCallback, ads.GCHandleAsIntPtr, adTag, timeout, keys.Length, keys, values);
             }
 
             return ads.ServiceResponse;

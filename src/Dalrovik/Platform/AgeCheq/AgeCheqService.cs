@@ -40,7 +40,7 @@ namespace Dalrovik.Platform.AgeCheq
         {
             // Returned response stays pending until OnCheckFinishedCallback fulfills it.
             var check = new ServiceResponseHandle<AgeCheqResponseCode, AgeCheqInfo>();
-            BFAgeCheqCheck(onCheckFinished, check.GCHandleAsIntPtr, ageCheqPIN);
+            BFAgeCheqCheck(OnCheckFinishedCallback, check.GCHandleAsIntPtr, ageCheqPIN);
             return check.ServiceResponse;
         }
 
@@ -92,10 +92,6 @@ namespace Dalrovik.Platform.AgeCheq
             PlatformErrorInternal error
         );
 
-        // Native code may call these back after the call returns, so the delegates must outlive the call.
-        private static readonly OnCheckFinishedDelegate onCheckFinished = OnCheckFinishedCallback;
-        private static readonly OnAssociateDataFinishedDelegate onAssociateDataFinished = OnAssociateDataFinishedCallback;
-
         [DllImport("game")]
         private static extern void BFAgeCheqAssociateData
         (
@@ -112,7 +108,7 @@ namespace Dalrovik.Platform.AgeCheq
         )
         {
             var associateData = new ServiceResponseHandle<AgeCheqResponseCode>();
-            BFAgeCheqAssociateData(onAssociateDataFinished, associateData.GCHandleAsIntPtr, data, ageCheqPIN);
+            BFAgeCheqAssociateData(OnAssociateDataFinishedCallback, associateData.GCHandleAsIntPtr, data, ageCheqPIN);
             return associateData.ServiceResponse;
         }
 

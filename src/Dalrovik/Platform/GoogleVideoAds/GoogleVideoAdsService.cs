@@ -49,10 +49,6 @@ namespace Dalrovik.Platform.GoogleVideoAds
 		public delegate void OnAdFinishedDelegate(IntPtr handle, float currencyAmount, string currencyType, PlatformErrorInternal err);
 		public delegate void OnPreloadFinishedDelegate(IntPtr handle, PlatformErrorInternal err);
 
-		// Native code may call these back after the call returns, so the delegates must outlive the call.
-		private static readonly OnAdFinishedDelegate onAdFinished = OnAdFinishedCallback;
-		private static readonly OnPreloadFinishedDelegate onPreloadFinished = OnPreloadFinishedCallback;
-
 		#endregion
 
 		#region Constructors
@@ -128,7 +124,7 @@ namespace Dalrovik.Platform.GoogleVideoAds
 		public ServiceResponse<GoogleVideoAdsResponseCode, RewardItem> ShowIncentivizedVideoAd(string adUnit)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleVideoAdsResponseCode, RewardItem>();
-			BFGoogleVideoAdsShowIncentivizedVideoAd(onAdFinished, adUnit, responseHandle.GCHandleAsIntPtr);
+			BFGoogleVideoAdsShowIncentivizedVideoAd(OnAdFinishedCallback, adUnit, responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 			
@@ -144,7 +140,7 @@ namespace Dalrovik.Platform.GoogleVideoAds
 		public ServiceResponse<GoogleVideoAdsResponseCode> PreloadAd(string adUnit) 
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleVideoAdsResponseCode>();
-			BFGoogleVideoAdsPreloadAd(onPreloadFinished, adUnit, responseHandle.GCHandleAsIntPtr);
+			BFGoogleVideoAdsPreloadAd(OnPreloadFinishedCallback, adUnit, responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 			

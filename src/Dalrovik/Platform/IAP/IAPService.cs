@@ -30,7 +30,7 @@ namespace Dalrovik.Platform.IAP {
 			// Products are serialized using their numeric JsonProperty names "1", "2", "3", which
 			// the native side is expected to read.
 			string jsonString = JsonConvert.SerializeObject( productInfo );
-			BFIAPSetPlatformProductDescription( onResponse, handle.GCHandleAsIntPtr, jsonString );
+			BFIAPSetPlatformProductDescription( OnResponseCallback, handle.GCHandleAsIntPtr, jsonString );
 			return handle.ServiceResponse;
 		}
 
@@ -38,7 +38,7 @@ namespace Dalrovik.Platform.IAP {
 		private static extern void BFIAPPurchaseProduct( OnResponseDelegate callabck, IntPtr handle, string productName );
 		public ServiceResponse<IAPResponseCode> PurchaseProduct( string productName ) {
 			ServiceResponseHandle<IAPResponseCode> handle = new ServiceResponseHandle<IAPResponseCode>();
-			BFIAPPurchaseProduct( onResponse, handle.GCHandleAsIntPtr, productName );
+			BFIAPPurchaseProduct( OnResponseCallback, handle.GCHandleAsIntPtr, productName );
 			return handle.ServiceResponse;
 		}
 
@@ -161,7 +161,7 @@ namespace Dalrovik.Platform.IAP {
 		private static extern void BFIAPVerifyPurchases( OnResponseDelegate callabck, IntPtr handle );
 		public ServiceResponse<IAPResponseCode> VerifyPurchases() {
 			ServiceResponseHandle<IAPResponseCode> handle = new ServiceResponseHandle<IAPResponseCode>();
-			BFIAPVerifyPurchases( onResponse, handle.GCHandleAsIntPtr );
+			BFIAPVerifyPurchases( OnResponseCallback, handle.GCHandleAsIntPtr );
 			return handle.ServiceResponse;
 		}
 
@@ -187,7 +187,7 @@ namespace Dalrovik.Platform.IAP {
 		private static extern void BFIAPRestorePurchases( OnResponseDelegate callback, IntPtr handle );
 		public ServiceResponse<IAPResponseCode> RestorePurchases() {
 			ServiceResponseHandle<IAPResponseCode> handle = new ServiceResponseHandle<IAPResponseCode>();
-			BFIAPRestorePurchases( onResponse, handle.GCHandleAsIntPtr );
+			BFIAPRestorePurchases( OnResponseCallback, handle.GCHandleAsIntPtr );
 			return handle.ServiceResponse;
 		}
         
@@ -195,7 +195,7 @@ namespace Dalrovik.Platform.IAP {
 		private static extern void BFIAPRefreshProducts( OnResponseDelegate callback, IntPtr handle );
 		public ServiceResponse<IAPResponseCode> RefreshProducts() {
 			ServiceResponseHandle<IAPResponseCode> handle = new ServiceResponseHandle<IAPResponseCode>();
-			BFIAPRefreshProducts( onResponse, handle.GCHandleAsIntPtr );
+			BFIAPRefreshProducts( OnResponseCallback, handle.GCHandleAsIntPtr );
 			return handle.ServiceResponse;
 		}
 
@@ -228,10 +228,6 @@ namespace Dalrovik.Platform.IAP {
 		}
 
 		private delegate void OnResponseDelegate( IntPtr handle, PlatformErrorInternal error );
-
-		// Native code may call these back after the call returns, so the delegates must outlive the call.
-		private static readonly OnResponseDelegate onResponse = OnResponseCallback;
-
 		[MonoPInvokeCallback( typeof( OnResponseDelegate ) )]
 		private static void OnResponseCallback( IntPtr handle, PlatformErrorInternal error ) {
 

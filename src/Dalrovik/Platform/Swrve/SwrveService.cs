@@ -57,8 +57,7 @@ namespace Dalrovik.Platform.Swrve
 		delegate void OnResponseDelegate (IntPtr handle, PlatformErrorInternal error);
 		delegate void OnMessageDismissedDelegate(string jsonString);
 
-		// Native code may call these back after the call returns, so the delegates must outlive the call.
-		private static readonly OnResponseDelegate onResponse = OnResponseCallback;
+		// Native code keeps this callback and calls it later, so the delegate must outlive the call.
 		private static readonly OnMessageDismissedDelegate onMessageDismissed = OnMessageDismissedCallback;
 
 		[DllImport("game")]
@@ -233,7 +232,7 @@ namespace Dalrovik.Platform.Swrve
 
 			// The callback may run after this method returns. The handle carries the pending
 			// response across to OnResponseCallback, which fulfils it.
-			BFSwrveRefreshResources(onResponse, serviceResponseHandle.GCHandleAsIntPtr);
+			BFSwrveRefreshResources(OnResponseCallback, serviceResponseHandle.GCHandleAsIntPtr);
 
 			return serviceResponseHandle.ServiceResponse;
 		}

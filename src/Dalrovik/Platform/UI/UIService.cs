@@ -108,14 +108,6 @@ namespace Dalrovik.Platform.UI
 		private delegate void OnTextInputDelegate(IntPtr handle, int inputStringBytesLength, IntPtr inputStringBytes, PlatformErrorInternal err);
 		private delegate void OnUIResponseDelegate(IntPtr handle, PlatformErrorInternal err);
 
-		// Native code may call these back after the call returns, so the delegates must outlive the call.
-		private static readonly OnShowAlertDelegate onShowAlert = OnShowAlertCallback;
-		private static readonly OnDialogButtonSelectedDelegate onDialogButtonSelected = OnDialogButtonSelectedCallback;
-		private static readonly OnComposeMailDelegate onComposeMail = OnComposeMailCallback;
-		private static readonly OnDatePickerDelegate onDatePicker = OnDatePickerDelegateCallback;
-		private static readonly OnTextInputDelegate onTextInput = OnTextInputCallback;
-		private static readonly OnUIResponseDelegate onUIResponse = OnUIResponseCallback;
-
         private UIService() {}
 
 		#region AOT Callbacks
@@ -193,8 +185,9 @@ namespace Dalrovik.Platform.UI
 
 		public ServiceResponse<UIResponseCode, AlertResponse> ShowRatingsDialog(string title, string message, string yesText, string noText) {
             var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
-			// The GC handle lets the callback find its response after this method returns.
-			BFPlatformUIShowRatingsDialog(onShowAlert, responseHandle.GCHandleAsIntPtr, title, title.NullSafeLength(), message, message.NullSafeLength(), 
+			// The static method group is converted to a delegate at each call; the GC handle lets
+			// the callback find its response after this method returns.
+			BFPlatformUIShowRatingsDialog(OnShowAlertCallback, responseHandle.GCHandleAsIntPtr, title, title.NullSafeLength(), message, message.NullSafeLength(), 
                 yesText, yesText.NullSafeLength(), noText, noText.NullSafeLength());
             return responseHandle.ServiceResponse;
 		}
@@ -212,7 +205,7 @@ namespace Dalrovik.Platform.UI
 			// The recipient lists and attachment data must be non-null, because ToArray and Count
 			// are called on each without a check.
 			BFPlatformUIShowComposeMailDialog(
-				onComposeMail, responseHandle.GCHandleAsIntPtr,
+				OnComposeMailCallback, responseHandle.GCHandleAsIntPtr,
 				composeParams.m_recipients.ToArray(), composeParams.m_recipients.Count,
 				composeParams.m_ccRecipients.ToArray(), composeParams.m_ccRecipients.Count,
 				composeParams.m_bccRecipients.ToArray(), composeParams.m_bccRecipients.Count,
@@ -230,7 +223,7 @@ namespace Dalrovik.Platform.UI
 		/// </summary>
 		public ServiceResponse<UIResponseCode, AlertResponse> ShowAlert(string title, string message, string yesButton, bool cancelable) {
       		var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
-            BFPlatformUIShowAlert(onShowAlert, responseHandle.GCHandleAsIntPtr, 
+            BFPlatformUIShowAlert(OnShowAlertCallback, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength(), message, message.NullSafeLength(),
 				yesButton, yesButton.NullSafeLength(), 
 				null, 0, null, 0, cancelable.ToInt32 ());
@@ -239,7 +232,7 @@ namespace Dalrovik.Platform.UI
 
 		public ServiceResponse<UIResponseCode, AlertResponse> ShowAlert(string title, string message, string yesButton, string noButton, bool cancelable) {
 			var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
-			BFPlatformUIShowAlert(onShowAlert, responseHandle.GCHandleAsIntPtr, 
+			BFPlatformUIShowAlert(OnShowAlertCallback, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength(), message, message.NullSafeLength(), 
 				yesButton, yesButton.NullSafeLength(), 
 				noButton, noButton.NullSafeLength(), 
@@ -249,7 +242,7 @@ namespace Dalrovik.Platform.UI
 	
 		public ServiceResponse<UIResponseCode, AlertResponse> ShowAlert(string title, string message, string yesButton, string noButton, string neutralButton, bool cancelable) {
 			var responseHandle = new ServiceResponseHandle<UIResponseCode, AlertResponse>();
-			BFPlatformUIShowAlert(onShowAlert, responseHandle.GCHandleAsIntPtr, 
+			BFPlatformUIShowAlert(OnShowAlertCallback, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength(), message, message.NullSafeLength(), 
 				yesButton, yesButton.NullSafeLength(), 
 				noButton, noButton.NullSafeLength(), 
@@ -271,7 +264,7 @@ namespace Dalrovik.Platform.UI
 				buttonLabelLengths [i] = buttonLabels [i].NullSafeLength ();
 			}
 
-			BFPlatformUIShowDialogMultiButton(onDialogButtonSelected, responseHandle.GCHandleAsIntPtr, 
+			BFPlatformUIShowDialogMultiButton(OnDialogButtonSelectedCallback, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength(), message, message.NullSafeLength(), 
 				buttonLabels, buttonLabels.Length, buttonLabelLengths);
 			return responseHandle.ServiceResponse;            
@@ -281,7 +274,7 @@ namespace Dalrovik.Platform.UI
 			var responseHandle = new ServiceResponseHandle<UIResponseCode, DateTime>();
 			// All three dates are converted to Unix time on this side; the callback returns only a
 			// date at midnight.
-			BFPlatformUIShowDatePicker (onDatePicker, responseHandle.GCHandleAsIntPtr, 
+			BFPlatformUIShowDatePicker (OnDatePickerDelegateCallback, responseHandle.GCHandleAsIntPtr, 
 				minimumDate.ToUnixTime (), maximumDate.ToUnixTime (), selectedDate.ToUnixTime (), 
 				buttonText, buttonText.NullSafeLength ());
 			return responseHandle.ServiceResponse;
@@ -295,7 +288,7 @@ namespace Dalrovik.Platform.UI
 
 			var responseHandle = new ServiceResponseHandle<UIResponseCode, string>();
 
-			BFPromptForTextInput(onTextInput, responseHandle.GCHandleAsIntPtr, 
+			BFPromptForTextInput(OnTextInputCallback, responseHandle.GCHandleAsIntPtr, 
 				startingText, startingText.NullSafeLength(), 
 				placeholderText, placeholderText.NullSafeLength(),
 				confirmButton, confirmButton.NullSafeLength(), 
@@ -305,7 +298,7 @@ namespace Dalrovik.Platform.UI
 
 		public ServiceResponse<UIResponseCode> PromptForApplicationUpdate (string title, string message, string yesText, string noText, string laterText) {
 			var responseHandle = new ServiceResponseHandle<UIResponseCode>();
-			BFPromptForApplicationUpdate(onUIResponse, responseHandle.GCHandleAsIntPtr, 
+			BFPromptForApplicationUpdate(OnUIResponseCallback, responseHandle.GCHandleAsIntPtr, 
 				title, title.NullSafeLength (), message, message.NullSafeLength (), 
 				yesText, yesText.NullSafeLength (), noText, noText.NullSafeLength(), 
 				laterText, laterText.NullSafeLength ());
@@ -314,13 +307,13 @@ namespace Dalrovik.Platform.UI
 
 		public ServiceResponse<UIResponseCode> ShowWebView(string url, WebViewOrientation orientation) {
             var responseHandle = new ServiceResponseHandle<UIResponseCode>();
-			BFPlatformUIShowWebView(onUIResponse, responseHandle.GCHandleAsIntPtr, url, (int)orientation);
+			BFPlatformUIShowWebView(OnUIResponseCallback, responseHandle.GCHandleAsIntPtr, url, (int)orientation);
             return responseHandle.ServiceResponse;
         }
 
         public ServiceResponse<UIResponseCode> ShowWebView(string url, string onLoadJavascript, WebViewOrientation orientation) {
             var responseHandle = new ServiceResponseHandle<UIResponseCode>();
-			BFPlatformUIShowWebViewWithJavascript(onUIResponse,  responseHandle.GCHandleAsIntPtr, url, onLoadJavascript, (int)orientation);
+			BFPlatformUIShowWebViewWithJavascript(OnUIResponseCallback,  responseHandle.GCHandleAsIntPtr, url, onLoadJavascript, (int)orientation);
             return responseHandle.ServiceResponse;
         }
 		
