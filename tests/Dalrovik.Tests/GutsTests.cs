@@ -70,10 +70,14 @@ namespace Dalrovik.Tests
             Assert.Null(root.GetInterface<IMarker>());
             Assert.NotNull(root.GetInterfaceInChildren<IMarker>());
 
-            var list = new List<int> { 1, 2, 3, 4, 5 };
+            // Reordered (the odds of staying in order are 1 in 100!), the same items.
+            var list = new List<int>();
+            for (int i = 0; i < 100; ++i) list.Add(i);
+            var ordered = new List<int>(list);
             list.Shuffle();
+            Assert.NotEqual(ordered, list);
             list.Sort();
-            Assert.Equal(new List<int> { 1, 2, 3, 4, 5 }, list);
+            Assert.Equal(ordered, list);
         }
 
         [Fact]

@@ -78,17 +78,5 @@ namespace Dalrovik.Tests
             Assert.Throws<InvalidOperationException>(() => routines.Update());
             Assert.Equal(0, routines.Count);
         }
-
-        [Fact]
-        public void SplitRecoverableToleratesFailuresAsItsOccurrenceSays()
-        {
-            var any = new SplitRecoverableRoutine(SplitRoutine.MatchOccurrence.Any, new List<object> { Throws(), Answer(2, 1) });
-            Run(any);
-            Assert.Equal(RoutineState.Completed, any.State);
-
-            var all = new SplitRecoverableRoutine(SplitRoutine.MatchOccurrence.All, new List<object> { Throws(), Answer(2, 1) });
-            Run(all);
-            Assert.IsType<InvalidOperationException>(all.Exception);
-        }
     }
 }

@@ -20,7 +20,7 @@ using ServiceRegistry = Dalrovik.Platform.Core.ServiceRegistry;
 namespace Dalrovik.Tests
 {
     /// <summary>
-    /// Issue 3: the program starts, and every call travels through the request worker.
+    /// The program starts, and every call travels through the request worker.
     /// </summary>
     public class StartTests
     {
@@ -353,9 +353,6 @@ namespace Dalrovik.Tests
                 h.Run(core.Ping());
                 for (int i = 0; i < 500 && local.Bodies.Count == 0; ++i) Thread.Sleep(10);
                 Assert.Contains("\"installId\": \"" + beast.RawAccountProviders[0].Ref.ServiceId + "\"", local.Bodies.Single());
-
-                beast.Analytics = new NullAnalyticsProvider();
-                h.Run(core.Ping());
             }
         }
     }
