@@ -210,11 +210,12 @@ namespace Dalrovik.Beast {
 		public void EncounteredCriticalError(Exception e) {
 			var ev = new SessionRecorderRuntimeError();
 			ev.Message = e.ToString();
+			ev.Timestamp = ThriftConversions.ConvertDateTime(DateTime.UtcNow);
 
-			// The error event is never marked Finished, so it blocks the queue until a clear or
-			// close removes it.
-			var cev = new ClientEvent();
+			// The error event is marked Finished at once, so it is written in queue order.
+			var cev = NewEvent();
 			cev.RuntimeError = ev;
+			cev.Finished = true;
 			pendingEvents.Add(cev);
 
 			FlushPending();
