@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Thrift.Collections;
 
 namespace Dalrovik.Beast.Games
 {
@@ -110,7 +111,7 @@ namespace Dalrovik.Beast.Games
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(KeyPath, other.KeyPath)
-        && System.Object.Equals(Data, other.Data);
+        && TCollections.Equals(Data, other.Data);
     }
 
     public override int GetHashCode() {
@@ -120,7 +121,7 @@ namespace Dalrovik.Beast.Games
         // overflow wrap. For example, hashes 5 and 3 give 0*397^5 = 5, then 5*397^3 = 1985^3 =
         // 1986.
         hashcode = (hashcode * 397) ^ KeyPath.GetHashCode();
-        hashcode = (hashcode * 397) ^ Data.GetHashCode();
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Data);
       }
       return hashcode;
     }
