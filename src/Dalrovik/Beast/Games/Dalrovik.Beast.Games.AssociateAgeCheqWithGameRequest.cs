@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using Thrift.Collections;
 
 namespace Dalrovik.Beast.Games
 {
@@ -205,7 +206,7 @@ namespace Dalrovik.Beast.Games
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(Version, other.Version)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(Game, other.Game)
         && System.Object.Equals(AgeCheq, other.AgeCheq);
@@ -217,7 +218,7 @@ namespace Dalrovik.Beast.Games
         // The multiply-XOR order follows field IDs, so adding a field changes hashes for every
         // instance.
         hashcode = (hashcode * 397) ^ Version.GetHashCode();
-        hashcode = (hashcode * 397) ^ Auth.GetHashCode();
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Auth);
         hashcode = (hashcode * 397) ^ AuthToken.GetHashCode();
         hashcode = (hashcode * 397) ^ Game.GetHashCode();
         hashcode = (hashcode * 397) ^ AgeCheq.GetHashCode();
