@@ -495,8 +495,8 @@ namespace Dalrovik.Beast.Games
         && System.Object.Equals(SessionCount, other.SessionCount)
         && System.Object.Equals(LastBackgrounded, other.LastBackgrounded)
         && System.Object.Equals(LastLoggedOut, other.LastLoggedOut)
-        && System.Object.Equals(ObjectReferences, other.ObjectReferences)
-        && System.Object.Equals(GameObjects, other.GameObjects)
+        && TCollections.Equals(ObjectReferences, other.ObjectReferences)
+        && TCollections.Equals(GameObjects, other.GameObjects)
         && System.Object.Equals(CacheVersion, other.CacheVersion);
     }
 
@@ -520,8 +520,8 @@ namespace Dalrovik.Beast.Games
         hashcode = (hashcode * 397) ^ ((SessionCount == null) ? 0 : SessionCount.GetHashCode());
         hashcode = (hashcode * 397) ^ ((LastBackgrounded == null) ? 0 : LastBackgrounded.GetHashCode());
         hashcode = (hashcode * 397) ^ ((LastLoggedOut == null) ? 0 : LastLoggedOut.GetHashCode());
-        hashcode = (hashcode * 397) ^ (ObjectReferences.GetHashCode());
-        hashcode = (hashcode * 397) ^ ((GameObjects == null) ? 0 : GameObjects.GetHashCode());
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(ObjectReferences);
+        hashcode = (hashcode * 397) ^ ((GameObjects == null) ? 0 : TCollections.GetHashCode(GameObjects));
         hashcode = (hashcode * 397) ^ ((CacheVersion == null) ? 0 : CacheVersion.GetHashCode());
       }
       return hashcode;
