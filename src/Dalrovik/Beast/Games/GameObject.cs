@@ -122,14 +122,14 @@ namespace Dalrovik.Beast.Games
       if (ReferenceEquals(this, other))
         return true;
       return System.Object.Equals(Name, other.Name)
-        && System.Object.Equals(EncodedPTree, other.EncodedPTree);
+        && TCollections.Equals(EncodedPTree, other.EncodedPTree);
     }
 
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (Name.GetHashCode());
-        hashcode = (hashcode * 397) ^ (EncodedPTree.GetHashCode());
+        hashcode = (hashcode * 397) ^ (TCollections.GetHashCode(EncodedPTree));
       }
       return hashcode;
     }
