@@ -197,11 +197,10 @@ namespace Dalrovik.Beast.Games
       var other = that as GameServiceGameDeepCopy;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      // Accounts are compared element by element, while States and Model use their own Equals, so
-      // States match only when both lists are the same instance or both null.
+      // Accounts and States are compared element by element, while Model uses its own Equals.
       return TCollections.Equals(Accounts, other.Accounts)
         && System.Object.Equals(Model, other.Model)
-        && System.Object.Equals(States, other.States)
+        && TCollections.Equals(States, other.States)
         && System.Object.Equals(Presence, other.Presence);
     }
 
@@ -210,10 +209,9 @@ namespace Dalrovik.Beast.Games
       // Each step multiplies the running value by 397 before mixing in the next field, so swapping
       // two fields' values changes the result.
       hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Accounts);
-      // Model and States are dereferenced directly, so hashing an instance with either left null
-      // throws.
+      // Model is dereferenced directly, so hashing an instance with it left null throws.
       hashcode = (hashcode * 397) ^ Model.GetHashCode();
-      hashcode = (hashcode * 397) ^ States.GetHashCode();
+      hashcode = (hashcode * 397) ^ TCollections.GetHashCode(States);
       hashcode = (hashcode * 397) ^ (Presence != null ? Presence.GetHashCode() : 0);
       return hashcode;
     }
