@@ -186,20 +186,20 @@ namespace Dalrovik.Beast.Games
         return true;
 
       return System.Object.Equals(Version, other.Version) && 
-        System.Object.Equals(Auth, other.Auth) && 
+        TCollections.Equals(Auth, other.Auth) && 
         System.Object.Equals(AuthToken, other.AuthToken) && 
         System.Object.Equals(Ref, other.Ref) && 
         System.Object.Equals(SessionEvent, other.SessionEvent);
     }
 
     /// <summary>
-    /// Auth, AuthToken and Ref are dereferenced here, so all three must be non-null to hash.
+    /// AuthToken and Ref are dereferenced here, so both must be non-null to hash.
     /// </summary>
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (Version.GetHashCode());
-        hashcode = (hashcode * 397) ^ (Auth.GetHashCode());
+        hashcode = (hashcode * 397) ^ (TCollections.GetHashCode(Auth));
         hashcode = (hashcode * 397) ^ (AuthToken.GetHashCode());
         hashcode = (hashcode * 397) ^ (Ref.GetHashCode());
         hashcode = (hashcode * 397) ^ (SessionEvent.GetHashCode());
