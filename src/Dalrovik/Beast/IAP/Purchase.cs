@@ -288,7 +288,7 @@ namespace Dalrovik.Beast.IAP
         && System.Object.Equals(GameRef, other.GameRef)
         && System.Object.Equals(Type, other.Type)
         && System.Object.Equals(ProductId, other.ProductId)
-        && System.Object.Equals(Receipt, other.Receipt)
+        && TCollections.Equals(Receipt, other.Receipt)
         && System.Object.Equals(Timestamp, other.Timestamp)
         && TCollections.Equals(Metadata, other.Metadata)
         && System.Object.Equals(PurchasingDevice, other.PurchasingDevice)
@@ -306,7 +306,7 @@ namespace Dalrovik.Beast.IAP
       hashcode = (hashcode * 397) ^ GameRef.GetHashCode();
       hashcode = (hashcode * 397) ^ Type.GetHashCode();
       hashcode = (hashcode * 397) ^ ProductId.GetHashCode();
-      hashcode = (hashcode * 397) ^ Receipt.GetHashCode();
+      hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Receipt);
       hashcode = (hashcode * 397) ^ Timestamp.GetHashCode();
       // An unset optional field adds 0, so it still shifts the earlier steps.
       hashcode = (hashcode * 397) ^ (Metadata != null ? TCollections.GetHashCode(Metadata) : 0);
