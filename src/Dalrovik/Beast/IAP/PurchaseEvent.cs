@@ -305,7 +305,7 @@ namespace Dalrovik.Beast.IAP
       return System.Object.Equals(GameRef, other.GameRef)
         && System.Object.Equals(Type, other.Type)
         && System.Object.Equals(ProductId, other.ProductId)
-        && System.Object.Equals(Receipt, other.Receipt)
+        && TCollections.Equals(Receipt, other.Receipt)
         && System.Object.Equals(ReceiptSize, other.ReceiptSize)
         && System.Object.Equals(CompressionType, other.CompressionType)
         && System.Object.Equals(Timestamp, other.Timestamp)
@@ -322,7 +322,7 @@ namespace Dalrovik.Beast.IAP
         hashcode = (hashcode * 397) ^ GameRef.GetHashCode();
         hashcode = (hashcode * 397) ^ Type.GetHashCode();
         hashcode = (hashcode * 397) ^ ProductId.GetHashCode();
-        hashcode = (hashcode * 397) ^ Receipt.GetHashCode();
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Receipt);
         hashcode = (hashcode * 397) ^ ReceiptSize.GetHashCode();
         hashcode = (hashcode * 397) ^ CompressionType.GetHashCode();
         hashcode = (hashcode * 397) ^ Timestamp.GetHashCode();
