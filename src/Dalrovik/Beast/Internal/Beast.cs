@@ -470,6 +470,7 @@ public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 	private IEnumerator DoSendUpdatesWork () {
 		// Deletes and state changes are sent together. Nothing is sent when neither is pending.
 		var requests = new List<object>();
+		var sentDeletes = new List<Message>(toDelete);
 		
 		var room = this.Beast.GetService<InboxService>();
 		
@@ -519,7 +520,7 @@ public class GameInbox : BeastContainer, IGameInbox, IServiceCache {
 		Dirty = true;
 		
 		// been saved so commit
-		toDelete.Clear();
+		toDelete.RemoveAll(m => sentDeletes.Contains(m));
 		foreach (var message in dirtyMessages) {
 			message.ResetDirtyState();
 		}
