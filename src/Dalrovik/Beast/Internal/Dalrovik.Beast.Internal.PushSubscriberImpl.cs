@@ -135,9 +135,11 @@ namespace Dalrovik.Beast.Internal
                 wrapper = ObjectCache.Load<Dalrovik.Beast.Core.CacheWrapper>(transport, this.Owner.CacheVersion);
             } catch(System.Exception e) {
                 this.Beast.Environment.Logger.NonCriticalException(e, "PushSubscriber/ReadCache", "exception trying to read the cache");
+                reader.Dispose();
                 persistence.Delete();
                 yield break;
             }
+            reader.Dispose();
             if (wrapper == null || wrapper.Count == 0) {
                 yield break;
             }
