@@ -32,8 +32,8 @@ namespace Dalrovik.Beast.Internal
 
         /// <summary>
         /// Per-request state for a batched ApplyActions call. Actions grows as more callers join,
-        /// Response is set by the finalizer, and GameRef comes from the first caller only. A
-        /// joining call with a different Game is still added to this batch.
+        /// Response is set by the finalizer, and GameRef comes from the first caller only. Only
+        /// calls for the same Game join this batch.
         /// </summary>
         private class ActionContext : IRequestContext, IRequestContextHasGameAssociation
         {
@@ -290,7 +290,8 @@ namespace Dalrovik.Beast.Internal
             ActionContext context;
             // Joining works only while the pending request is not finalized. After finalization a
             // new request is built, even if the earlier one has not reported back yet.
-            if (request != null && !request.Finalized) // join with existing one if task isn't complete
+            if (request != null && !request.Finalized
+                && Equals((request.Context as ActionContext).GameRef, aRequest.Game)) // join with existing one if task isn't complete
             {
                 // This cast relies on every request tagged "ApplyActions" carrying an
                 // ActionContext, which the else branch sets up. A request with that tag and some
