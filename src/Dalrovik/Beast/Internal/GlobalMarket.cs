@@ -145,9 +145,11 @@ namespace Dalrovik.Beast.Internal
                         for(int i = 0; i < readRoutine.Return.Value.Count; ++i)
                         {
                             // Each cached placeholder is looked up by its Ref.Id; an id that is
-                            // not in items throws KeyNotFoundException, and a non-placeholder
-                            // entry becomes null and throws on the next line.
-                            var item = items[readRoutine.Return.Value[i].Ref.Id] as PlaceholderTradeMarketItem;
+                            // not in items is skipped, and a non-placeholder entry becomes null
+                            // and throws on the next line.
+                            ITradeMarketItem cachedItem;
+                            if (!items.TryGetValue(readRoutine.Return.Value[i].Ref.Id, out cachedItem)) { continue; }
+                            var item = cachedItem as PlaceholderTradeMarketItem;
                             if (item.RawItem.State != readRoutine.Return.Value[i].State)
                             {
                                 item.RawItem.State = readRoutine.Return.Value[i].State;
@@ -176,9 +178,11 @@ namespace Dalrovik.Beast.Internal
             // response must keep the request's order and length.
             for (int i = 0; i < req.ItemRefs.Count; ++i)
             {
-                // Every ref was built from the items map above, so this lookup finds its key
-                // unless items was replaced between building the request and getting the response.
-                var item = items[req.ItemRefs[i].ItemRef.Id] as TradeMarketItem;
+                // Every ref was built from the items map above; if items was replaced between
+                // building the request and getting the response, refs no longer present are skipped.
+                ITradeMarketItem currentItem;
+                if (!items.TryGetValue(req.ItemRefs[i].ItemRef.Id, out currentItem)) { continue; }
+                var item = currentItem as TradeMarketItem;
                 if (item.RawItem.State != itemStates[i])
                 {
                     item.RawItem.State = itemStates[i];
