@@ -43,7 +43,7 @@ namespace Dalrovik.Beast.Internal
 
 			protected override void Dispose(bool disposing)
 			{
-				BaseStream.Flush();
+				Flush();
 			}
 			
 			public override void Close()
