@@ -182,9 +182,9 @@ namespace Dalrovik.Beast.Internal {
 
         #region Equality
         /// <summary>
-        /// Takes a GroupChatMessage, so it compares this request's Id with a chat message's Id.
+        /// Takes a HelpRequest, so it compares this request's Id with another request's Id.
         /// </summary>
-        public bool Equals(GroupChatMessage that) {
+        public bool Equals(HelpRequest that) {
             if (that == null) {
                 return false;
             }
