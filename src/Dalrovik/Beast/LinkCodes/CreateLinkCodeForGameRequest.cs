@@ -156,7 +156,7 @@ namespace Dalrovik.Beast.LinkCodes
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(Version, other.Version)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(Ref, other.Ref);
     }
@@ -165,7 +165,7 @@ namespace Dalrovik.Beast.LinkCodes
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ Version.GetHashCode();
-        hashcode = (hashcode * 397) ^ Auth.GetHashCode();
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Auth);
         hashcode = (hashcode * 397) ^ AuthToken.GetHashCode();
         hashcode = (hashcode * 397) ^ Ref.GetHashCode();
       }
