@@ -29,6 +29,7 @@ namespace Dalrovik.Beast
         {
             readonly string path;
             readonly string temp;
+            internal bool aborted;
 
             public AtomicStreamWriter(string path, string temp)
                 : base(temp)
@@ -44,6 +45,11 @@ namespace Dalrovik.Beast
             protected override void Dispose(bool disposing)
             {
                 base.Dispose(disposing);
+                if (aborted)
+                {
+                    File.Delete(temp);
+                    return;
+                }
                 if (File.Exists(temp))
                 {
                     if (!File.Exists(path))
@@ -146,7 +152,15 @@ namespace Dalrovik.Beast
             using(JsonWriter jsonWriter = new JsonTextWriter(writer))
             {
                 JsonSerializer serializer = new JsonSerializer();
-                serializer.Serialize(jsonWriter, obj);
+                try
+                {
+                    serializer.Serialize(jsonWriter, obj);
+                }
+                catch
+                {
+                    ((AtomicStreamWriter)writer).aborted = true;
+                    throw;
+                }
             }
         }
 
