@@ -85,14 +85,14 @@ namespace Dalrovik.Beast.Messaging {
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      return System.Object.Equals(Payload, other.Payload);
+      return TCollections.Equals(Payload, other.Payload);
     }
 
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        // With one field the result equals the Payload array's own hash: 0 * 397 ^ h = h.
-        hashcode = (hashcode * 397) ^ (Payload.GetHashCode());
+        // With one field the result equals the hash of the Payload contents: 0 * 397 ^ h = h.
+        hashcode = (hashcode * 397) ^ (TCollections.GetHashCode(Payload));
       }
       return hashcode;
     }
