@@ -68,6 +68,11 @@ namespace Dalrovik.Beast
             return Id == that.Id;
         }
 
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as MyEvent);
+        }
+
         /// <summary>
         /// Hash uses only Id to stay consistent with Equals.
         /// </summary>
