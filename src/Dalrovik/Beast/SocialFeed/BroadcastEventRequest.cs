@@ -10,8 +10,8 @@ using Thrift.Transport;
 namespace Dalrovik.Beast.SocialFeed
 {
   /// <summary>
-  /// All eight fields are required. Metadata and Recipients are compared and hashed by content,
-  /// while Auth is compared by reference.
+  /// All eight fields are required. Auth, Metadata and Recipients are compared and hashed by
+  /// content.
   /// </summary>
   public class BroadcastEventRequest : TAbstractBase, TBase
   {
@@ -380,10 +380,9 @@ namespace Dalrovik.Beast.SocialFeed
       var other = that as BroadcastEventRequest;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      // TCollections.Equals compares Metadata and Recipients element by element. Auth goes through
-      // Object.Equals and so compares references.
+      // TCollections.Equals compares Auth, Metadata and Recipients element by element.
       return System.Object.Equals(Version, other.Version)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(Ref, other.Ref)
         && System.Object.Equals(Timestamp, other.Timestamp)
@@ -394,13 +393,13 @@ namespace Dalrovik.Beast.SocialFeed
 
     /// <summary>
     /// Every reference field must be non-null here. The collection hashes come from TCollections to
-    /// match the element-wise Equals, while Auth uses its reference hash.
+    /// match the element-wise Equals.
     /// </summary>
     public override int GetHashCode() {
       unchecked {
         int hash = 0;
         hash = (hash * 397) ^ Version.GetHashCode();
-        hash = (hash * 397) ^ Auth.GetHashCode();
+        hash = (hash * 397) ^ TCollections.GetHashCode(Auth);
         hash = (hash * 397) ^ AuthToken.GetHashCode();
         hash = (hash * 397) ^ Ref.GetHashCode();
         hash = (hash * 397) ^ Timestamp.GetHashCode();
