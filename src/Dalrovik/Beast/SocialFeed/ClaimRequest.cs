@@ -255,10 +255,9 @@ namespace Dalrovik.Beast.SocialFeed
       var other = that as ClaimRequest;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      // Auth is compared by reference through Object.Equals, not by its contents. Only Applauders
-      // gets element-wise comparison through TCollections.
+      // Auth and Applauders get element-wise comparison through TCollections.
       return System.Object.Equals(Version, other.Version)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(Ref, other.Ref)
         && System.Object.Equals(TargetId, other.TargetId)
@@ -271,9 +270,9 @@ namespace Dalrovik.Beast.SocialFeed
 
       unchecked {
         hashcode = (hashcode * 397) ^ (Version.GetHashCode());
-        // This throws if Auth or AuthToken is null, or if Ref is null. The other properties are
-        // null-guarded only for Applauders.
-        hashcode = (hashcode * 397) ^ (Auth.GetHashCode());
+        // This throws if AuthToken is null, or if Ref is null. Auth and Applauders are hashed
+        // element-wise through TCollections.
+        hashcode = (hashcode * 397) ^ (TCollections.GetHashCode(Auth));
         hashcode = (hashcode * 397) ^ (AuthToken.GetHashCode());
         hashcode = (hashcode * 397) ^ (Ref.GetHashCode());
         hashcode = (hashcode * 397) ^ (TargetId.GetHashCode());
