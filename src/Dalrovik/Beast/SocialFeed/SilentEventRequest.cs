@@ -309,21 +309,20 @@ namespace Dalrovik.Beast.SocialFeed
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      // Auth is compared by reference, while Metadata and Recipients go through TCollections; two
-      // requests holding equal but distinct Auth lists are therefore not equal.
-      return ((Version == other.Version)) && ((Auth == other.Auth)) && ((AuthToken == other.AuthToken)) && System.Object.Equals(Ref, other.Ref) && System.Object.Equals(Timestamp, other.Timestamp) && ((Type == other.Type)) && TCollections.Equals(Metadata, other.Metadata) && TCollections.Equals(Recipients, other.Recipients);
+      // Auth, Metadata and Recipients are compared by content through TCollections.
+      return ((Version == other.Version)) && TCollections.Equals(Auth, other.Auth) && ((AuthToken == other.AuthToken)) && System.Object.Equals(Ref, other.Ref) && System.Object.Equals(Timestamp, other.Timestamp) && ((Type == other.Type)) && TCollections.Equals(Metadata, other.Metadata) && TCollections.Equals(Recipients, other.Recipients);
     }
 
     /// <summary>
     /// Each step multiplies by 397 and XORs in the next field inside unchecked, so overflow wraps
-    /// instead of throwing. Any null reference field throws here, while Metadata and Recipients are
-    /// handled by TCollections.
+    /// instead of throwing. Any null reference field throws here, while Auth, Metadata and Recipients
+    /// are handled by TCollections.
     /// </summary>
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (Version.GetHashCode());
-        hashcode = (hashcode * 397) ^ (Auth.GetHashCode());
+        hashcode = (hashcode * 397) ^ (TCollections.GetHashCode(Auth));
         hashcode = (hashcode * 397) ^ (AuthToken.GetHashCode());
         hashcode = (hashcode * 397) ^ (Ref.GetHashCode());
         hashcode = (hashcode * 397) ^ (Timestamp.GetHashCode());
