@@ -1,3 +1,4 @@
+using Thrift.Collections;
 using Thrift.Protocol;
 
 namespace Dalrovik.Beast.SocialGroups {
@@ -231,12 +232,12 @@ namespace Dalrovik.Beast.SocialGroups {
       var other = that as MembershipInviteActionRequest;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      // Auth is compared with object equality. Two separate lists holding equal elements therefore
-      // make the requests unequal.
+      // Auth is compared element by element. Two separate lists holding equal elements therefore
+      // make the requests equal.
       return System.Object.Equals(this.Version, other.Version)
         && System.Object.Equals(this.GroupRef, other.GroupRef)
         && System.Object.Equals(this.GameRef, other.GameRef)
-        && System.Object.Equals(this.Auth, other.Auth)
+        && TCollections.Equals(this.Auth, other.Auth)
         && System.Object.Equals(this.AuthToken, other.AuthToken)
         && System.Object.Equals(this.Invite, other.Invite)
         && System.Object.Equals(this.Response, other.Response)
@@ -249,9 +250,9 @@ namespace Dalrovik.Beast.SocialGroups {
         hashcode = (hashcode * 397) ^ this.Version.GetHashCode();
         hashcode = (hashcode * 397) ^ this.GroupRef.GetHashCode();
         hashcode = (hashcode * 397) ^ this.GameRef.GetHashCode();
-        // Uses the list's own identity hash, not its contents, which matches the reference
-        // comparison in Equals. A null Auth or AuthToken throws here.
-        hashcode = (hashcode * 397) ^ this.Auth.GetHashCode();
+        // Uses a hash of the list's contents, which matches the element comparison in Equals.
+        // A null AuthToken throws here.
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(this.Auth);
         hashcode = (hashcode * 397) ^ this.AuthToken.GetHashCode();
         hashcode = (hashcode * 397) ^ (Invite != null ? Invite.GetHashCode() : 0);
         hashcode = (hashcode * 397) ^ (Response != null ? Response.GetHashCode() : 0);
