@@ -1,3 +1,4 @@
+using Thrift.Collections;
 using Thrift.Protocol;
 
 namespace Dalrovik.Beast.SocialGroups {
@@ -103,14 +104,14 @@ namespace Dalrovik.Beast.SocialGroups {
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(this.Invite, other.Invite)
-        && System.Object.Equals(this.Pending, other.Pending);
+        && TCollections.Equals(this.Pending, other.Pending);
     }
 
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
         hashcode = (hashcode * 397) ^ (Invite != null ? Invite.GetHashCode() : 0);
-        hashcode = (hashcode * 397) ^ (Pending != null ? Pending.GetHashCode() : 0);
+        hashcode = (hashcode * 397) ^ (Pending != null ? TCollections.GetHashCode(Pending) : 0);
       }
       return hashcode;
     }
