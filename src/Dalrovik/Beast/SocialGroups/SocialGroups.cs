@@ -1,3 +1,5 @@
+using Thrift.Collections;
+
 namespace Dalrovik.Beast.SocialGroups
 {
   /// <summary>
@@ -353,21 +355,21 @@ namespace Dalrovik.Beast.SocialGroups
         return true;
       return System.Object.Equals(Version, other.Version)
         && System.Object.Equals(Sender, other.Sender)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(Recipient, other.Recipient)
         && System.Object.Equals(TargetEventSequence, other.TargetEventSequence);
     }
 
     /// <summary>
-    /// Uses the same 397 scheme over six fields. A null Sender, Auth, AuthToken or Recipient throws
+    /// Uses the same 397 scheme over six fields. A null Sender, AuthToken or Recipient throws
     /// here.
     /// </summary>
     public override int GetHashCode() {
       int hash = 0;
       hash = (hash * 397) ^ Version.GetHashCode();
       hash = (hash * 397) ^ Sender.GetHashCode();
-      hash = (hash * 397) ^ Auth.GetHashCode();
+      hash = (hash * 397) ^ TCollections.GetHashCode(Auth);
       hash = (hash * 397) ^ AuthToken.GetHashCode();
       hash = (hash * 397) ^ Recipient.GetHashCode();
       hash = (hash * 397) ^ TargetEventSequence.GetHashCode();
@@ -593,20 +595,20 @@ namespace Dalrovik.Beast.SocialGroups
       return System.Object.Equals(Version, other.Version)
         && System.Object.Equals(GroupRef, other.GroupRef)
         && System.Object.Equals(Sender, other.Sender)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(TargetEventSequence, other.TargetEventSequence);
     }
 
     /// <summary>
-    /// A null GroupRef, Sender, Auth or AuthToken throws here.
+    /// A null GroupRef, Sender or AuthToken throws here.
     /// </summary>
     public override int GetHashCode() {
       int hash = 0;
       hash = (hash * 397) ^ Version.GetHashCode();
       hash = (hash * 397) ^ GroupRef.GetHashCode();
       hash = (hash * 397) ^ Sender.GetHashCode();
-      hash = (hash * 397) ^ Auth.GetHashCode();
+      hash = (hash * 397) ^ TCollections.GetHashCode(Auth);
       hash = (hash * 397) ^ AuthToken.GetHashCode();
       hash = (hash * 397) ^ TargetEventSequence.GetHashCode();
       return hash;
