@@ -203,7 +203,7 @@ namespace Dalrovik.Beast.TradeMarket {
         && System.Object.Equals(Auth, other.Auth)
         && System.Object.Equals(Item, other.Item)
         && System.Object.Equals(MarketName, other.MarketName)
-        && System.Object.Equals(Metadata, other.Metadata);
+        && TCollections.Equals(Metadata, other.Metadata);
     }
 
     /// <summary>
@@ -220,7 +220,7 @@ namespace Dalrovik.Beast.TradeMarket {
         hashcode = (hashcode * 397) ^ Auth.GetHashCode();
         hashcode = (hashcode * 397) ^ Item.GetHashCode();
         hashcode = (hashcode * 397) ^ ((MarketName == null) ? 0 : MarketName.GetHashCode());
-        hashcode = (hashcode * 397) ^ Metadata.GetHashCode();
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Metadata);
       }
       return hashcode;
     }
