@@ -2,6 +2,7 @@ namespace Dalrovik.Guts.Math
 {
 	using UnityEngine;
 	using System;
+	using System.Globalization;
 	using Dalrovik.Guts.Serialization;
 	using Newtonsoft.Json;
 
@@ -95,8 +96,8 @@ namespace Dalrovik.Guts.Math
 			Range r = (Range)value;
 			// Written as "Lower_Upper", e.g. "1.5_3". Unlike the hyphen in ToString, the
 			// underscore does not clash with a minus sign. Formatting and parsing both use the
-			// current culture.
-			writer.WriteValue( string.Format( "{0}_{1}", r.Lower, r.Upper ) );
+			// invariant culture.
+			writer.WriteValue( string.Format( CultureInfo.InvariantCulture, "{0}_{1}", r.Lower, r.Upper ) );
 		}
 		
 		public override object ReadJson( JsonReader reader, Type objectType, object existingValue, JsonSerializer serializer )
@@ -117,8 +118,8 @@ namespace Dalrovik.Guts.Math
 			
 			// Goes back through the constructor, so reversed bounds in the string are reordered.
 			return new Range(
-				float.Parse( values[0] ),
-				float.Parse( values[1] ) );
+				float.Parse( values[0], CultureInfo.InvariantCulture ),
+				float.Parse( values[1], CultureInfo.InvariantCulture ) );
 		}
 	}
 }
