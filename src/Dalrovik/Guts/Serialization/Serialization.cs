@@ -36,10 +36,11 @@ namespace Dalrovik.Guts.Serialization
     public class EnumBaseConverter : StringEnumConverter
     {
         /// <summary>
-        /// Cached after the first lookup, so one converter instance serves only the enum type it
-        /// first wrote; a later, different type reuses that first tag.
+        /// Cached for the enum type last looked up; a different type looks up its own tag.
         /// </summary>
         private string m_tag;
+
+        private Type m_tagType;
 
         public EnumBaseConverter()
         {
@@ -47,7 +48,7 @@ namespace Dalrovik.Guts.Serialization
 
         private string GetTag(Type type)
         {
-            if (m_tag == null)
+            if (m_tag == null || m_tagType != type)
             {
                 object[] attribute
                     = type.GetCustomAttributes(typeof(SerializationTag), true);
@@ -55,6 +56,7 @@ namespace Dalrovik.Guts.Serialization
                 if (attribute.Length == 1)
                 {
                     m_tag = (attribute[0] as SerializationTag).Tag;
+                    m_tagType = type;
                 }
                 else
                 {
@@ -174,9 +176,9 @@ namespace Dalrovik.Guts.Serialization
                         throw new JsonReaderException(string.Format("Unexpected end of dictionary, key \"{0}\" does not have a value", key));
                     }
 
-                    // Nested values recurse with the same existingValue, so a nested PTree or list
-                    // target passed in is shared by every level.
-                    object value = ReadJson(reader, objectType, existingValue, serializer);
+                    // Nested values recurse without the existingValue, so each level builds its
+                    // own PTree or list.
+                    object value = ReadJson(reader, objectType, null, serializer);
                     // A repeated key overwrites the earlier value.
                     dictionary[key] = value;
                 }
@@ -220,8 +222,8 @@ namespace Dalrovik.Guts.Serialization
                 type = TypeDatabase.GetTypeForTag(reader.Value as string);
                 if (type != null)
                 {
-                    // Takes the converter declared on the tagged type itself; the read below
-                    // assumes one is declared.
+                    // Takes the converter declared on the tagged type itself; without one the
+                    // serializer reads the value normally.
                     converter = serializer.ContractResolver.ResolveContract(type).Converter;
 
                     if (!reader.Read())
@@ -232,7 +234,9 @@ namespace Dalrovik.Guts.Serialization
                     // The converter must leave the reader on the last token of its value, so the
                     // single Read below lands on EndArray. For [tag, value] the tokens are
                     // StartArray, String, value, EndArray.
-                    object value = converter.ReadJson(reader, type, existingValue, serializer);
+                    object value = converter != null
+                        ? converter.ReadJson(reader, type, existingValue, serializer)
+                        : serializer.Deserialize(reader, type);
 
                     // Derived converted readers should stop at the end of object they should not call
                     // reader.Read()
@@ -257,7 +261,7 @@ namespace Dalrovik.Guts.Serialization
 
             while (reader.TokenType != JsonToken.EndArray)
             {
-                object item = ReadJson(reader, objectType, existingValue, serializer);
+                object item = ReadJson(reader, objectType, null, serializer);
                 list.Add(item);
                 if (!reader.Read())
                 {
