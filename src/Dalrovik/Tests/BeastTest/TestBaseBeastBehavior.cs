@@ -101,7 +101,7 @@ namespace Dalrovik.Tests.BeastTest {
         {
             if (!midTest) {
                 // enable this to run tests
-                routines.Add(new MethodRoutine(HandleTest()));
+                routines.Add(new MethodRoutine(DoTest()));
             }
         }
 
@@ -175,6 +175,9 @@ namespace Dalrovik.Tests.BeastTest {
 			try {
 				action();
 				Fail("should have thrown exception of type {0}", excType.ToString());
+			}
+			catch (FailException) {
+				throw;
 			}
 			catch (Exception e) {
 				if (e.GetType() != excType) {
