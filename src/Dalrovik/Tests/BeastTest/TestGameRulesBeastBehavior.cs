@@ -90,7 +90,7 @@ namespace Dalrovik.Tests.BeastTest
             {
                 Fail(string.Format("there should have been a returned rule: {0}", subResp.Return.Value.Count));
             }
-            if (subResp.Return.Value[0].ruleLayer.RuleLayerRef.Timestamp == null)
+            if (subResp.Return.Value[0].Layer.RuleLayerRef.Timestamp == null)
             {
                 Fail("there should have been a timestamp");
             }
