@@ -129,9 +129,9 @@ namespace Dalrovik.Tests.BeastTest
 
 			PopInstallId();
 
-			_gameReq = _gamesService.NewGame("Test Game");
-			yield return _gameReq;
-			game = _gameReq.Return.Value;
+			_gameReq2 = _gamesService.StartGame( game.Ref );
+			yield return _gameReq2;
+			game = _gameReq2.Return.Value;
 
 			// second start, now subscribed because we use a shared store.
 
