@@ -10,12 +10,13 @@ namespace JsonDotNet.Extras.CustomConverters
 	public class Vector2Converter : JsonConverter
 	{
 		/// <summary>
-		/// JToken.FromObject uses a fresh default serializer rather than the one passed in, so this
+		/// The token is built from the x and y fields only rather than through the serializer passed in, so this
 		/// converter is not re-entered. Non-object tokens are written unchanged.
 		/// </summary>
 		public override void WriteJson(JsonWriter writer, object value, JsonSerializer serializer)
 		{
-			JToken t = JToken.FromObject(value);
+			Vector2 v = (Vector2)value;
+			JToken t = new JObject(new JProperty("x", v.x), new JProperty("y", v.y));
 			
 			if (t.Type != JTokenType.Object)
 			{
