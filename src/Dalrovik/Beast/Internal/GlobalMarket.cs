@@ -775,9 +775,11 @@ namespace Dalrovik.Beast.Internal
                 beast.Environment.Logger.NonCriticalException(e, "SocialFeed/ReadCache", "exception trying to read the cache");
                 // A cache that cannot be parsed is deleted so the next read does not fail again
                 // the same way.
+                reader.Dispose();
                 persistence.Delete();
                 yield break;
             }
+            reader.Dispose();
             yield return new Return<List<PlaceholderItem>>(rawItems);
         }
         Beast beast;

@@ -1171,9 +1171,11 @@ namespace Dalrovik.Beast.Internal
 
 				// An unreadable cache is deleted so that the same failure does not repeat on every
 				// start; the manager then starts empty.
+				stream.Dispose();
 				this.persistence.Delete();
 				return;
 			}
+			stream.Dispose();
 
 			if (all == null || all.Count == 0)
 				return;

@@ -587,9 +587,11 @@ namespace Dalrovik.Beast.Internal
 			} catch (Exception e) {
 				this.Beast.Environment.Logger.NonCriticalException(e, "SocialFeed/ReadCache",
 					"exception trying to read the cache");
+				reader.Dispose();
 				persistence.Delete();
 				return;
 			}
+			reader.Dispose();
 			if (cache == null || cache.Count == 0) {
 				return;
 			}
