@@ -4,8 +4,7 @@ using System.Collections.Generic;
 namespace Dalrovik.Beast
 {
     /// <summary>
-    /// Friend's social-feed event, compared by Id alone. GetHashCode is not overridden, so hashed
-    /// collections use the default hash, not Id.
+    /// Friend's social-feed event, compared and hashed by Id alone.
     /// </summary>
     public class FriendEvent : IEvent, IFriendEvent, IEquatable<FriendEvent>
     {
@@ -72,6 +71,16 @@ namespace Dalrovik.Beast
             }
 
             return Id == that.Id;
+        }
+
+        public override bool Equals(object obj)
+        {
+            return Equals(obj as FriendEvent);
+        }
+
+        public override int GetHashCode()
+        {
+            return Id.GetHashCode();
         }
     }
 }

@@ -686,6 +686,10 @@ public class GamePresence : IGamePresence, IEquatable<GamePresence> {
 		return this.presence.Ref.Key == that.presence.Ref.Key;
 	}
 	
+	public override bool Equals (object obj) {
+		return Equals(obj as GamePresence);
+	}
+	
 	public override int GetHashCode () {
 		return this.presence.Ref.Key.GetHashCode();
 	}

@@ -42,6 +42,10 @@ namespace Dalrovik.Beast.Internal {
             return Id == that.Id;
         }
 
+        public override bool Equals(object obj) {
+            return Equals(obj as GroupChatMessage);
+        }
+
         public override int GetHashCode() {
             return Id.GetHashCode();
         }
@@ -76,6 +80,10 @@ namespace Dalrovik.Beast.Internal {
             }
 
             return Id == that.Id;
+        }
+
+        public override bool Equals(object obj) {
+            return Equals(obj as MemberJoinLeave);
         }
 
         public override int GetHashCode() {
@@ -116,6 +124,10 @@ namespace Dalrovik.Beast.Internal {
             return Id == that.Id;
         }
 
+        public override bool Equals(object obj) {
+            return Equals(obj as MemberRoleChange);
+        }
+
         public override int GetHashCode() {
             return Id.GetHashCode();
         }
@@ -147,6 +159,10 @@ namespace Dalrovik.Beast.Internal {
             }
 
             return Id == that.Id;
+        }
+
+        public override bool Equals(object obj) {
+            return Equals(obj as MembershipRejection);
         }
 
         public override int GetHashCode() {
@@ -190,6 +206,10 @@ namespace Dalrovik.Beast.Internal {
             }
 
             return Id == that.Id;
+        }
+
+        public override bool Equals(object obj) {
+            return Equals(obj as HelpRequest);
         }
 
         public override int GetHashCode() {
