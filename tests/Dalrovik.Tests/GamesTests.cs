@@ -123,6 +123,23 @@ namespace Dalrovik.Tests
         }
 
         [Fact]
+        public void ActionsOfTwoGamesQueuedInOneFrameReachEachItsOwnGame()
+        {
+            using (var h = new BeastHarness())
+            {
+                TestBeastBehavior b = h.Start();
+                Game hero = NewGame(h, b, "Hero");
+                Game rogue = NewGame(h, b, "Rogue");
+                h.Run(new SplitRoutine(
+                    hero.ApplyActions(new List<Action> { new Action("levelUp", "hero", new SetStateChange("level", 2)) }),
+                    rogue.ApplyActions(new List<Action> { new Action("hide", "rogue", new SetStateChange("hidden", true)) }),
+                    b.Beast.Flush()));
+                Assert.Equal(new[] { "levelUp" }, Stored(h, hero).Actions.Select(a => a.Action.Name));
+                Assert.Equal(new[] { "hide" }, Stored(h, rogue).Actions.Select(a => a.Action.Name));
+            }
+        }
+
+        [Fact]
         public void WhatTheCodeRefusesIsNotSentAndAnUnknownGameDoesNotStart()
         {
             using (var h = new BeastHarness())
@@ -316,6 +333,7 @@ namespace Dalrovik.Tests
                 var recorder = new GameSessionRecorderListener(b.Beast);
                 Game game = NewGame(h, b, "Hero");
                 h.Run(game.ApplyActions(new List<Action> { new Action("levelUp", "hero", new SetStateChange("level", 2)) }, true));
+                recorder.EncounteredCriticalError(new InvalidOperationException("lost"));
                 h.Run(game.Logout());
 
                 string file = Directory.GetFiles(Path.Combine(UnityEngine.Application.persistentDataPath, "beast"), game.Ref.Key + "__*.session").Single();
@@ -328,6 +346,12 @@ namespace Dalrovik.Tests
                     {
                         var recorded = new Dalrovik.Beast.Instrumentation.ClientEvent();
                         recorded.Read(protocol);
+                        if (recorded.RuntimeError != null)
+                        {
+                            Assert.Contains("lost", recorded.RuntimeError.Message);
+                            calls.Add("error");
+                            continue;
+                        }
                         calls.Add(recorded.ServiceRequest.ServiceName + "/" + recorded.ServiceRequest.MethodName);
                         if (recorded.ServiceRequest.MethodName == "NewGame")
                         {
@@ -335,7 +359,7 @@ namespace Dalrovik.Tests
                         }
                     }
                 }
-                Assert.Equal(new[] { "accounts/Login", "games/NewGame", "games/ApplyActions", "games/GameSessionEvent" }, calls);
+                Assert.Equal(new[] { "accounts/Login", "games/NewGame", "games/ApplyActions", "error", "games/GameSessionEvent" }, calls);
             }
         }
     }
