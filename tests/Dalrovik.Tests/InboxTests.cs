@@ -102,7 +102,41 @@ namespace Dalrovik.Tests
                 Assert.Empty(h.Run(ab.Beast.GetImmediateService<InboxService>().QueryMessages(query)).Messages);
                 h.Run(inboxB.SetFocused(true));
                 Assert.Empty(inboxB.Messages);
+
+                // A delete made while the one before is on its way is sent with the next batch.
+                Send(h, inboxA, b.Ref, "first", "second");
+                h.Run(inboxB.SetFocused(true));
+                bb.Beast.Worker.AddListener(new DeleteOnSend(inboxB));
+                inboxB.DeleteMessages(inboxB.Messages.First());
+                h.Run(bb.Beast.Flush());
+                h.Run(bb.Beast.Flush());
+                Assert.Empty(h.Run(ab.Beast.GetImmediateService<InboxService>().QueryMessages(query)).Messages);
             }
+        }
+
+        /// <summary>
+        /// Deletes the inbox's first message once, as the worker sends a DeleteMessages call.
+        /// </summary>
+        private class DeleteOnSend : IRequestWorkerListener
+        {
+            private IGameInbox inbox;
+
+            public DeleteOnSend(IGameInbox inbox)
+            {
+                this.inbox = inbox;
+            }
+
+            public void WillSendRequest(IRequest request)
+            {
+                if (request.Tag != "DeleteMessages" || inbox == null) return;
+                inbox.DeleteMessages(inbox.Messages.First());
+                inbox = null;
+            }
+
+            public void WillBeginServerRequest() { }
+            public void DidFinishRequest(IRequest request, Dalrovik.Beast.Core.ServiceError error) { }
+            public void DidFinishServerRequest() { }
+            public void EncounteredCriticalError(Exception e) { }
         }
 
         private class HideType : IGameInboxDelegate
