@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
+using Thrift.Collections;
 
 namespace Dalrovik.Beast.Games
 {
@@ -249,10 +250,10 @@ namespace Dalrovik.Beast.Games
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(Version, other.Version)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(Game, other.Game)
-        && System.Object.Equals(Actions, other.Actions)
+        && TCollections.Equals(Actions, other.Actions)
         && System.Object.Equals(CurrentActionSequenceId, other.CurrentActionSequenceId);
     }
 
@@ -262,10 +263,10 @@ namespace Dalrovik.Beast.Games
         // The fields are combined in ID order with the 397 multiply-XOR step. Reordering these
         // lines changes every hash value.
         hashcode = (hashcode * 397) ^ Version.GetHashCode();
-        hashcode = (hashcode * 397) ^ Auth.GetHashCode();
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Auth);
         hashcode = (hashcode * 397) ^ AuthToken.GetHashCode();
         hashcode = (hashcode * 397) ^ Game.GetHashCode();
-        hashcode = (hashcode * 397) ^ Actions.GetHashCode();
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Actions);
         hashcode = (hashcode * 397) ^ CurrentActionSequenceId.GetHashCode();
       }
       return hashcode;

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using Thrift.Collections;
 namespace Dalrovik.Beast.Games
 {
   public partial class GameServiceInternal
@@ -375,18 +376,17 @@ namespace Dalrovik.Beast.Games
         var other = that as LinkGame_args;
         if (other == null) return false;
         if (ReferenceEquals(this, other)) return true;
-        // List<T> does not override Equals, so ToLink compares by reference. Two messages holding
-        // distinct lists with the same elements are unequal. The hash below uses the list's
-        // reference-based GetHashCode, so Equals and GetHashCode stay consistent.
+        // ToLink is compared element by element, and the hash below uses the list's contents, so
+        // Equals and GetHashCode stay consistent.
         return System.Object.Equals(Dst, other.Dst)
-          && System.Object.Equals(ToLink, other.ToLink);
+          && TCollections.Equals(ToLink, other.ToLink);
       }
 
       public override int GetHashCode() {
         int hashcode = 0;
         unchecked {
           hashcode = (hashcode * 397) ^ (Dst != null ? Dst.GetHashCode() : 0);
-          hashcode = (hashcode * 397) ^ (ToLink != null ? ToLink.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ (ToLink != null ? TCollections.GetHashCode(ToLink) : 0);
         }
         return hashcode;
       }
@@ -519,14 +519,14 @@ namespace Dalrovik.Beast.Games
         var other = that as LinkGame_result;
         if (other == null) return false;
         if (ReferenceEquals(this, other)) return true;
-        return System.Object.Equals(Success, other.Success)
+        return TCollections.Equals(Success, other.Success)
           && System.Object.Equals(Err, other.Err);
       }
 
       public override int GetHashCode() {
         int hashcode = 0;
         unchecked {
-          if (Success != null) hashcode = (hashcode * 397) ^ (Success != null ? Success.GetHashCode() : 0);
+          if (Success != null) hashcode = (hashcode * 397) ^ (Success != null ? TCollections.GetHashCode(Success) : 0);
           if (Err != null) hashcode = (hashcode * 397) ^ (Err != null ? Err.GetHashCode() : 0);
         }
         return hashcode;
@@ -656,16 +656,16 @@ namespace Dalrovik.Beast.Games
         var other = that as UnlinkGame_args;
         if (other == null) return false;
         if (ReferenceEquals(this, other)) return true;
-        // ToUnlink compares by list reference, not by contents.
+        // ToUnlink is compared by list contents, not by reference.
         return System.Object.Equals(Dst, other.Dst)
-          && System.Object.Equals(ToUnlink, other.ToUnlink);
+          && TCollections.Equals(ToUnlink, other.ToUnlink);
       }
 
       public override int GetHashCode() {
         int hashcode = 0;
         unchecked {
           hashcode = (hashcode * 397) ^ (Dst != null ? Dst.GetHashCode() : 0);
-          hashcode = (hashcode * 397) ^ (ToUnlink != null ? ToUnlink.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ (ToUnlink != null ? TCollections.GetHashCode(ToUnlink) : 0);
         }
         return hashcode;
       }
@@ -793,14 +793,14 @@ namespace Dalrovik.Beast.Games
         var other = that as UnlinkGame_result;
         if (other == null) return false;
         if (ReferenceEquals(this, other)) return true;
-        return System.Object.Equals(Success, other.Success)
+        return TCollections.Equals(Success, other.Success)
           && System.Object.Equals(Err, other.Err);
       }
 
       public override int GetHashCode() {
         int hashcode = 0;
         unchecked {
-          if (Success != null) hashcode = (hashcode * 397) ^ (Success != null ? Success.GetHashCode() : 0);
+          if (Success != null) hashcode = (hashcode * 397) ^ (Success != null ? TCollections.GetHashCode(Success) : 0);
           if (Err != null) hashcode = (hashcode * 397) ^ (Err != null ? Err.GetHashCode() : 0);
         }
         return hashcode;

@@ -94,14 +94,14 @@ namespace Dalrovik.Beast.Games
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(KeyPath, other.KeyPath)
-        && System.Object.Equals(Values, other.Values);
+        && TCollections.Equals(Values, other.Values);
     }
 
     public override int GetHashCode() {
       int hash = 0;
       unchecked {
         hash = (hash * 397) ^ (KeyPath != null ? KeyPath.GetHashCode() : 0);
-        hash = (hash * 397) ^ (Values != null ? Values.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Values != null ? TCollections.GetHashCode(Values) : 0);
       }
       return hash;
     }

@@ -94,14 +94,14 @@ namespace Dalrovik.Beast.Games
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(KeyPath, other.KeyPath)
-        && System.Object.Equals(Data, other.Data);
+        && TCollections.Equals(Data, other.Data);
     }
 
     public override int GetHashCode() {
       int hash = 0;
       unchecked {
         hash = (hash * 397) ^ (KeyPath != null ? KeyPath.GetHashCode() : 0);
-        hash = (hash * 397) ^ (Data != null ? Data.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Data != null ? TCollections.GetHashCode(Data) : 0);
       }
       return hash;
     }
