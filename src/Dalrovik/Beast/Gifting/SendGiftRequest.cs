@@ -246,9 +246,7 @@ namespace Dalrovik.Beast.Gifting
     }
 
     /// <summary>
-    /// Auth goes through Object.Equals, and List&lt;T&gt; does not override it, so two requests
-    /// match on Auth only when they share the same list instance. Metadata is compared through
-    /// TCollections instead.
+    /// Auth and Metadata are compared element by element through TCollections.
     /// </summary>
     public override bool Equals(object that) {
       var other = that as SendGiftRequest;
@@ -257,7 +255,7 @@ namespace Dalrovik.Beast.Gifting
       if (ReferenceEquals(this, other))
         return true;
       return System.Object.Equals(Version, other.Version)
-        && System.Object.Equals(Auth, other.Auth)
+        && Thrift.Collections.TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(Sender, other.Sender)
         && System.Object.Equals(Type, other.Type)
@@ -273,7 +271,7 @@ namespace Dalrovik.Beast.Gifting
     public override int GetHashCode() {
       int hash = 0;
       hash = (hash * 397) ^ Version.GetHashCode();
-      hash = (hash * 397) ^ Auth.GetHashCode();
+      hash = (hash * 397) ^ Thrift.Collections.TCollections.GetHashCode(Auth);
       hash = (hash * 397) ^ AuthToken.GetHashCode();
       hash = (hash * 397) ^ Sender.GetHashCode();
       hash = (hash * 397) ^ Type.GetHashCode();

@@ -615,7 +615,7 @@ namespace Dalrovik.Beast.Inbox
         var other = that as OnDeepCopyGame_result;
         if (other == null) return false;
         if (ReferenceEquals(this, other)) return true;
-        return global::System.Object.Equals(Success, other.Success)
+        return global::Thrift.Collections.TCollections.Equals(Success, other.Success)
           && global::System.Object.Equals(Err, other.Err)
           ;
       }
@@ -627,7 +627,7 @@ namespace Dalrovik.Beast.Inbox
       public override int GetHashCode() {
         int hashcode = 0;
         unchecked {
-          hashcode = (hashcode * 397) + (Success != null ? Success.GetHashCode() : 0);
+          hashcode = (hashcode * 397) + (Success != null ? global::Thrift.Collections.TCollections.GetHashCode(Success) : 0);
           hashcode = (hashcode * 397) + (Err != null ? Err.GetHashCode() : 0);
         }
         return hashcode;
@@ -735,7 +735,7 @@ namespace Dalrovik.Beast.Inbox
         if (other == null) return false;
         if (ReferenceEquals(this, other)) return true;
         return global::System.Object.Equals(Ref, other.Ref)
-          && global::System.Object.Equals(Payload, other.Payload)
+          && global::Thrift.Collections.TCollections.Equals(Payload, other.Payload)
           ;
       }
 
@@ -747,7 +747,7 @@ namespace Dalrovik.Beast.Inbox
         int hashcode = 0;
         unchecked {
           hashcode = (hashcode * 397) ^ (Ref != null ? Ref.GetHashCode() : 0);
-          hashcode = (hashcode * 397) ^ (Payload != null ? Payload.GetHashCode() : 0);
+          hashcode = (hashcode * 397) ^ (Payload != null ? global::Thrift.Collections.TCollections.GetHashCode(Payload) : 0);
         }
         return hashcode;
       }

@@ -229,7 +229,7 @@ namespace Dalrovik.Beast.Inbox
         && System.Object.Equals(Sender, other.Sender)
         && ((Recipients == null && other.Recipients == null) || (Recipients != null && other.Recipients != null && Thrift.Collections.TCollections.Equals(Recipients, other.Recipients)))
         && System.Object.Equals(Type, other.Type)
-        && System.Object.Equals(Contents, other.Contents)
+        && Thrift.Collections.TCollections.Equals(Contents, other.Contents)
         && System.Object.Equals(TimeToLive, other.TimeToLive)
         && System.Object.Equals(Message, other.Message);
     }
@@ -242,7 +242,7 @@ namespace Dalrovik.Beast.Inbox
         hash = (hash * 397) ^ (Sender != null ? Sender.GetHashCode() : 0);
         hash = (hash * 397) ^ (Recipients != null ? Thrift.Collections.TCollections.GetHashCode(Recipients) : 0);
         hash = (hash * 397) ^ (Type != null ? Type.GetHashCode() : 0);
-        hash = (hash * 397) ^ (Contents != null ? Contents.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Contents != null ? Thrift.Collections.TCollections.GetHashCode(Contents) : 0);
         hash = (hash * 397) ^ (TimeToLive != null ? TimeToLive.GetHashCode() : 0);
         hash = (hash * 397) ^ (Message != null ? Message.GetHashCode() : 0);
       }

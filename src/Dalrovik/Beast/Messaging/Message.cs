@@ -294,7 +294,7 @@ namespace Dalrovik.Beast.Messaging {
         && System.Object.Equals(Sender, other.Sender)
         && System.Object.Equals(State, other.State)
         && System.Object.Equals(Type, other.Type)
-        && System.Object.Equals(Contents, other.Contents)
+        && TCollections.Equals(Contents, other.Contents)
         && TCollections.Equals(Metadata, other.Metadata)
         && System.Object.Equals(Sent, other.Sent)
         && System.Object.Equals(Expiration, other.Expiration);
@@ -313,7 +313,7 @@ namespace Dalrovik.Beast.Messaging {
         hashcode = (hashcode * 397) ^ (Sender != null ? Sender.GetHashCode(): 0);
         hashcode = (hashcode * 397) ^ (State.GetHashCode());
         hashcode = (hashcode * 397) ^ (Type.GetHashCode());
-        hashcode = (hashcode * 397) ^ (Contents != null ? Contents.GetHashCode(): 0);
+        hashcode = (hashcode * 397) ^ (Contents != null ? TCollections.GetHashCode(Contents): 0);
         hashcode = (hashcode * 397) ^ (Metadata!= null ? TCollections.GetHashCode(Metadata) : 0);
         hashcode = (hashcode * 397) ^ (Sent.GetHashCode());
         hashcode = (hashcode * 397) ^ (Expiration != null ? Expiration.GetHashCode(): 0);

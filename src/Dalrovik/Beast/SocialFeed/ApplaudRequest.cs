@@ -308,10 +308,10 @@ namespace Dalrovik.Beast.SocialFeed
       var other = that as ApplaudRequest;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      // Object.Equals on a List compares references, so two requests holding equal but distinct
-      // Auth lists are not equal. Ref and FriendRef use their own Equals.
+      // Auth is compared element by element, so two requests holding equal but distinct Auth lists
+      // are equal. Ref and FriendRef use their own Equals.
       return System.Object.Equals(Version, other.Version)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(Ref, other.Ref)
         && System.Object.Equals(SequenceId, other.SequenceId)
@@ -327,7 +327,7 @@ namespace Dalrovik.Beast.SocialFeed
       unchecked {
         int hash = 0;
         hash = (hash * 397) ^ Version.GetHashCode();
-        hash = (hash * 397) ^ Auth.GetHashCode();
+        hash = (hash * 397) ^ TCollections.GetHashCode(Auth);
         hash = (hash * 397) ^ AuthToken.GetHashCode();
         hash = (hash * 397) ^ Ref.GetHashCode();
         hash = (hash * 397) ^ SequenceId.GetHashCode();

@@ -122,19 +122,19 @@ namespace Dalrovik.Beast.SocialFeed
         return false;
       if (ReferenceEquals(this, other))
         return true;
-      // Events is compared by reference, so two responses holding separately read lists with the
-      // same events are not equal.
-      return ((Events == other.Events)) && ((Reset == other.Reset));
+      // Events is compared element by element, so two responses holding separately read lists
+      // with the same events are equal.
+      return (TCollections.Equals(Events, other.Events)) && ((Reset == other.Reset));
     }
 
     /// <summary>
-    /// Events.GetHashCode gives a reference-based hash, in line with the reference comparison in
-    /// Equals, and throws if Events is null.
+    /// Events is hashed by its contents, in line with the element comparison in Equals; a null
+    /// Events contributes 0.
     /// </summary>
     public override int GetHashCode() {
       int hashcode = 0;
       unchecked {
-        hashcode = (hashcode * 397) ^ (Events.GetHashCode());
+        hashcode = (hashcode * 397) ^ (TCollections.GetHashCode(Events));
         hashcode = (hashcode * 397) ^ (Reset.GetHashCode());
       }
       return hashcode;

@@ -252,7 +252,7 @@ namespace Dalrovik.Beast.SocialGroups
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(Version, other.Version)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(GameRef, other.GameRef)
         && System.Object.Equals(GroupName, other.GroupName)
@@ -267,7 +267,7 @@ namespace Dalrovik.Beast.SocialGroups
     public override int GetHashCode() {
       int ret = 0;
       ret = (ret * 397) ^ (this.Version.GetHashCode());
-      ret = (ret * 397) ^ (this.Auth.GetHashCode());
+      ret = (ret * 397) ^ (TCollections.GetHashCode(this.Auth));
       ret = (ret * 397) ^ (this.AuthToken.GetHashCode());
       ret = (ret * 397) ^ (this.GameRef.GetHashCode());
       ret = (ret * 397) ^ (this.GroupName.GetHashCode());

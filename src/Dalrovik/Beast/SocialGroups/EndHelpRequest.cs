@@ -254,7 +254,7 @@ namespace Dalrovik.Beast.SocialGroups
       return System.Object.Equals(Version, other.Version)
         && System.Object.Equals(GroupRef, other.GroupRef)
         && System.Object.Equals(Sender, other.Sender)
-        && System.Object.Equals(Auth, other.Auth)
+        && TCollections.Equals(Auth, other.Auth)
         && System.Object.Equals(AuthToken, other.AuthToken)
         && System.Object.Equals(TargetEventSequence, other.TargetEventSequence);
     }
@@ -269,7 +269,7 @@ namespace Dalrovik.Beast.SocialGroups
       ret = (ret * 397) ^ (this.Version.GetHashCode());
       ret = (ret * 397) ^ (this.GroupRef.GetHashCode());
       ret = (ret * 397) ^ (this.Sender.GetHashCode());
-      ret = (ret * 397) ^ (this.Auth.GetHashCode());
+      ret = (ret * 397) ^ (TCollections.GetHashCode(this.Auth));
       ret = (ret * 397) ^ (this.AuthToken.GetHashCode());
       ret = (ret * 397) ^ (this.TargetEventSequence.GetHashCode());
       return ret;

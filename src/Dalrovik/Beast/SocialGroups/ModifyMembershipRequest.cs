@@ -333,13 +333,13 @@ namespace Dalrovik.Beast.SocialGroups
       if (ReferenceEquals(this, other)) {
         return true;
       }
-      // Auth is compared with Object.Equals, which for a List is reference equality, so two
-      // requests with equal but separate Auth lists are not equal.
+      // Auth is compared element by element, so two requests with equal but separate Auth lists
+      // are equal.
       return
         System.Object.Equals(Version, other.Version) && 
         System.Object.Equals(GroupRef, other.GroupRef) && 
         System.Object.Equals(GameRef, other.GameRef) && 
-        System.Object.Equals(Auth, other.Auth) && 
+        TCollections.Equals(Auth, other.Auth) && 
         System.Object.Equals(AuthToken, other.AuthToken) && 
         System.Object.Equals(Kick, other.Kick) && 
         System.Object.Equals(Join, other.Join) && 
@@ -358,8 +358,8 @@ namespace Dalrovik.Beast.SocialGroups
         hashcode = (hashcode * 397) ^ (Version.GetHashCode());
         hashcode = (hashcode * 397) ^ (GroupRef.GetHashCode());
         hashcode = (hashcode * 397) ^ (GameRef.GetHashCode());
-        // Hashes the list reference, consistent with the reference comparison of Auth in Equals.
-        hashcode = (hashcode * 397) ^ (Auth.GetHashCode());
+        // Hashes the list contents, consistent with the element comparison of Auth in Equals.
+        hashcode = (hashcode * 397) ^ (TCollections.GetHashCode(Auth));
         hashcode = (hashcode * 397) ^ (AuthToken.GetHashCode());
         hashcode = (hashcode * 397) ^ (Kick == null ? 0 : Kick.GetHashCode());
         hashcode = (hashcode * 397) ^ (Join == null ? 0 : Join.GetHashCode());
