@@ -270,7 +270,7 @@ namespace Dalrovik.Beast.IAP
         && System.Object.Equals(GameRef, other.GameRef)
         && System.Object.Equals(Type, other.Type)
         && System.Object.Equals(ProductId, other.ProductId)
-        && System.Object.Equals(Receipt, other.Receipt)
+        && Thrift.Collections.TCollections.Equals(Receipt, other.Receipt)
         && ((Metadata == null && other.Metadata == null) || (Metadata != null && other.Metadata != null && Thrift.Collections.TCollections.Equals(Metadata, other.Metadata)))
         && System.Object.Equals(PlatformValidation, other.PlatformValidation);
     }
@@ -284,7 +284,7 @@ namespace Dalrovik.Beast.IAP
         hash = (hash * 397) ^ (GameRef != null ? GameRef.GetHashCode() : 0);
         hash = (hash * 397) ^ Type.GetHashCode();
         hash = (hash * 397) ^ (ProductId != null ? ProductId.GetHashCode() : 0);
-        hash = (hash * 397) ^ (Receipt != null ? Receipt.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Receipt != null ? Thrift.Collections.TCollections.GetHashCode(Receipt) : 0);
         hash = (hash * 397) ^ (Metadata != null ? Thrift.Collections.TCollections.GetHashCode(Metadata) : 0);
         hash = (hash * 397) ^ (PlatformValidation != null ? PlatformValidation.GetHashCode() : 0);
       }

@@ -216,7 +216,7 @@ namespace Dalrovik.Beast.TradeMarket
         && System.Object.Equals(Type, other.Type)
         && System.Object.Equals(Seller, other.Seller)
         && System.Object.Equals(State, other.State)
-        && System.Object.Equals(Metadata, other.Metadata)
+        && TCollections.Equals(Metadata, other.Metadata)
         && System.Object.Equals(Created, other.Created)
         && System.Object.Equals(PromotionEnds, other.PromotionEnds)
         && System.Object.Equals(PromotionId, other.PromotionId);
@@ -229,7 +229,7 @@ namespace Dalrovik.Beast.TradeMarket
         hash = (hash * 397) ^ (Type != null ? Type.GetHashCode() : 0);
         hash = (hash * 397) ^ (Seller != null ? Seller.GetHashCode() : 0);
         hash = (hash * 397) ^ State.GetHashCode();
-        hash = (hash * 397) ^ (Metadata != null ? Metadata.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Metadata != null ? TCollections.GetHashCode(Metadata) : 0);
         hash = (hash * 397) ^ (Created != null ? Created.GetHashCode() : 0);
         hash = (hash * 397) ^ (PromotionEnds != null ? PromotionEnds.GetHashCode() : 0);
         hash = (hash * 397) ^ (PromotionId != null ? PromotionId.GetHashCode() : 0);

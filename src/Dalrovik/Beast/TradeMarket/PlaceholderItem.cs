@@ -134,7 +134,7 @@ namespace Dalrovik.Beast.TradeMarket
       return System.Object.Equals(Ref, other.Ref)
         && System.Object.Equals(Type, other.Type)
         && System.Object.Equals(State, other.State)
-        && System.Object.Equals(Metadata, other.Metadata);
+        && TCollections.Equals(Metadata, other.Metadata);
     }
 
     public override int GetHashCode() {
@@ -143,7 +143,7 @@ namespace Dalrovik.Beast.TradeMarket
         hash = (hash * 397) ^ (Ref != null ? Ref.GetHashCode() : 0);
         hash = (hash * 397) ^ (Type != null ? Type.GetHashCode() : 0);
         hash = (hash * 397) ^ State.GetHashCode();
-        hash = (hash * 397) ^ (Metadata != null ? Metadata.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Metadata != null ? TCollections.GetHashCode(Metadata) : 0);
       }
       return hash;
     }

@@ -208,7 +208,7 @@ namespace Dalrovik.Beast.TradeMarket
         && System.Object.Equals(NumItems, other.NumItems)
         && System.Object.Equals(PreferredMaxItemsPerType, other.PreferredMaxItemsPerType)
         && ((Types == null && other.Types == null) || (Types != null && other.Types != null && Thrift.Collections.TCollections.Equals(Types, other.Types)))
-        && System.Object.Equals(FilterData, other.FilterData);
+        && Thrift.Collections.TCollections.Equals(FilterData, other.FilterData);
     }
 
     public override int GetHashCode() {
@@ -220,7 +220,7 @@ namespace Dalrovik.Beast.TradeMarket
         hash = (hash * 397) ^ NumItems.GetHashCode();
         hash = (hash * 397) ^ PreferredMaxItemsPerType.GetHashCode();
         hash = (hash * 397) ^ (Types != null ? Thrift.Collections.TCollections.GetHashCode(Types) : 0);
-        hash = (hash * 397) ^ (FilterData != null ? FilterData.GetHashCode() : 0);
+        hash = (hash * 397) ^ (FilterData != null ? Thrift.Collections.TCollections.GetHashCode(FilterData) : 0);
       }
       return hash;
     }

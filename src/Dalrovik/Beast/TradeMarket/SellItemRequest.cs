@@ -158,7 +158,7 @@ namespace Dalrovik.Beast.TradeMarket
         && System.Object.Equals(Seller, other.Seller)
         && System.Object.Equals(Auth, other.Auth)
         && System.Object.Equals(Type, other.Type)
-        && System.Object.Equals(Metadata, other.Metadata);
+        && TCollections.Equals(Metadata, other.Metadata);
     }
 
     public override int GetHashCode() {
@@ -168,7 +168,7 @@ namespace Dalrovik.Beast.TradeMarket
         hash = (hash * 397) ^ (Seller != null ? Seller.GetHashCode() : 0);
         hash = (hash * 397) ^ (Auth != null ? Auth.GetHashCode() : 0);
         hash = (hash * 397) ^ (Type != null ? Type.GetHashCode() : 0);
-        hash = (hash * 397) ^ (Metadata != null ? Metadata.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Metadata != null ? TCollections.GetHashCode(Metadata) : 0);
       }
       return hash;
     }
