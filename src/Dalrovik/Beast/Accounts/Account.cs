@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Text;
 using Dalrovik.Beast.Core;
 using Thrift;
+using Thrift.Collections;
 using Thrift.Protocol;
 using Thrift.Transport;
 
@@ -231,6 +232,7 @@ namespace Dalrovik.Beast.Accounts
 
     /// <summary>
     /// Object.Equals treats two nulls as equal and otherwise uses each member's own Equals.
+    /// ObjectReferences is compared element by element.
     /// </summary>
     public override bool Equals(object that) {
       var other = that as Account;
@@ -244,7 +246,7 @@ namespace Dalrovik.Beast.Accounts
         && System.Object.Equals(DisplayName, other.DisplayName)
         && System.Object.Equals(DeviceInfo, other.DeviceInfo)
         && System.Object.Equals(LocaleInfo, other.LocaleInfo)
-        && System.Object.Equals(ObjectReferences, other.ObjectReferences);
+        && TCollections.Equals(ObjectReferences, other.ObjectReferences);
     }
 
     /// <summary>
@@ -261,7 +263,7 @@ namespace Dalrovik.Beast.Accounts
         hashcode = (hashcode * 397) ^ (DisplayName.GetHashCode());
         hashcode = (hashcode * 397) ^ (DeviceInfo.GetHashCode());
         hashcode = (hashcode * 397) ^ (LocaleInfo.GetHashCode());
-        hashcode = (hashcode * 397) ^ (ObjectReferences == null ? 0 : ObjectReferences.GetHashCode());
+        hashcode = (hashcode * 397) ^ (ObjectReferences == null ? 0 : TCollections.GetHashCode(ObjectReferences));
       }
       return hashcode;
     }

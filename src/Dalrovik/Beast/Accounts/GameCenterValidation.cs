@@ -138,18 +138,18 @@ namespace Dalrovik.Beast.Accounts
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(PublicKeyURL, other.PublicKeyURL)
-        && System.Object.Equals(Signature, other.Signature)
-        && System.Object.Equals(TimestampBytes, other.TimestampBytes)
-        && System.Object.Equals(Salt, other.Salt);
+        && TCollections.Equals(Signature, other.Signature)
+        && TCollections.Equals(TimestampBytes, other.TimestampBytes)
+        && TCollections.Equals(Salt, other.Salt);
     }
 
     public override int GetHashCode() {
       int hash = 0;
       unchecked {
         hash = (hash * 397) ^ (PublicKeyURL != null ? PublicKeyURL.GetHashCode() : 0);
-        hash = (hash * 397) ^ (Signature != null ? Signature.GetHashCode() : 0);
-        hash = (hash * 397) ^ (TimestampBytes != null ? TimestampBytes.GetHashCode() : 0);
-        hash = (hash * 397) ^ (Salt != null ? Salt.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Signature != null ? TCollections.GetHashCode(Signature) : 0);
+        hash = (hash * 397) ^ (TimestampBytes != null ? TCollections.GetHashCode(TimestampBytes) : 0);
+        hash = (hash * 397) ^ (Salt != null ? TCollections.GetHashCode(Salt) : 0);
       }
       return hash;
     }

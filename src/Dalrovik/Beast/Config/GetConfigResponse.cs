@@ -63,13 +63,13 @@ namespace Dalrovik.Beast.Config
       var other = that as GetConfigResponse;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      return System.Object.Equals(Config, other.Config);
+      return TCollections.Equals(Config, other.Config);
     }
 
     public override int GetHashCode() {
       int hash = 0;
       unchecked {
-        hash = (hash * 397) ^ (Config != null ? Config.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Config != null ? TCollections.GetHashCode(Config) : 0);
       }
       return hash;
     }

@@ -71,13 +71,13 @@ namespace Dalrovik.Beast.Core
       var other = that as CacheWrapper;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      return System.Object.Equals(Blob, other.Blob);
+      return TCollections.Equals(Blob, other.Blob);
     }
 
     public override int GetHashCode() {
       int hash = 0;
       unchecked {
-        hash = (hash * 397) ^ (Blob != null ? Blob.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Blob != null ? TCollections.GetHashCode(Blob) : 0);
       }
       return hash;
     }

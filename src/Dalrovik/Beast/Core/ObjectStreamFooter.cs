@@ -71,13 +71,13 @@ namespace Dalrovik.Beast.Core
       var other = that as ObjectStreamFooter;
       if (other == null) return false;
       if (ReferenceEquals(this, other)) return true;
-      return System.Object.Equals(StreamSignature, other.StreamSignature);
+      return TCollections.Equals(StreamSignature, other.StreamSignature);
     }
 
     public override int GetHashCode() {
       int hash = 0;
       unchecked {
-        hash = (hash * 397) ^ (StreamSignature != null ? StreamSignature.GetHashCode() : 0);
+        hash = (hash * 397) ^ (StreamSignature != null ? TCollections.GetHashCode(StreamSignature) : 0);
       }
       return hash;
     }

@@ -185,7 +185,7 @@ namespace Dalrovik.Beast.Core{
       return global::System.Object.Equals(ServiceName, other.ServiceName)
         && global::System.Object.Equals(Id, other.Id)
         && global::System.Object.Equals(PayloadFormat, other.PayloadFormat)
-        && global::System.Object.Equals(Payload, other.Payload)
+        && TCollections.Equals(Payload, other.Payload)
         && global::System.Object.Equals(MustSucceed, other.MustSucceed);
     }
 
@@ -195,7 +195,7 @@ namespace Dalrovik.Beast.Core{
         hash = (hash * 397) ^ ServiceName.GetHashCode ();
         hash = (hash * 397) ^ Id.GetHashCode ();
         hash = (hash * 397) ^ PayloadFormat.GetHashCode ();
-        hash = (hash * 397) ^ Payload.GetHashCode ();
+        hash = (hash * 397) ^ TCollections.GetHashCode(Payload);
         hash = (hash * 397) ^ (MustSucceed.HasValue  ? MustSucceed.GetHashCode() : 0);
         return hash;
       }

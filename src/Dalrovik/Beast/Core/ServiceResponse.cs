@@ -142,7 +142,7 @@ namespace Dalrovik.Beast.Core
       if (ReferenceEquals(this, other)) return true;
       return System.Object.Equals(RequestId, other.RequestId)
         && System.Object.Equals(PayloadFormat, other.PayloadFormat)
-        && System.Object.Equals(Payload, other.Payload)
+        && TCollections.Equals(Payload, other.Payload)
         && System.Object.Equals(Err, other.Err)
         && System.Object.Equals(RequestRequiresSuccess, other.RequestRequiresSuccess);
     }
@@ -152,7 +152,7 @@ namespace Dalrovik.Beast.Core
       unchecked {
         hash = (hash * 397) ^ (RequestId != null ? RequestId.GetHashCode() : 0);
         hash = (hash * 397) ^ (PayloadFormat != null ? PayloadFormat.GetHashCode() : 0);
-        hash = (hash * 397) ^ (Payload != null ? Payload.GetHashCode() : 0);
+        hash = (hash * 397) ^ (Payload != null ? TCollections.GetHashCode(Payload) : 0);
         hash = (hash * 397) ^ (Err != null ? Err.GetHashCode() : 0);
         hash = (hash * 397) ^ (RequestRequiresSuccess != null ? RequestRequiresSuccess.GetHashCode() : 0);
       }
