@@ -607,8 +607,7 @@ public class CreateFuture_args : Thrift.Protocol.TAbstractBase, Thrift.Protocol.
   }
 
   /// <summary>
-  /// Data is a byte array, so object.Equals compares it by reference. Two args holding equal bytes
-  /// in different arrays are not equal, and GetHashCode likewise uses the array's reference hash.
+  /// Data is a byte array, compared and hashed by content through TCollections.
   /// </summary>
   public override bool Equals(object that) {
     var other = that as CreateFuture_args;
@@ -616,7 +615,7 @@ public class CreateFuture_args : Thrift.Protocol.TAbstractBase, Thrift.Protocol.
     if (ReferenceEquals(this, other)) return true;
     return 
       System.Object.Equals(ServiceName, other.ServiceName)
-      && System.Object.Equals(Data, other.Data)
+      && TCollections.Equals(Data, other.Data)
       && System.Object.Equals(SaltVersion, other.SaltVersion)
       && System.Object.Equals(TtlSeconds, other.TtlSeconds)
     ;
@@ -630,7 +629,7 @@ public class CreateFuture_args : Thrift.Protocol.TAbstractBase, Thrift.Protocol.
     int hashcode = 0;
     unchecked {
       hashcode = (hashcode * 397) ^ (ServiceName != null ? ServiceName.GetHashCode() : 0);
-      hashcode = (hashcode * 397) ^ (Data != null ? Data.GetHashCode() : 0);
+      hashcode = (hashcode * 397) ^ (Data != null ? TCollections.GetHashCode(Data) : 0);
       hashcode = (hashcode * 397) ^ (SaltVersion != null ? SaltVersion.GetHashCode() : 0);
       hashcode = (hashcode * 397) ^ (TtlSeconds != null ? TtlSeconds.GetHashCode() : 0);
     }
@@ -1033,8 +1032,7 @@ public class ValidateFutures_args : Thrift.Protocol.TAbstractBase, Thrift.Protoc
     var other = that as ValidateFutures_args;
     if (other == null) return false;
     if (ReferenceEquals(this, other)) return true;
-    // TCollections.Equals compares the lists element by element, unlike the reference comparison
-    // used for byte arrays.
+    // TCollections.Equals compares the lists element by element.
     return 
       TCollections.Equals(Futures, other.Futures)
     ;

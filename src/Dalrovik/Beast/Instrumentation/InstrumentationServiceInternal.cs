@@ -632,7 +632,7 @@ namespace Dalrovik.Beast.Instrumentation {
         var other = that as LoadClientEventsFromBlob_args;
         if (other == null) return false;
         if (ReferenceEquals(this, other)) return true;
-        return System.Object.Equals(Blob, other.Blob);
+        return Thrift.Collections.TCollections.Equals(Blob, other.Blob);
       }
 
       public override int GetHashCode() {
@@ -641,7 +641,7 @@ namespace Dalrovik.Beast.Instrumentation {
           // The fields are folded as hash = hash * 397 ^ fieldHash, with overflow wrapping inside
           // unchecked. With a single field the result is just that field's hash, or 0 when it is
           // null.
-          hashcode = (hashcode * 397) ^ ((Blob == null) ? 0 : Blob.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((Blob == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(Blob));
         }
         return hashcode;
       }
@@ -851,13 +851,13 @@ namespace Dalrovik.Beast.Instrumentation {
         var other = that as LoadSessionsFromBlob_args;
         if (other == null) return false;
         if (ReferenceEquals(this, other)) return true;
-        return System.Object.Equals(Blob, other.Blob);
+        return Thrift.Collections.TCollections.Equals(Blob, other.Blob);
       }
 
       public override int GetHashCode() {
         int hashcode = 0;
         unchecked {
-          hashcode = (hashcode * 397) ^ ((Blob == null) ? 0 : Blob.GetHashCode());
+          hashcode = (hashcode * 397) ^ ((Blob == null) ? 0 : Thrift.Collections.TCollections.GetHashCode(Blob));
         }
         return hashcode;
       }
