@@ -212,7 +212,7 @@ namespace Dalrovik.Beast.Dashboard
         return true;
       return ((GameRef == other.GameRef) || ((GameRef != null) && GameRef.Equals(other.GameRef)))
         && ((Message == other.Message) || ((Message != null) && Message.Equals(other.Message)))
-        && ((Contents == other.Contents) || ((Contents != null) && Contents.Equals(other.Contents)))
+        && TCollections.Equals(Contents, other.Contents)
         && ((Type == other.Type) || ((Type != null) && Type.Equals(other.Type)))
         && TCollections.Equals(Metadata, other.Metadata);
     }
@@ -222,7 +222,7 @@ namespace Dalrovik.Beast.Dashboard
       unchecked {
         hashcode = (hashcode * 397) ^ GameRef.GetHashCode();
         hashcode = (hashcode * 397) ^ Message.GetHashCode();
-        hashcode = (hashcode * 397) ^ ((Contents == null) ? 0 : Contents.GetHashCode());
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Contents);
         hashcode = (hashcode * 397) ^ Type.GetHashCode();
         hashcode = (hashcode * 397) ^ ((Metadata == null) ? 0 : TCollections.GetHashCode(Metadata));
       }

@@ -218,8 +218,8 @@ namespace Dalrovik.Beast.Future
         && ((Timestamp == other.Timestamp) || ((Timestamp != null) && Timestamp.Equals(other.Timestamp)))
         && SaltVersion.Equals(other.SaltVersion)
         && TtlSeconds.Equals(other.TtlSeconds)
-        && ((Signature == other.Signature) || ((Signature != null) && Signature.Equals(other.Signature)))
-        && ((Data == other.Data) || ((Data != null) && Data.Equals(other.Data)));
+        && TCollections.Equals(Signature, other.Signature)
+        && TCollections.Equals(Data, other.Data);
     }
 
     public override int GetHashCode() {
@@ -233,8 +233,8 @@ namespace Dalrovik.Beast.Future
         hashcode = (hashcode * 397) ^ Timestamp.GetHashCode();
         hashcode = (hashcode * 397) ^ SaltVersion.GetHashCode();
         hashcode = (hashcode * 397) ^ TtlSeconds.GetHashCode();
-        hashcode = (hashcode * 397) ^ Signature.GetHashCode();
-        hashcode = (hashcode * 397) ^ Data.GetHashCode();
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Signature);
+        hashcode = (hashcode * 397) ^ TCollections.GetHashCode(Data);
       }
       return hashcode;
     }
