@@ -42,6 +42,10 @@ namespace Dalrovik.Beast.Internal {
             return Id == that.Id;
         }
 
+        public override bool Equals(object obj) {
+            return Equals(obj as GroupChatMessage);
+        }
+
         public override int GetHashCode() {
             return Id.GetHashCode();
         }
@@ -76,6 +80,10 @@ namespace Dalrovik.Beast.Internal {
             }
 
             return Id == that.Id;
+        }
+
+        public override bool Equals(object obj) {
+            return Equals(obj as MemberJoinLeave);
         }
 
         public override int GetHashCode() {
@@ -116,6 +124,10 @@ namespace Dalrovik.Beast.Internal {
             return Id == that.Id;
         }
 
+        public override bool Equals(object obj) {
+            return Equals(obj as MemberRoleChange);
+        }
+
         public override int GetHashCode() {
             return Id.GetHashCode();
         }
@@ -147,6 +159,10 @@ namespace Dalrovik.Beast.Internal {
             }
 
             return Id == that.Id;
+        }
+
+        public override bool Equals(object obj) {
+            return Equals(obj as MembershipRejection);
         }
 
         public override int GetHashCode() {
@@ -182,14 +198,18 @@ namespace Dalrovik.Beast.Internal {
 
         #region Equality
         /// <summary>
-        /// Takes a GroupChatMessage, so it compares this request's Id with a chat message's Id.
+        /// Takes a HelpRequest, so it compares this request's Id with another request's Id.
         /// </summary>
-        public bool Equals(GroupChatMessage that) {
+        public bool Equals(HelpRequest that) {
             if (that == null) {
                 return false;
             }
 
             return Id == that.Id;
+        }
+
+        public override bool Equals(object obj) {
+            return Equals(obj as HelpRequest);
         }
 
         public override int GetHashCode() {
