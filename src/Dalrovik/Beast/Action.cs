@@ -47,7 +47,7 @@ namespace Dalrovik.Beast
 
             _frozen = true;
             foreach (Dalrovik.Beast.Games.StateChange change in Changes) {
-                ((change as BaseStateChange))?.Freeze();
+                (change as BaseStateChange)?.Freeze();
             }
             return this;
         }
