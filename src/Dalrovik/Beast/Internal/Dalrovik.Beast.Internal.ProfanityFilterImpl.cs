@@ -13,19 +13,18 @@ namespace Dalrovik.Beast.Internal
         }
         public Dalrovik.Platform.Coroutines.IReturnRoutine<IProfanityFilter> Initialize()
         {
-            Dalrovik.Platform.Coroutines.IReturnRoutine<IProfanityFilter> routine = (Dalrovik.Platform.Coroutines.IReturnRoutine<IProfanityFilter>)new Dalrovik.Platform.Coroutines.MethodRoutine<IProfanityFilter>(this.DoInitialize());
-            return routine;
+            return new Dalrovik.Platform.Coroutines.MethodRoutine<IProfanityFilter>(this.DoInitialize());
         }
         private System.Collections.IEnumerator DoInitialize()
         {
-            yield return (object)new Dalrovik.Platform.Coroutines.Return<IProfanityFilter>((IProfanityFilter)this);
+            yield return new Dalrovik.Platform.Coroutines.Return<IProfanityFilter>(this);
             yield break;
         }
         public Dalrovik.Platform.Coroutines.IReturnRoutine<IProfanityFilterResult> FilterProfanity(string input)
         {
 
             Dalrovik.Beast.Profanity.ProfanityRequest request = new Dalrovik.Beast.Profanity.ProfanityRequest();
-            request.Version = (int)3;
+            request.Version = 3;
             request.Text = input;
             RetryWorker retryWorker = new RetryWorker(this, "Profanity/FilterProfanity");
             Dalrovik.Platform.Coroutines.IReturnRoutine<IProfanityFilterResult> routine = retryWorker.Start<IProfanityFilterResult>(() => {
@@ -39,18 +38,18 @@ namespace Dalrovik.Beast.Internal
         {
             ProfanityService service = Beast.GetImmediateService<ProfanityService>();
             Dalrovik.Platform.Coroutines.IReturnRoutine<Dalrovik.Beast.Profanity.FilterProfanityResponse> filterReq = service.FilterProfanity(request);
-            yield return (object)filterReq;
+            yield return filterReq;
 
             Dalrovik.Beast.Profanity.FilterProfanityResponse resp = filterReq.Return.Value;
             ProfanityFilterResult result = new ProfanityFilterResult();
             result.CleanedMessage = resp.CleanedText;
-            yield return (object)new Dalrovik.Platform.Coroutines.Return<IProfanityFilterResult>((IProfanityFilterResult)result);
+            yield return new Dalrovik.Platform.Coroutines.Return<IProfanityFilterResult>(result);
             yield break;
         }
         public Dalrovik.Platform.Coroutines.IReturnRoutine<bool> IsProfane(string input)
         {
             Dalrovik.Beast.Profanity.ProfanityRequest request = new Dalrovik.Beast.Profanity.ProfanityRequest();
-            request.Version = (int)3;
+            request.Version = 3;
             request.Text = input;
             RetryWorker retryWorker = new RetryWorker(this, "Profanity/IsProfane");
             Dalrovik.Platform.Coroutines.IReturnRoutine<bool> routine = retryWorker.Start<bool>(() => {
@@ -64,10 +63,10 @@ namespace Dalrovik.Beast.Internal
         {
             ProfanityService service = Beast.GetImmediateService<ProfanityService>();
             Dalrovik.Platform.Coroutines.IReturnRoutine<Dalrovik.Beast.Profanity.FilterProfanityResponse> filterReq = service.FilterProfanity(request);
-            yield return (object)filterReq;
+            yield return filterReq;
 
             Dalrovik.Beast.Profanity.FilterProfanityResponse resp = filterReq.Return.Value;
-            yield return (object)new Dalrovik.Platform.Coroutines.Return<bool>(resp.CleanedText != request.Text);
+            yield return new Dalrovik.Platform.Coroutines.Return<bool>(resp.CleanedText != request.Text);
             yield break;
         }
         public struct Config
