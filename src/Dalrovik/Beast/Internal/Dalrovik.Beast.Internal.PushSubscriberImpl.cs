@@ -45,16 +45,16 @@ namespace Dalrovik.Beast.Internal
         private System.Collections.IEnumerator DoInitialize()
         {
             this.initialized = true;
-            yield return (object)Read();
+            yield return Read();
             if (Unsubscriptions == null
                 || this.Owner.PreviousSessionWasOtherDevice) {
                 PushService service = this.Beast.GetImmediateService<PushService>();
                 Dalrovik.Platform.Coroutines.IReturnRoutine<Dalrovik.Beast.Push.GetSubscriptionsResponse> unsubsReq = service.GetSubscriptions(new  Dalrovik.Beast.Push.GetSubscriptionsRequest(3, this.Owner.Auth, this.Owner.AuthToken, this.Owner.Ref));
-                yield return (object)unsubsReq;
+                yield return unsubsReq;
                 this.Unsubscriptions = unsubsReq.Return.Value.Unsubscriptions;
                 Dirty = true;
             }
-            yield return (object)new Dalrovik.Platform.Coroutines.Return<IPushSubscriber>((IPushSubscriber)this);
+            yield return new Dalrovik.Platform.Coroutines.Return<IPushSubscriber>(this);
             yield break;
         }
         public Dalrovik.Platform.Coroutines.IRoutine Subscribe(string category)
@@ -72,7 +72,7 @@ namespace Dalrovik.Beast.Internal
             PushService service = this.Beast.GetService<PushService>();
             this.Unsubscriptions.Remove(category);
             Dirty = true;
-            yield return (object)service.Subscribe(new Dalrovik.Beast.Push.SubscribeRequest(3, this.Owner.Auth, this.Owner.AuthToken, this.Owner.Ref, category));
+            yield return service.Subscribe(new Dalrovik.Beast.Push.SubscribeRequest(3, this.Owner.Auth, this.Owner.AuthToken, this.Owner.Ref, category));
             yield break;
         }
         public Dalrovik.Platform.Coroutines.IRoutine Unsubscribe(string category)
@@ -90,7 +90,7 @@ namespace Dalrovik.Beast.Internal
             PushService service = this.Beast.GetService<PushService>();
             this.Unsubscriptions.Add(category);
             Dirty = true;
-            yield return (object)service.Unsubscribe(new Dalrovik.Beast.Push.UnsubscribeRequest(3, this.Owner.Auth, this.Owner.AuthToken, this.Owner.Ref, category));
+            yield return service.Unsubscribe(new Dalrovik.Beast.Push.UnsubscribeRequest(3, this.Owner.Auth, this.Owner.AuthToken, this.Owner.Ref, category));
             yield break;
         }
         public bool Dirty { get; set; }
