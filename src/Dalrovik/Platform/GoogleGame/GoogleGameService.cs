@@ -246,7 +246,7 @@ namespace Dalrovik.Platform.GoogleGame
 			// The handle pins the response until the native callback fulfills it. The
 			// ServiceResponse is returned right away and completes later.
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameLogin(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, silent.ToInt32());
+			BFGoogleGameLogin(onResponse, responseHandle.GCHandleAsIntPtr, silent.ToInt32());
 			return responseHandle.ServiceResponse;
 		}
 
@@ -306,7 +306,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> PostScore(long score, string leaderboardKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGamePostScore(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, score, leaderboardKey);
+			BFGoogleGamePostScore(onResponse, responseHandle.GCHandleAsIntPtr, score, leaderboardKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -333,7 +333,7 @@ namespace Dalrovik.Platform.GoogleGame
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode, List<FriendScore>>();
 			// Both scope enums are cast to int, so their numeric values must match the values the
 			// native side expects.
-			BFGoogleGameGetLeaderboardScores(onGetLeaderboardScores, (IntPtr)responseHandle.GCHandleAsIntPtr, (int)timeScope, (int)playerScope, maxResults, leaderboardKey);
+			BFGoogleGameGetLeaderboardScores(onGetLeaderboardScores, responseHandle.GCHandleAsIntPtr, (int)timeScope, (int)playerScope, maxResults, leaderboardKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -352,7 +352,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode, long> GetMyScore(GoogleGameLeaderboardScoreTimeScope timeScope, string leaderboardKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode, long>();
-			BFGoogleGameGetMyScore(onGetMyScore, (IntPtr)responseHandle.GCHandleAsIntPtr, (int)timeScope, leaderboardKey);
+			BFGoogleGameGetMyScore(onGetMyScore, responseHandle.GCHandleAsIntPtr, (int)timeScope, leaderboardKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -368,7 +368,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> DisplayLeaderboardUI(string leaderboardKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameDisplayLeaderboardsUI(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, leaderboardKey);
+			BFGoogleGameDisplayLeaderboardsUI(onResponse, responseHandle.GCHandleAsIntPtr, leaderboardKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -381,7 +381,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> DisplayAllLeaderboardsUI()
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameDisplayAllLeaderboardsUI(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr);
+			BFGoogleGameDisplayAllLeaderboardsUI(onResponse, responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -397,7 +397,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> UnlockAchievement(string achievementKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameUnlockAchievement(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey);
+			BFGoogleGameUnlockAchievement(onResponse, responseHandle.GCHandleAsIntPtr, achievementKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -416,7 +416,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> IncrementAchievementProgress(string achievementKey, int steps)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameIncrementAchievementProgress(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey, steps);
+			BFGoogleGameIncrementAchievementProgress(onResponse, responseHandle.GCHandleAsIntPtr, achievementKey, steps);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -435,7 +435,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> SetAchievementProgress(string achievementKey, int progress)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameSetAchievementProgress(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey, progress);
+			BFGoogleGameSetAchievementProgress(onResponse, responseHandle.GCHandleAsIntPtr, achievementKey, progress);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -451,7 +451,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> RevealAchievement(string achievementKey)
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameRevealAchievement(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr, achievementKey);
+			BFGoogleGameRevealAchievement(onResponse, responseHandle.GCHandleAsIntPtr, achievementKey);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -464,7 +464,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode, List<Achievement>> LoadAchievements()
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode, List<Achievement>>();
-			BFGoogleGameLoadAchievements(onLoadAchievements, (IntPtr)responseHandle.GCHandleAsIntPtr);
+			BFGoogleGameLoadAchievements(onLoadAchievements, responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 
@@ -477,7 +477,7 @@ namespace Dalrovik.Platform.GoogleGame
 		public ServiceResponse<GoogleGameResponseCode> DisplayAchievementsUI()
 		{
 			var responseHandle =  new ServiceResponseHandle<GoogleGameResponseCode>();
-			BFGoogleGameDisplayAchievementsUI(onResponse, (IntPtr)responseHandle.GCHandleAsIntPtr);
+			BFGoogleGameDisplayAchievementsUI(onResponse, responseHandle.GCHandleAsIntPtr);
 			return responseHandle.ServiceResponse;
 		}
 
