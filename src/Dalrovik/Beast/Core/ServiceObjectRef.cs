@@ -18,7 +18,7 @@ namespace Dalrovik.Beast.Core
         public static string EncodeId(params string[] args)
         {
             var nonNullArgs = args.Where(s => s != null).ToList();
-            return (string)string.Join(":", nonNullArgs.ToArray());
+            return string.Join(":", nonNullArgs.ToArray());
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace Dalrovik.Platform.Analytics
         /// </summary>
         public void Send()
         {
-            IAnalyticsService service = ServiceRegistry.GetService<IAnalyticsService>() as IAnalyticsService;
+            IAnalyticsService service = ServiceRegistry.GetService<IAnalyticsService>();
             if (service != null)
             {
                 service.SendEvent(this);
@@ -36,7 +36,7 @@ namespace Dalrovik.Platform.Analytics
         public void SendToProvider(String providerId)
         {
             // Same silent skip as Send when no service is registered.
-            IAnalyticsService service = ServiceRegistry.GetService<IAnalyticsService>() as IAnalyticsService;
+            IAnalyticsService service = ServiceRegistry.GetService<IAnalyticsService>();
             if (service != null)
             {
                 service.SendEventForProvider(providerId, this);
@@ -62,7 +62,7 @@ namespace Dalrovik.Platform.Analytics
 
         public void Send()
         {
-            IAnalyticsService service = ServiceRegistry.GetService<IAnalyticsService>() as IAnalyticsService;
+            IAnalyticsService service = ServiceRegistry.GetService<IAnalyticsService>();
             if (service != null)
             {
                 service.SendError(this);
@@ -71,7 +71,7 @@ namespace Dalrovik.Platform.Analytics
 
         public void SendToProvider(String providerId)
         {
-            IAnalyticsService service = ServiceRegistry.GetService<IAnalyticsService>() as IAnalyticsService;
+            IAnalyticsService service = ServiceRegistry.GetService<IAnalyticsService>();
             if (service != null)
             {
                 service.SendErrorForProvider(providerId, this);

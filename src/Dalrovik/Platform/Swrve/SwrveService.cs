@@ -131,7 +131,7 @@ namespace Dalrovik.Platform.Swrve
 			// The JSON is expected to be an array of DeepLinkData objects, one per link carried by
 			// the dismissed message.
 			DeepLinkData[] services = Newtonsoft.Json.JsonConvert.DeserializeObject<DeepLinkData[]>(jsonString);
-			ISwrveService service = ServiceRegistry.GetService<ISwrveService>() as ISwrveService;
+			ISwrveService service = ServiceRegistry.GetService<ISwrveService>();
 			if (service != null && service.MessageDismissedHandler != null)
 			{
 				service.MessageDismissedHandler(services);
