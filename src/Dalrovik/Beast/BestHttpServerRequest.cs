@@ -96,7 +96,7 @@ namespace Dalrovik.Beast
             // Other stacks must send the same headers so the server sees requests from either one
             // in the same form.
             request.AddHeader("AnonSessionId", environment.SessionID);
-            request.AddHeader("ApiVersion", string.Format("{0}", 3));
+            request.AddHeader("ApiVersion", string.Format("{0}", coreConstants.API_VERSION));
             request.AddHeader("ClientVersion", clientVersion);
             request.AddHeader("ClientBuild", environment.ClientBuildVersion);
 

@@ -65,7 +65,7 @@ namespace Dalrovik.Beast
             // These headers must stay in step with BestHttpServerRequest so both stacks send the
             // same thing.
             headers ["AnonSessionId"] = environment.SessionID;
-            headers ["ApiVersion"] = string.Format("{0}", 3);
+            headers ["ApiVersion"] = string.Format("{0}", coreConstants.API_VERSION);
             headers ["ClientVersion"] = clientVersion;
             headers ["ClientBuild"] = environment.ClientBuildVersion;
             
