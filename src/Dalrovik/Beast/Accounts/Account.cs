@@ -55,12 +55,12 @@ namespace Dalrovik.Beast.Accounts
     {
       // A flag is set only when its field arrives with the expected type, so a mistyped field
       // counts as missing and fails the checks below.
-      bool accountRef = false;
-      bool created = false;
-      bool lastModified = false;
-      bool displayName = false;
-      bool deviceInfo = false;
-      bool localeInfo = false;
+      bool isset_accountRef = false;
+      bool isset_created = false;
+      bool isset_lastModified = false;
+      bool isset_displayName = false;
+      bool isset_deviceInfo = false;
+      bool isset_localeInfo = false;
       TField field;
       iprot.ReadStructBegin();
       while (true)
@@ -76,7 +76,7 @@ namespace Dalrovik.Beast.Accounts
             if (field.Type == TType.Struct) {
               AccountRef = new AccountRef();
               AccountRef.Read(iprot);
-              accountRef = true;
+              isset_accountRef = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -85,7 +85,7 @@ namespace Dalrovik.Beast.Accounts
             if (field.Type == TType.Struct) {
               Created = new Timestamp();
               Created.Read(iprot);
-              created = true;
+              isset_created = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -94,7 +94,7 @@ namespace Dalrovik.Beast.Accounts
             if (field.Type == TType.Struct) {
               LastModified = new Timestamp();
               LastModified.Read(iprot);
-              lastModified = true;
+              isset_lastModified = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -102,7 +102,7 @@ namespace Dalrovik.Beast.Accounts
           case 4:
             if (field.Type == TType.String) {
               DisplayName = iprot.ReadString();
-              displayName = true;
+              isset_displayName = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -111,7 +111,7 @@ namespace Dalrovik.Beast.Accounts
             if (field.Type == TType.Struct) {
               DeviceInfo = new DeviceInfo();
               DeviceInfo.Read(iprot);
-              deviceInfo = true;
+              isset_deviceInfo = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -120,7 +120,7 @@ namespace Dalrovik.Beast.Accounts
             if (field.Type == TType.Struct) {
               LocaleInfo = new LocaleInfo();
               LocaleInfo.Read(iprot);
-              localeInfo = true;
+              isset_localeInfo = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -152,17 +152,17 @@ namespace Dalrovik.Beast.Accounts
       iprot.ReadStructEnd();
       // The checks run after ReadStructEnd, so the whole struct is consumed before it is rejected.
       // Properties read before the throw stay assigned on this instance.
-      if (!accountRef)
+      if (!isset_accountRef)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
-      if (!created)
+      if (!isset_created)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
-      if (!lastModified)
+      if (!isset_lastModified)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
-      if (!displayName)
+      if (!isset_displayName)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
-      if (!deviceInfo)
+      if (!isset_deviceInfo)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
-      if (!localeInfo)
+      if (!isset_localeInfo)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
     }
 

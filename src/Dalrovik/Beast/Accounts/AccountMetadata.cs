@@ -35,9 +35,9 @@ namespace Dalrovik.Beast.Accounts
     /// </summary>
     public void Read (TProtocol iprot)
     {
-      bool deviceInfo = false;
-      bool localeInfo = false;
-      bool displayName = false;
+      bool isset_deviceInfo = false;
+      bool isset_localeInfo = false;
+      bool isset_displayName = false;
       TField field;
       iprot.ReadStructBegin();
       while (true)
@@ -54,7 +54,7 @@ namespace Dalrovik.Beast.Accounts
             if (field.Type == TType.Struct) {
               DeviceInfo = new DeviceInfo();
               DeviceInfo.Read(iprot);
-              deviceInfo = true;
+              isset_deviceInfo = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -63,7 +63,7 @@ namespace Dalrovik.Beast.Accounts
             if (field.Type == TType.Struct) {
               LocaleInfo = new LocaleInfo();
               LocaleInfo.Read(iprot);
-              localeInfo = true;
+              isset_localeInfo = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -71,7 +71,7 @@ namespace Dalrovik.Beast.Accounts
           case 3:
             if (field.Type == TType.String) {
               DisplayName = iprot.ReadString();
-              displayName = true;
+              isset_displayName = true;
             } else { 
               TProtocolUtil.Skip(iprot, field.Type);
             }
@@ -83,11 +83,11 @@ namespace Dalrovik.Beast.Accounts
         iprot.ReadFieldEnd();
       }
       iprot.ReadStructEnd();
-      if (!deviceInfo)
+      if (!isset_deviceInfo)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
-      if (!localeInfo)
+      if (!isset_localeInfo)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
-      if (!displayName)
+      if (!isset_displayName)
         throw new TProtocolException(TProtocolException.INVALID_DATA);
     }
 
