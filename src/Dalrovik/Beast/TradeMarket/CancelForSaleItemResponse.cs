@@ -26,7 +26,7 @@ namespace Dalrovik.Beast.TradeMarket
 
         public void Read(TProtocol iprot)
         {
-            bool flag = false;
+            bool isset_item = false;
             iprot.ReadStructBegin();
             while (true)
             {
@@ -42,7 +42,7 @@ namespace Dalrovik.Beast.TradeMarket
                         {
                             this.Item = new Item();
                             this.Item.Read(iprot);
-                            flag = true;
+                            isset_item = true;
                         }
                         else
                         {
@@ -76,7 +76,7 @@ namespace Dalrovik.Beast.TradeMarket
             // Field 1 is required: a stream that never supplied it as a struct fails here, even
             // after reading field 2, so a reply without its item is rejected rather than returned
             // half-filled.
-            if (!flag)
+            if (!isset_item)
             {
                 throw new TProtocolException(TProtocolException.INVALID_DATA);
             }
