@@ -38,10 +38,10 @@ namespace Dalrovik.Platform.Ads
         {
             // Null when the handle no longer maps to a pending response, in which case the result
             // is dropped.
-            var tot = ServiceResponseHandle<AdsResponseCode>.ServiceResponseHandleFromIntPtr(handle);
-            if (tot != null)
+            var handleForCallback = ServiceResponseHandle<AdsResponseCode>.ServiceResponseHandleFromIntPtr(handle);
+            if (handleForCallback != null)
             {
-                tot.Fulfill(PlatformError<AdsResponseCode>.MakeFromInternal(error));
+                handleForCallback.Fulfill(PlatformError<AdsResponseCode>.MakeFromInternal(error));
             }
         }
 
