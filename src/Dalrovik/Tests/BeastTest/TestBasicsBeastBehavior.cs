@@ -292,7 +292,7 @@ namespace Dalrovik.Tests.BeastTest
             ServiceError error = new ServiceError(
                 ServiceErrorCode.ServiceRequestError, 
                 "fake error", string.Empty, string.Empty, string.Empty);
-            bool exceptionled = false;
+            bool caughtAtRoot = false;
             
             Beast.RootLevelExceptionHandler = delegate(Exception e) {
                 if (!(e is UnrecoverableError)) {
@@ -302,7 +302,7 @@ namespace Dalrovik.Tests.BeastTest
                 if (!error.Equals (ure.ServiceError)) {
                     Fail ("exception not equal at root");
                 }
-                exceptionled = true;
+                caughtAtRoot = true;
             };
             IRoutine routine1 = coreService.EchoError (error, true);
             IRoutine routine2 = coreService.Ping ();
@@ -348,7 +348,7 @@ namespace Dalrovik.Tests.BeastTest
             if (!caught2) {
                 Fail ("Exception 2 was never thrown");
             }
-            if (!exceptionled) {
+            if (!caughtAtRoot) {
                 Fail ("should have caught root");
             }
             
