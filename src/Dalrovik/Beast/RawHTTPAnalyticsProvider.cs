@@ -12,7 +12,7 @@ namespace Dalrovik.Beast
         IAccountProvider deviceAccount;
         Uri endpoint;
 
-        private struct foo
+        private struct AnalyticBody
         {
             public ServiceRequestsAnalytic analytic;
             public string installId;
@@ -29,7 +29,7 @@ namespace Dalrovik.Beast
             HTTPRequest request = new HTTPRequest(endpoint, HTTPMethods.Post);
             // Unlike the platform provider, deviceAccount is used without a null check here, so it
             // has to be non-null.
-            request.RawData = JsonHelpers.Serialize(new foo(){ analytic = analytic, installId = deviceAccount.Ref.ServiceId }, true);
+            request.RawData = JsonHelpers.Serialize(new AnalyticBody(){ analytic = analytic, installId = deviceAccount.Ref.ServiceId }, true);
             request.Send();
         }
 
