@@ -65,7 +65,9 @@ namespace Dalrovik.Tests
                 Assert.Equal("levelUp", mine.Type);
                 Assert.Equal(Metadata, mine.Metadata);
 
-                h.Run(b.SetFocused(true));
+                // Read each frame, as a game's view does, while the refresh waits on the presences.
+                IRoutine refresh = b.SetFocused(true);
+                while (!refresh.Done) { Assert.NotNull(b.Events); h.Frame(); }
                 Assert.Equal(1, updates);
                 IFriendEvent theirs = Assert.IsAssignableFrom<IFriendEvent>(b.GetChangedEventsSince(before).Single());
                 Assert.Same(theirs, b.Events.Single());

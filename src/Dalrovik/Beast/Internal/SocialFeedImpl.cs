@@ -428,12 +428,12 @@ namespace Dalrovik.Beast.Internal
 			yield return getReq;
 			var resp = getReq.Return.Value;
 
-			// The sorted Events view is invalidated before new entries are mapped.
-			events = null;
 			baseEvents.AddRange(resp.Events);
 
 			yield return updateMap(resp.Events);
 
+			// The sorted Events view is invalidated after new entries are mapped.
+			events = null;
 			OnUpdate();
 			Dirty = true;
 		}
